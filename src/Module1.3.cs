@@ -1,0 +1,988 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Windows.Forms;
+using a;
+using weldavik.bridge.ifc;
+using weldavik.ifc;
+using weldavik.ifc.types;
+using std;
+
+internal partial class Module1
+{
+	[SecuritySafeCritical]
+	internal static unsafe List<weldavik.bridge.ifc.Entity> ReadEntityList(EntityListHandle* __injected_func__Param)
+	{
+		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		GCHandle gchandle = (GCHandle)intPtr;
+		return (List<weldavik.bridge.ifc.Entity>)gchandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe List<weldavik.bridge.ifc.Entity> ReadEntityListPointer(EntityListHandle* __injected_func__Param)
+	{
+		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		GCHandle gchandle = (GCHandle)intPtr;
+		return (List<weldavik.bridge.ifc.Entity>)gchandle.Target;
+	}
+
+	internal static unsafe EntityListHandle* WriteEntityList(EntityListHandle* __injected_func__Param_0, List<weldavik.bridge.ifc.Entity> __injected_func__Param_1)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(__injected_func__Param_1);
+		*(nint*)__injected_func__Param_0 = (nint)intPtr.ToPointer();
+		return __injected_func__Param_0;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe List<IfcSelect> ReadSelectList(SelectListHandle* __injected_func__Param)
+	{
+		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		GCHandle gchandle = (GCHandle)intPtr;
+		return (List<IfcSelect>)gchandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe List<IfcSelect> ReadSelectListPointer(SelectListHandle* __injected_func__Param)
+	{
+		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		GCHandle gchandle = (GCHandle)intPtr;
+		return (List<IfcSelect>)gchandle.Target;
+	}
+
+	internal static unsafe SelectListHandle* WriteSelectList(SelectListHandle* __injected_func__Param_0, List<IfcSelect> __injected_func__Param_1)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(__injected_func__Param_1);
+		*(nint*)__injected_func__Param_0 = (nint)intPtr.ToPointer();
+		return __injected_func__Param_0;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe List<double> ReadDoubleList(DoubleListHandle* __injected_func__Param)
+	{
+		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		GCHandle gchandle = (GCHandle)intPtr;
+		return (List<double>)gchandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe List<double> ReadDoubleListPointer(DoubleListHandle* __injected_func__Param)
+	{
+		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		GCHandle gchandle = (GCHandle)intPtr;
+		return (List<double>)gchandle.Target;
+	}
+
+	internal static unsafe DoubleListHandle* WriteDoubleList(DoubleListHandle* __injected_func__Param_0, List<double> __injected_func__Param_1)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(__injected_func__Param_1);
+		*(nint*)__injected_func__Param_0 = (nint)intPtr.ToPointer();
+		return __injected_func__Param_0;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe List<long> ReadLongList(LongListHandle* __injected_func__Param)
+	{
+		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		GCHandle gchandle = (GCHandle)intPtr;
+		return (List<long>)gchandle.Target;
+	}
+
+	[SecuritySafeCritical]
+	internal static unsafe List<long> ReadLongListPointer(LongListHandle* __injected_func__Param)
+	{
+		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		GCHandle gchandle = (GCHandle)intPtr;
+		return (List<long>)gchandle.Target;
+	}
+
+	internal static unsafe LongListHandle* WriteLongList(LongListHandle* __injected_func__Param_0, List<long> __injected_func__Param_1)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(__injected_func__Param_1);
+		*(nint*)__injected_func__Param_0 = (nint)intPtr.ToPointer();
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe EntityFunctor* InitEntityCallback(EntityFunctor* __injected_func__Param_0, EntityCallbackFunc* _Func, EntityCallbackPointer** _Tid, TupleBase* _Arg1)
+	{
+		_One_then_variadic_args_t oneThenVariadicArgsT = default;
+		iap((EntityFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe int* PassIntPointer(int* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe NativeBlock8_68* AssignIntPointer(NativeBlock8_68* __injected_func__Param_0, int* __unnamed001)
+	{
+		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe PointFunctor* InitPointCallback(PointFunctor* __injected_func__Param_0, PointCallbackFunc* _Func, PointCallbackPointer** _Tid, TupleBase* _Arg1)
+	{
+		_One_then_variadic_args_t oneThenVariadicArgsT = default;
+		iao((PointFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe NativeBlock8_66* AssignDoublePointer(NativeBlock8_66* __injected_func__Param_0, double* __unnamed001)
+	{
+		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe SelectFunctor* InitSelectCallback(SelectFunctor* __injected_func__Param_0, SelectCallbackFunc* _Func, ObjectListString** _Tid, TupleBase* _Arg1)
+	{
+		_One_then_variadic_args_t oneThenVariadicArgsT = default;
+		ian((SelectFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe StringValue* PassSizePointer(StringValue* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe NativeBlock8_69* AssignSizePointer(NativeBlock8_69* __injected_func__Param_0, StringValue* __unnamed001)
+	{
+		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe AttributeFunctor* InitAttributeCallback(AttributeFunctor* __injected_func__Param_0, AttributeCallbackFunc* _Func, AttributeCallbackPointer** _Tid, TupleBase* _Arg1)
+	{
+		_One_then_variadic_args_t oneThenVariadicArgsT = default;
+		iam((AttributeFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe IfcSelectBase* PassSelectBasePointer(IfcSelectBase* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe NativeBlock8_65* AssignSelectBasePointer(NativeBlock8_65* __injected_func__Param_0, IfcSelectBase* __unnamed001)
+	{
+		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe ValueFunctor* InitValueCallback(ValueFunctor* __injected_func__Param_0, ValueCallbackFunc* _Func, ValueCallbackPointer** _Tid, TupleBase* _Arg1)
+	{
+		_One_then_variadic_args_t oneThenVariadicArgsT = default;
+		ial((ValueFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe NativeBlock8_64* AssignEntityPointer(NativeBlock8_64* __injected_func__Param_0, weldavik.ifc.Entity** __unnamed001)
+	{
+		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe VisitorCallbackC* PassAoaPointer(VisitorCallbackC* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe VisitorCallbackB* PassAnzPointer(VisitorCallbackB* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe VisitorCallbackA* PassAnwPointer(VisitorCallbackA* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe VisitorCallbackD* PassVmPointer(VisitorCallbackD* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe ValueFunctor* CopyValueCallback(ValueFunctor* __injected_func__Param_0, ValueCallbackFunc* _Func, ValueCallbackPointer** _Tid, TupleBase* _Arg1)
+	{
+		_One_then_variadic_args_t oneThenVariadicArgsT = default;
+		ial((ValueFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe AttributeFunctor* CopyAttributeCallback(AttributeFunctor* __injected_func__Param_0, AttributeCallbackFunc* _Func, AttributeCallbackPointer** _Tid, TupleBase* _Arg1)
+	{
+		_One_then_variadic_args_t oneThenVariadicArgsT = default;
+		iam((AttributeFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe SelectFunctor* CopySelectCallback(SelectFunctor* __injected_func__Param_0, SelectCallbackFunc* _Func, ObjectListString** _Tid, TupleBase* _Arg1)
+	{
+		_One_then_variadic_args_t oneThenVariadicArgsT = default;
+		ian((SelectFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe PointFunctor* CopyPointCallback(PointFunctor* __injected_func__Param_0, PointCallbackFunc* _Func, PointCallbackPointer** _Tid, TupleBase* _Arg1)
+	{
+		_One_then_variadic_args_t oneThenVariadicArgsT = default;
+		iao((PointFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe EntityFunctor* CopyEntityCallback(EntityFunctor* __injected_func__Param_0, EntityCallbackFunc* _Func, EntityCallbackPointer** _Tid, TupleBase* _Arg1)
+	{
+		_One_then_variadic_args_t oneThenVariadicArgsT = default;
+		iap((EntityFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe NativeBlock8_68* PassApcPointer(NativeBlock8_68* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe EntityCallbackPointer** SelectEntityPointer(EntityCallbackPointer** _Tid, NativeBlock8_68* _Ut)
+	{
+		return _Tid;
+	}
+
+	internal static unsafe TupleBase* AsBaseTupleA(NativeBlock16_59* _Tuple)
+	{
+		return (TupleBase*)_Tuple;
+	}
+
+	internal static unsafe int* ReadIntPointer(TupleBase* _Tid, NativeBlock8_68* _Ut)
+	{
+		return (int*)*(nint*)_Ut;
+	}
+
+	internal static unsafe NativeBlock8_66* PassApePointer(NativeBlock8_66* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe PointCallbackPointer** SelectPointPointer(PointCallbackPointer** _Tid, NativeBlock8_66* _Ut)
+	{
+		return _Tid;
+	}
+
+	internal static unsafe TupleBase* AsBaseTupleB(NativeBlock16_60* _Tuple)
+	{
+		return (TupleBase*)_Tuple;
+	}
+
+	internal static unsafe double* ReadDoublePointer(TupleBase* _Tid, NativeBlock8_66* _Ut)
+	{
+		return (double*)*(nint*)_Ut;
+	}
+
+	internal static unsafe NativeBlock8_69* PassApgPointer(NativeBlock8_69* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe ObjectListString** SelectObjectListPointer(ObjectListString** _Tid, NativeBlock8_69* _Ut)
+	{
+		return _Tid;
+	}
+
+	internal static unsafe TupleBase* AsBaseTupleC(NativeBlock16_63* _Tuple)
+	{
+		return (TupleBase*)_Tuple;
+	}
+
+	internal static unsafe StringValue* ReadSizePointer(TupleBase* _Tid, NativeBlock8_69* _Ut)
+	{
+		return (StringValue*)*(nint*)_Ut;
+	}
+
+	internal static unsafe NativeBlock8_65* PassApiPointer(NativeBlock8_65* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe AttributeCallbackPointer** SelectAttributePointer(AttributeCallbackPointer** _Tid, NativeBlock8_65* _Ut)
+	{
+		return _Tid;
+	}
+
+	internal static unsafe TupleBase* AsBaseTupleD(NativeBlock16_62* _Tuple)
+	{
+		return (TupleBase*)_Tuple;
+	}
+
+	internal static unsafe IfcSelectBase* ReadSelectBasePointer(TupleBase* _Tid, NativeBlock8_65* _Ut)
+	{
+		return (IfcSelectBase*)*(nint*)_Ut;
+	}
+
+	internal static unsafe NativeBlock8_64* PassApkPointer(NativeBlock8_64* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe ValueCallbackPointer** SelectValuePointer(ValueCallbackPointer** _Tid, NativeBlock8_64* _Ut)
+	{
+		return _Tid;
+	}
+
+	internal static unsafe TupleBase* AsBaseTupleE(NativeBlock16_61* _Tuple)
+	{
+		return (TupleBase*)_Tuple;
+	}
+
+	internal static unsafe weldavik.ifc.Entity** ReadEntityPointer(TupleBase* _Tid, NativeBlock8_64* _Ut)
+	{
+		return (weldavik.ifc.Entity**)*(nint*)_Ut;
+	}
+
+	internal static unsafe EntityCallbackFunc* PassAosPointer(EntityCallbackFunc* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe EntityCallbackPointer** SelectAnvPointer(EntityCallbackPointer** _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe TupleBase* PassApaPointer(TupleBase* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe NativeBlock8_68* AssignIntThisPointer(NativeBlock8_68* __injected_func__Param_0, int* _This_arg)
+	{
+		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe EntityFunctor* PassAnqPointer(EntityFunctor* _Arg)
+	{
+		return _Arg;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitUiAttribute(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitUoAttribute(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitYxAttribute(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitXrAttribute(XrVisitorTarget* c, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	internal static unsafe PointCallbackFunc* PassAooPointer(PointCallbackFunc* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe PointCallbackPointer** PassAnxPointer(PointCallbackPointer** _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe NativeBlock8_66* AssignDoubleThisPointer(NativeBlock8_66* __injected_func__Param_0, double* _This_arg)
+	{
+		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe PointFunctor* PassAnrPointer(PointFunctor* _Arg)
+	{
+		return _Arg;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitUiAttributeAlt(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackB* callback)
+	{
+		huj((VisitorBaseB*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitUoAttributeAlt(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackB* callback)
+	{
+		huj((VisitorBaseB*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitYxAttributeAlt(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackB* callback)
+	{
+		huj((VisitorBaseB*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitXrAttributeAlt(XrVisitorTarget* c, VisitorCallbackB* callback)
+	{
+		huj((VisitorBaseB*)callback);
+		return false;
+	}
+
+	internal static unsafe SelectCallbackFunc* PassAolPointer(SelectCallbackFunc* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe ObjectListString** PassObjectListPointer(ObjectListString** _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe NativeBlock8_69* AssignSizeThisPointer(NativeBlock8_69* __injected_func__Param_0, StringValue* _This_arg)
+	{
+		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe SelectFunctor* PassAnsPointer(SelectFunctor* _Arg)
+	{
+		return _Arg;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitUiAttributeBase(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackC* callback)
+	{
+		huf((VisitorBaseC*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitUoAttributeBase(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackC* callback)
+	{
+		huf((VisitorBaseC*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitYxAttributeBase(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackC* callback)
+	{
+		huf((VisitorBaseC*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitXrAttributeBase(XrVisitorTarget* c, VisitorCallbackC* callback)
+	{
+		huf((VisitorBaseC*)callback);
+		return false;
+	}
+
+	internal static unsafe AttributeCallbackFunc* PassAohPointer(AttributeCallbackFunc* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe AttributeCallbackPointer** PassAobPointer(AttributeCallbackPointer** _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe NativeBlock8_65* AssignSelectBaseThisPointer(NativeBlock8_65* __injected_func__Param_0, IfcSelectBase* _This_arg)
+	{
+		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe AttributeFunctor* PassAntPointer(AttributeFunctor* _Arg)
+	{
+		return _Arg;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitUiValue(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackD* callback)
+	{
+		huy((VisitorBaseD*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitUoValue(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackD* callback)
+	{
+		huy((VisitorBaseD*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitYxValue(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackD* callback)
+	{
+		huy((VisitorBaseD*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitXrValue(XrVisitorTarget* c, VisitorCallbackD* callback)
+	{
+		huy((VisitorBaseD*)callback);
+		return false;
+	}
+
+	internal static unsafe ValueCallbackFunc* PassAoePointer(ValueCallbackFunc* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe ValueCallbackPointer** PassAocPointer(ValueCallbackPointer** _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe NativeBlock8_64* AssignEntityThisPointer(NativeBlock8_64* __injected_func__Param_0, weldavik.ifc.Entity** _This_arg)
+	{
+		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
+		return __injected_func__Param_0;
+	}
+
+	internal static unsafe ValueFunctor* PassAnuPointer(ValueFunctor* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe void DeleteEntityHolder(EntityDeleter* c, [MarshalAs(UnmanagedType.U1)] bool _Dealloc)
+	{
+		if (_Dealloc)
+		{
+			delete((void*)c, 32UL);
+		}
+	}
+
+	internal static unsafe void DeleteAttributeHolder(AttributeDeleter* c, [MarshalAs(UnmanagedType.U1)] bool _Dealloc)
+	{
+		if (_Dealloc)
+		{
+			delete((void*)c, 32UL);
+		}
+	}
+
+	internal static unsafe void DeletePointHolder(PointDeleter* c, [MarshalAs(UnmanagedType.U1)] bool _Dealloc)
+	{
+		if (_Dealloc)
+		{
+			delete((void*)c, 32UL);
+		}
+	}
+
+	internal static unsafe void DeleteSelectHolder(SelectDeleter* c, [MarshalAs(UnmanagedType.U1)] bool _Dealloc)
+	{
+		if (_Dealloc)
+		{
+			delete((void*)c, 32UL);
+		}
+	}
+
+	internal static unsafe void DeleteValueHolder(ValueDeleter* c, [MarshalAs(UnmanagedType.U1)] bool _Dealloc)
+	{
+		if (_Dealloc)
+		{
+			delete((void*)c, 32UL);
+		}
+	}
+
+	internal static unsafe EntityCallbackPointer** SelectEntityPointerAlt(EntityCallbackPointer** _Tid, NativeBlock8_68* __unnamed001)
+	{
+		return _Tid;
+	}
+
+	internal static unsafe int* ReadIntPointerAlt(TupleBase* __unnamed000, NativeBlock8_68* _Ut)
+	{
+		return (int*)*(nint*)_Ut;
+	}
+
+	internal static unsafe PointCallbackPointer** SelectPointPointerAlt(PointCallbackPointer** _Tid, NativeBlock8_66* __unnamed001)
+	{
+		return _Tid;
+	}
+
+	internal static unsafe double* ReadDoublePointerAlt(TupleBase* __unnamed000, NativeBlock8_66* _Ut)
+	{
+		return (double*)*(nint*)_Ut;
+	}
+
+	internal static unsafe ObjectListString** SelectObjectListPointerAlt(ObjectListString** _Tid, NativeBlock8_69* __unnamed001)
+	{
+		return _Tid;
+	}
+
+	internal static unsafe StringValue* ReadSizePointerAlt(TupleBase* __unnamed000, NativeBlock8_69* _Ut)
+	{
+		return (StringValue*)*(nint*)_Ut;
+	}
+
+	internal static unsafe AttributeCallbackPointer** SelectAttributePointerAlt(AttributeCallbackPointer** _Tid, NativeBlock8_65* __unnamed001)
+	{
+		return _Tid;
+	}
+
+	internal static unsafe IfcSelectBase* ReadSelectBasePointerAlt(TupleBase* __unnamed000, NativeBlock8_65* _Ut)
+	{
+		return (IfcSelectBase*)*(nint*)_Ut;
+	}
+
+	internal static unsafe ValueCallbackPointer** SelectValuePointerAlt(ValueCallbackPointer** _Tid, NativeBlock8_64* __unnamed001)
+	{
+		return _Tid;
+	}
+
+	internal static unsafe weldavik.ifc.Entity** ReadEntityPointerAlt(TupleBase* __unnamed000, NativeBlock8_64* _Ut)
+	{
+		return (weldavik.ifc.Entity**)*(nint*)_Ut;
+	}
+
+	internal static unsafe NativeBlock8_68* AssignIntExactArgs(NativeBlock8_68* c, _Exact_args_t __unnamed000, int* _This_arg)
+	{
+		*(nint*)c = (nint)_This_arg;
+		return c;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool AlwaysTrueEntity(EntityFunctor* _Arg)
+	{
+		return true;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeBinary(AttributeBinary* c, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	internal static unsafe NativeBlock8_66* AssignDoubleExactArgs(NativeBlock8_66* c, _Exact_args_t __unnamed000, double* _This_arg)
+	{
+		*(nint*)c = (nint)_This_arg;
+		return c;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool AlwaysTruePoint(PointFunctor* _Arg)
+	{
+		return true;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeBinaryAlt(AttributeBinary* c, VisitorCallbackB* callback)
+	{
+		huj((VisitorBaseB*)callback);
+		return false;
+	}
+
+	internal static unsafe NativeBlock8_69* AssignSizeExactArgs(NativeBlock8_69* c, _Exact_args_t __unnamed000, StringValue* _This_arg)
+	{
+		*(nint*)c = (nint)_This_arg;
+		return c;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool AlwaysTrueSelect(SelectFunctor* _Arg)
+	{
+		return true;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeBinaryBase(AttributeBinary* c, VisitorCallbackC* callback)
+	{
+		huf((VisitorBaseC*)callback);
+		return false;
+	}
+
+	internal static unsafe NativeBlock8_65* AssignSelectBaseExactArgs(NativeBlock8_65* c, _Exact_args_t __unnamed000, IfcSelectBase* _This_arg)
+	{
+		*(nint*)c = (nint)_This_arg;
+		return c;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool AlwaysTrueAttribute(AttributeFunctor* _Arg)
+	{
+		return true;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeBinaryValue(AttributeBinary* c, VisitorCallbackD* callback)
+	{
+		huy((VisitorBaseD*)callback);
+		return false;
+	}
+
+	internal static unsafe NativeBlock8_64* AssignEntityExactArgs(NativeBlock8_64* c, _Exact_args_t __unnamed000, weldavik.ifc.Entity** _This_arg)
+	{
+		*(nint*)c = (nint)_This_arg;
+		return c;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool AlwaysTrueValue(ValueFunctor* _Arg)
+	{
+		return true;
+	}
+
+	internal static unsafe ValueFunctor* IdentityValue(ValueFunctor* _Val)
+	{
+		return _Val;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool InvokeEntityEquals(ValueFunctor* _Obj, weldavik.ifc.Entity** _Arg1)
+	{
+		return hsh(_Obj, _Arg1);
+	}
+
+	internal static unsafe ValueFunctor* PassAnuIdentity(ValueFunctor* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe AttributeFunctor* IdentityAnt(AttributeFunctor* _Val)
+	{
+		return _Val;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool InvokeSelectBaseEquals(AttributeFunctor* _Obj, IfcSelectBase* _Arg1)
+	{
+		return hsg(_Obj, _Arg1);
+	}
+
+	internal static unsafe AttributeFunctor* PassAntIdentity(AttributeFunctor* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe SelectFunctor* IdentitySelect(SelectFunctor* _Val)
+	{
+		return _Val;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool InvokeSelectEquals(SelectFunctor* _Obj, StringValue* _Arg1)
+	{
+		return hsf(_Obj, _Arg1);
+	}
+
+	internal static unsafe SelectFunctor* PassAnsIdentity(SelectFunctor* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe PointFunctor* IdentityPoint(PointFunctor* _Val)
+	{
+		return _Val;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool InvokePointEquals(PointFunctor* _Obj, double* _Arg1)
+	{
+		return hse(_Obj, _Arg1);
+	}
+
+	internal static unsafe PointFunctor* PassAnrIdentity(PointFunctor* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe EntityFunctor* IdentityEntity(EntityFunctor* _Val)
+	{
+		return _Val;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool InvokeIntEquals(EntityFunctor* _Obj, int* _Arg1)
+	{
+		return hsd(_Obj, _Arg1);
+	}
+
+	internal static unsafe EntityFunctor* PassAnqIdentity(EntityFunctor* _Arg)
+	{
+		return _Arg;
+	}
+
+	internal static unsafe FunctorHolderA* PassAozPointer(FunctorHolderA* c)
+	{
+		return c;
+	}
+
+	internal static unsafe FunctorHolderB* PassAoyPointer(FunctorHolderB* c)
+	{
+		return c;
+	}
+
+	internal static unsafe FunctorHolderC* PassAoxPointer(FunctorHolderC* c)
+	{
+		return c;
+	}
+
+	internal static unsafe FunctorHolderD* PassAagPointer(FunctorHolderD* c)
+	{
+		return c;
+	}
+
+	internal static unsafe int* ReadIntTuple(NativeBlock8_68* _Tuple)
+	{
+		return (int*)*(nint*)_Tuple;
+	}
+
+	internal static unsafe double* ReadDoubleTuple(NativeBlock8_66* _Tuple)
+	{
+		return (double*)*(nint*)_Tuple;
+	}
+
+	internal static unsafe StringValue* ReadSizeTuple(NativeBlock8_69* _Tuple)
+	{
+		return (StringValue*)*(nint*)_Tuple;
+	}
+
+	internal static unsafe IfcSelectBase* ReadSelectBaseTuple(NativeBlock8_65* _Tuple)
+	{
+		return (IfcSelectBase*)*(nint*)_Tuple;
+	}
+
+	internal static unsafe weldavik.ifc.Entity** ReadEntityTuple(NativeBlock8_64* _Tuple)
+	{
+		return (weldavik.ifc.Entity**)*(nint*)_Tuple;
+	}
+
+	internal static unsafe ExactArgsHolder* PassExactArgs(ExactArgsHolder* c, _Exact_args_t exactArgs)
+	{
+		return c;
+	}
+
+	internal static unsafe IntHolder* AssignIntHolder(IntHolder* c, int* _Arg)
+	{
+		*(nint*)c = (nint)_Arg;
+		return c;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeEntity(AttributeEntity* c, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitYlAttribute(YlVisitorTarget* c, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitYjAttribute(YjVisitorTarget* c, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitYhAttribute(YhVisitorTarget* c, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeString(AttributeString* c, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeGuid(AttributeGuid* c, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeLogical(AttributeLogical* c, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeEnumeration(AttributeEnumeration* c, VisitorCallbackA* callback)
+	{
+		huq((VisitorBaseA*)callback);
+		return false;
+	}
+
+	internal static unsafe DoubleHolder* AssignDoubleHolder(DoubleHolder* c, double* _Arg)
+	{
+		*(nint*)c = (nint)_Arg;
+		return c;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeEntityAlt(AttributeEntity* c, VisitorCallbackB* callback)
+	{
+		huj((VisitorBaseB*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitYlAttributeAlt(YlVisitorTarget* c, VisitorCallbackB* callback)
+	{
+		huj((VisitorBaseB*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitYjAttributeAlt(YjVisitorTarget* c, VisitorCallbackB* callback)
+	{
+		huj((VisitorBaseB*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitYhAttributeAlt(YhVisitorTarget* c, VisitorCallbackB* callback)
+	{
+		huj((VisitorBaseB*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeStringAlt(AttributeString* c, VisitorCallbackB* callback)
+	{
+		huj((VisitorBaseB*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeGuidAlt(AttributeGuid* c, VisitorCallbackB* callback)
+	{
+		huj((VisitorBaseB*)callback);
+		return false;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool VisitAttributeLogicalAlt(AttributeLogical* c, VisitorCallbackB* callback)
+	{
+		huj((VisitorBaseB*)callback);
+		return false;
+	}
+}

@@ -1,0 +1,1138 @@
+using dds.ifc;
+using dds.ifc.types;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    // Destroys and frees a select value
+    internal static unsafe void ReleaseSelect(std.aaa* c, IfcSelectBase* _Ptr)
+    {
+        if (_Ptr != null)
+        {
+            gha(_Ptr);
+            delete(_Ptr, 0x10uL);
+        }
+    }
+    internal static unsafe std.aab* CastToAab(std.xj* c)
+    {
+        return (std.aab*)c;
+    }
+    internal static unsafe std.aad* CastToAad(std.xj* c)
+    {
+        return (std.aad*)c;
+    }
+    internal static unsafe std.aad* CastXjToAad(std.xj* c)
+    {
+        return (std.aad*)c;
+    }
+    // No operation
+    internal static unsafe std.aad* AllocatorPassThrough(std.aad* c, std.aad* _Al)
+    {
+        return c;
+    }
+    internal static unsafe std.xk* CastVoToXk(std.vo* c)
+    {
+        return (std.xk*)c;
+    }
+    internal static unsafe std.xl* CastVnToXl(std.vn* c)
+    {
+        return (std.xl*)c;
+    }
+    // Compares two iterators for equality
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AreIteratorsEqual(std.tv* c, std.tv* _Right)
+    {
+        return *(long*)c == *(long*)_Right;
+    }
+    // Advances an iterator by one pointer
+    internal static unsafe std.tv* AdvanceIterator(std.tv* c)
+    {
+        *(long*)c = *(long*)c + 8L;
+        return c;
+    }
+    // Reads the pointer held by an iterator
+    internal static unsafe Entity** ReadIteratorPointer(std.tv* c)
+    {
+        return *(Entity***)c;
+    }
+    // Sets the pointer held by an iterator
+    internal static unsafe std.tv* SetIteratorPointer(std.tv* c, Entity** _Parg, std._Container_base0* _Pvector)
+    {
+        *(Entity***)c = _Parg;
+        return c;
+    }
+    internal static unsafe std.kh* CastKgToKh(std.kg* c)
+    {
+        return (std.kh*)c;
+    }
+    // Destroys and frees a string buffer
+    internal static unsafe void ReleaseFgBuffer(std.kh* c, NativeBlock24_125* _Ptr)
+    {
+        if (_Ptr != null)
+        {
+            fww(_Ptr);
+            delete(_Ptr, 0x18uL);
+        }
+    }
+    // Helper
+    internal static int InvalidIndex()
+    {
+        return -1;
+    }
+    // Maps the end-of-file value to zero
+    internal static int NormalizeIndex(int _Meta)
+    {
+        int num;
+
+        if (_Meta == -1)
+            num = 0;
+        else
+            num = _Meta;
+        return num;
+    }
+    // Helper to wrap a comparison
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static bool AreIntsEqual(int _Left, int _Right)
+    {
+        return _Left == _Right;
+    }
+    // Converts a character to its unsigned integer value
+    internal static int ToUnsignedByteInt(sbyte _Ch)
+    {
+        return (byte)_Ch;
+    }
+    // Converts an integer back to a character
+    internal static sbyte ToSByte(int _Meta)
+    {
+        return (sbyte)_Meta;
+    }
+    // Helper to wrap a comparison
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static bool AreSBytesEqual(sbyte _Left, sbyte _Right)
+    {
+        return _Left == _Right;
+    }
+    // Destroys a select value and frees it when the low flag bit is set
+    internal static unsafe void* ReleaseSelectMaybe(IfcSelectBase* c, uint A_0)
+    {
+        gha(c);
+        if ((A_0 & 1) != 0u)
+            delete(c, 0x10uL);
+        return c;
+    }
+    // No operation
+    [SpecialName]
+    internal static unsafe std.aad* AssignAllocator(std.aad* c, std.aad* A_0)
+    {
+        return c;
+    }
+    // Destroys a string buffer and frees it when the low flag bit is set
+    internal static unsafe void* ReleaseFgMaybe(NativeBlock24_125* c, uint A_0)
+    {
+        fww(c);
+        if ((A_0 & 1) != 0u)
+            delete(c, 0x18uL);
+        return c;
+    }
+    // Translates stream open-mode flags
+    internal static int ConvertOpenMode(int _Mode)
+    {
+        int num = 0;
+        int num2;
+        if ((_Mode & 1) != 0)
+        {
+            num2 = num;
+        }
+        else
+        {
+            num2 = 4;
+        }
+        num = num2;
+        if ((_Mode & 2) == 0)
+        {
+            num |= 2;
+        }
+        if ((_Mode & 8) != 0)
+        {
+            num |= 8;
+        }
+        if ((_Mode & 4) != 0)
+        {
+            num |= 0x10;
+        }
+        return num;
+    }
+    internal static unsafe std.aad* CastAbhToAad(std.abh* c)
+    {
+        return (std.aad*)c;
+    }
+    internal static unsafe std.aad* CastAbhToAadAlt(std.abh* c)
+    {
+        return (std.aad*)c;
+    }
+    internal static unsafe void ResetAad(std.xj* c)
+    {
+        *(long*)c = gxk((std.aad*)c);
+    }
+    internal static unsafe std.aae* ReturnAae(std.xj* c, std.aae* r)
+    {
+        return r;
+    }
+    internal static unsafe std.xk* CastAbiToXk(std.abi* c)
+    {
+        return (std.xk*)c;
+    }
+    internal static unsafe std.xl* CastAbjToXl(std.abj* c)
+    {
+        return (std.xl*)c;
+    }
+    internal static unsafe void CopyIteratorNoOp(std.tv* c, std.tv* _Right)
+    {
+    }
+    internal static unsafe std.ln* CastHmToLn(NativeBlock24_111* c)
+    {
+        return (std.ln*)c;
+    }
+    internal static unsafe std.lp* CastIxToLp(NativeBlock24_103* c)
+    {
+        return (std.lp*)c;
+    }
+    internal static unsafe std.iy* CastEmToIy(NativeBlock24_102* c)
+    {
+        return (std.iy*)c;
+    }
+    // Helper for memmove
+    internal static unsafe sbyte* CopyMemory(sbyte* _First1, sbyte* _First2, ulong _Count)
+    {
+        memmove(_First1, _First2, _Count);
+        return _First1;
+    }
+    internal static unsafe std.aae* CastXjToAae(std.xj* c)
+    {
+        return (std.aae*)c;
+    }
+    internal static unsafe std.ln* CastLzToLn(std.lz* c)
+    {
+        return (std.ln*)c;
+    }
+    internal static unsafe std.lp* CastMaToLp(std.ma* c)
+    {
+        return (std.lp*)c;
+    }
+    internal static unsafe std.iy* CastMbToIy(std.mb* c)
+    {
+        return (std.iy*)c;
+    }
+    internal static unsafe std.aae* CastAcbToAae(std.acb* c)
+    {
+        return (std.aae*)c;
+    }
+    // Reads a string attribute of an entity
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryGetStringAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, sbyte** value, Data* data)
+    {
+        return ReadStringAttribute(c, attributeName, value, data);
+    }
+    // Helper
+    internal static unsafe void ClearStringRange(sbyte** _First, sbyte** _Last)
+    {
+    }
+    // Stores an attribute pointer
+    internal static unsafe NativeBlock8_47* StoreAttributePointer(NativeBlock8_47* c, dds.ifc.def.schema.Attribute* _Val)
+    {
+        *(long*)c = (long)_Val;
+        return c;
+    }
+    // Helper to convert AttributeBase to AttributeSelect
+    internal static unsafe AttributeSelect* AsAttributeSelect(AttributeBase* pBase)
+    {
+        return (AttributeSelect*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeReal
+    internal static unsafe AttributeReal* AsAttributeReal(AttributeBase* pBase)
+    {
+        return (AttributeReal*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeInteger
+    internal static unsafe AttributeInteger* AsAttributeInteger(AttributeBase* pBase)
+    {
+        return (AttributeInteger*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeBoolean
+    internal static unsafe AttributeBoolean* AsAttributeBoolean(AttributeBase* pBase)
+    {
+        return (AttributeBoolean*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeNumber
+    internal static unsafe AttributeNumber* AsAttributeNumber(AttributeBase* pBase)
+    {
+        return (AttributeNumber*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeString
+    internal static unsafe AttributeString* AsAttributeString(AttributeBase* pBase)
+    {
+        return (AttributeString*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeGuid
+    internal static unsafe AttributeGuid* AsAttributeGuid(AttributeBase* pBase)
+    {
+        return (AttributeGuid*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeLogical
+    internal static unsafe AttributeLogical* AsAttributeLogical(AttributeBase* pBase)
+    {
+        return (AttributeLogical*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeBinary
+    internal static unsafe AttributeBinary* AsAttributeBinary(AttributeBase* pBase)
+    {
+        return (AttributeBinary*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeEnumeration
+    internal static unsafe AttributeEnumeration* AsAttributeEnumeration(AttributeBase* pBase)
+    {
+        return (AttributeEnumeration*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeArray
+    internal static unsafe AttributeArray* AsAttributeArray(AttributeBase* pBase)
+    {
+        return (AttributeArray*)pBase;
+    }
+    // Reads a double pointer
+    internal static unsafe double* ReadDoublePointer(double** _It)
+    {
+        return *_It;
+    }
+    // Helper to convert AttributeBase to AttributeList
+    internal static unsafe AttributeList* AsAttributeList(AttributeBase* pBase)
+    {
+        return (AttributeList*)pBase;
+    }
+    // Reads a long pointer
+    internal static unsafe long* ReadLongPointer(long** _It)
+    {
+        return *_It;
+    }
+    // Helper to convert AttributeBase to AttributeSet
+    internal static unsafe AttributeSet* AsAttributeSet(AttributeBase* pBase)
+    {
+        return (AttributeSet*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeEntity
+    internal static unsafe AttributeEntity* AsAttributeEntity(AttributeBase* pBase)
+    {
+        return (AttributeEntity*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeReal
+    internal static unsafe AttributeReal* AsAttributeRealChecked(AttributeBase* pBase)
+    {
+        return (AttributeReal*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeInteger
+    internal static unsafe AttributeInteger* AsAttributeIntegerChecked(AttributeBase* pBase)
+    {
+        return (AttributeInteger*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeBoolean
+    internal static unsafe AttributeBoolean* AsAttributeBooleanChecked(AttributeBase* pBase)
+    {
+        return (AttributeBoolean*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeNumber
+    internal static unsafe AttributeNumber* AsAttributeNumberChecked(AttributeBase* pBase)
+    {
+        return (AttributeNumber*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeString
+    internal static unsafe AttributeString* AsAttributeStringChecked(AttributeBase* pBase)
+    {
+        return (AttributeString*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeGuid
+    internal static unsafe AttributeGuid* AsAttributeGuidChecked(AttributeBase* pBase)
+    {
+        return (AttributeGuid*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeLogical
+    internal static unsafe AttributeLogical* AsAttributeLogicalChecked(AttributeBase* pBase)
+    {
+        return (AttributeLogical*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeBinary
+    internal static unsafe AttributeBinary* AsAttributeBinaryChecked(AttributeBase* pBase)
+    {
+        return (AttributeBinary*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeEnumeration
+    internal static unsafe AttributeEnumeration* AsAttributeEnumerationChecked(AttributeBase* pBase)
+    {
+        return (AttributeEnumeration*)pBase;
+    }
+    // Helper to convert AttributeBase to AttributeListValueBase
+    internal static unsafe AttributeListValueBase* AsAttributeListValueBase(AttributeBase* pBase)
+    {
+        return (AttributeListValueBase*)pBase;
+    }
+    // Reads a real attribute of an entity
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryGetRealAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, double* value, Data* data)
+    {
+        return ReadRealAttribute(c, attributeName, value, data);
+    }
+    // Reads an integer attribute of an entity
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryGetIntegerAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, long* value, Data* data)
+    {
+        return ReadIntegerAttribute(c, attributeName, value, data);
+    }
+    // Reads a boolean attribute of an entity
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryGetBooleanAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, bool* value, Data* data)
+    {
+        return ReadBoolAttribute(c, attributeName, value, data);
+    }
+    // Reads a GUID attribute of an entity
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryGetGuidAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, dds.Guid* value, Data* data)
+    {
+        return ReadGuidAttribute(c, attributeName, value, data);
+    }
+    // Reads a logical attribute of an entity
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryGetLogicalAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, dds.LogicalValue* value, Data* data)
+    {
+        return ReadLogicalAttribute(c, attributeName, value, data);
+    }
+    // Reads a select attribute of an entity
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool TryGetSelectAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, IfcSelectBase* value, Data* data)
+    {
+        return ReadSelectAttribute(c, attributeName, value, data);
+    }
+    // Invokes the stored attribute check
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool CheckAttributeValue(dds.ifc.ac.__l2.acn* c, dds.ifc.def.schema.Attribute* attributeSchema, AttributeBase* attribute)
+    {
+        return gji(*(long*)c, attributeSchema, attribute);
+    }
+    // Stores the target pointer
+    internal static unsafe dds.ifc.ac.__l2.acn* SetAcnTarget(dds.ifc.ac.__l2.acn* c, f.__l8.to* r)
+    {
+        *(long*)c = (long)r;
+        return c;
+    }
+    // Invokes the stored inverse attribute check
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool CheckInverseAttribute(dds.ifc.ad.__l2.aco* c, dds.ifc.def.schema.AttributeInverse* attributeInverseSchema, wt* inverseAttributeList)
+    {
+        return gjm(*(long*)c, attributeInverseSchema, inverseAttributeList);
+    }
+    // Stores the target pointer
+    internal static unsafe dds.ifc.ad.__l2.aco* SetAcoTarget(dds.ifc.ad.__l2.aco* c, f.__l11.tp* r)
+    {
+        *(long*)c = (long)r;
+        return c;
+    }
+    // Clears a unique pointer
+    internal static unsafe NativeBlock8_84* ResetUniquePointer(NativeBlock8_84* c)
+    {
+        *(long*)c = 0L;
+        return c;
+    }
+    // Helper
+    internal static unsafe NativeBlock8_84* ReturnUniqueSelf(NativeBlock8_84* _Arg)
+    {
+        return _Arg;
+    }
+    // Moves a unique pointer
+    internal static unsafe NativeBlock8_84* MoveAssignUniquePointer(NativeBlock8_84* c, NativeBlock8_84* _Right)
+    {
+        IfcSelectBase* num = *(IfcSelectBase**)_Right;
+        *(long*)_Right = 0L;
+        *(long*)c = (long)num;
+        return c;
+    }
+    // Helper for std::max
+    internal static unsafe sbyte** MaxPointer(sbyte** _Left, sbyte** _Right)
+    {
+        sbyte** result;
+        if ((ulong)(*(long*)_Left) >= (ulong)(*(long*)_Right))
+            result = _Left; else
+            result = _Right;
+        return result;
+    }
+    internal static unsafe std.ww* ReturnWwSelf(std.ww* _Val)
+    {
+        return _Val;
+    }
+    // Replaces the target value and returns the old one
+    internal static unsafe IfcSelectBase* ExchangeSelectPointer(IfcSelectBase** _Val, IfcSelectBase** _New_val)
+    {
+        IfcSelectBase* result = *_Val;
+        *(long*)_Val = *(long*)_New_val;
+        return result;
+    }
+    internal static unsafe std.vp* IdentityVp(std.vp* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.xk* IdentityXk(std.xk* _Arg)
+    {
+        return _Arg;
+    }
+    // Replaces the target value and returns the old one
+    internal static unsafe long* ExchangeLongPointer(long** _Val, void** _New_val)
+    {
+        long* result = *_Val;
+        *(long*)_Val = *(long*)_New_val;
+        return result;
+    }
+    internal static unsafe std.xl* IdentityXl(std.xl* _Arg)
+    {
+        return _Arg;
+    }
+    // Replaces the target value and returns the old one
+    internal static unsafe double* ExchangeDoublePointer(double** _Val, void** _New_val)
+    {
+        double* result = *_Val;
+        *(long*)_Val = *(long*)_New_val;
+        return result;
+    }
+    internal static unsafe dds.Guid* IdentityGuid(dds.Guid* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.vk* IdentityVk(std.vk* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe Entity** IdentityEntityPointer(Entity** _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe dds.LogicalValue* IdentityLogicalValue(dds.LogicalValue* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.us* IdentityUs(std.us* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.ur* IdentityUr(std.ur* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.uq* IdentityUq(std.uq* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.up* IdentityUp(std.up* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.ul* IdentityUl(std.ul* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.uk* IdentityUk(std.uk* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.uj* IdentityUj(std.uj* _Arg)
+    {
+        return _Arg;
+    }
+    // Reads a character pointer
+    internal static unsafe sbyte* ReadSBytePointer(sbyte** _It)
+    {
+        return *_It;
+    }
+    // Helper
+    internal static unsafe NativeBlock8_47* IdentityFh(NativeBlock8_47* _Ptr)
+    {
+        return _Ptr;
+    }
+    // Helper
+    internal static unsafe NativeBlock8_47* IdentityFhArg(NativeBlock8_47* _Arg)
+    {
+        return _Arg;
+    }
+    // Replaces the target value and returns the old one
+    internal static unsafe NativeBlock24_125* ExchangeFgPointer(NativeBlock24_125** _Val, NativeBlock24_125** _New_val)
+    {
+        NativeBlock24_125* result = *_Val;
+        *(long*)_Val = *(long*)_New_val;
+        return result;
+    }
+    internal static unsafe dds.ifc.def.schema.Attribute* IdentityAttribute(dds.ifc.def.schema.Attribute* _Ptr)
+    {
+        return _Ptr;
+    }
+    internal static unsafe Entity** IdentityEntityPtr(Entity** _Ptr)
+    {
+        return _Ptr;
+    }
+    // Helper
+    internal static unsafe Entity** IdentityEntityArg(Entity** _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe Entity** IdentityEntityPtrQ(Entity** _Ptr)
+    {
+        return _Ptr;
+    }
+    internal static unsafe std.nb* IdentityNb(std.nb* _Val)
+    {
+        return _Val;
+    }
+    internal static ulong IdentityLength(ulong _Len)
+    {
+        return _Len;
+    }
+    internal static unsafe StringValue* IdentityEj(StringValue* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe void SwapJbNoOp(std.jb* _Left, std.jb* _Right)
+    {
+    }
+    internal static unsafe sbyte* IdentitySByte(sbyte* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe std.aab* IdentityAab(std.aab* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe std.aad* IdentityAad(std.aad* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe void DestroyLongRange(long* _First, long* _Last, std.xk* _Al)
+    {
+    }
+    internal static unsafe void DestroyDoubleRange(double* _First, double* _Last, std.xl* _Al)
+    {
+    }
+    internal static unsafe void DestroyObjectRange(dds.ifc.def.schema.ObjectBase** _First, dds.ifc.def.schema.ObjectBase** _Last, std.ln* _Al)
+    {
+    }
+    internal static unsafe void DestroyEntityRange(Entity** _First, Entity** _Last, std.lp* _Al)
+    {
+    }
+    internal static unsafe void DestroyEntityRangeIy(Entity** _First, Entity** _Last, std.iy* _Al)
+    {
+    }
+    // Swaps two node pointers
+    internal static unsafe void SwapNodePointers(std.adf** _Left, std.adf** _Right)
+    {
+        std.adf* num = *_Left;
+        *(long*)_Left = *(long*)_Right;
+        *(long*)_Right = (long)num;
+    }
+    // Swaps two unsigned values
+    internal static unsafe void SwapULongs(ulong* _Left, ulong* _Right)
+    {
+        ulong* ptr = _Left;
+        ulong num = (ulong)((long)(*(ulong*)ptr));
+        *(long*)_Left = (long)(*(ulong*)_Right);
+        *(long*)_Right = (long)num;
+    }
+    // Stores a node pointer
+    internal static unsafe std.tu* StoreNodeHead(std.tu* c, std.adf* A_0, std.aab* A_1)
+    {
+        *(long*)c = (long)A_0;
+        return c;
+    }
+    internal static unsafe void ReleaseAdiNode(EntityFlags* c)
+    {
+        hbb((std.adn*)c);
+    }
+    internal static unsafe void ReleaseAdjNode(EntityTypeInfo* c)
+    {
+        hax((std.adm*)c);
+    }
+    [SpecialName]
+    internal static unsafe std.xk* AssignXk(std.xk* c, std.xk* A_0)
+    {
+        return c;
+    }
+    [SpecialName]
+    internal static unsafe std.xl* AssignXl(std.xl* c, std.xl* A_0)
+    {
+        return c;
+    }
+    internal static unsafe void ReleaseAdm(std.adm* c)
+    {
+        hax(c);
+    }
+    internal static unsafe void ReleaseAdn(std.adn* c)
+    {
+        hbb(c);
+    }
+    // Takes the value out of a unique pointer, leaving it empty
+    internal static unsafe IfcSelectBase* ReleaseUniquePointer(NativeBlock8_84* c)
+    {
+        long num = *(long*)c;
+        *(long*)c = 0L;
+        return (IfcSelectBase*)num;
+    }
+    internal static unsafe std.aaa* CastCrToAaa(NativeBlock8_84* c)
+    {
+        return (std.aaa*)c;
+    }
+    // Stores a node pointer
+    internal static unsafe std.ado* InitNodeHolder(std.ado* c, std.adf* _Pnode, std.aab* _Plist)
+    {
+        *(long*)c = (long)_Pnode;
+        return c;
+    }
+    // Allocates storage for _Count nodes of 40 bytes
+    internal static unsafe std.adf* AllocateNodes(std.aad* c, ulong _Count)
+    {
+        if (_Count > 461168601842738790L)
+        {
+            ftc();
+        }
+        ulong rsize = _Count * 40uL;
+        void* result;
+        if (rsize == 0L)
+        {
+            result = null;
+        }
+        else
+        {
+            if (rsize >= 4096L)
+            {
+                result = ggb(rsize);
+            }
+            else
+            {
+                result = @new(rsize);
+            }
+        }
+        return (std.adf*)result;
+    }
+    internal static unsafe std.kc* IdentityKc(std.kc* c)
+    {
+        return c;
+    }
+    internal static unsafe std.ln* IdentityLn(std.ln* c)
+    {
+        return c;
+    }
+    internal static unsafe std.lp* IdentityLp(std.lp* c)
+    {
+        return c;
+    }
+    internal static unsafe std.iy* CastEmToIyAlt(NativeBlock24_102* c)
+    {
+        return (std.iy*)c;
+    }
+    // No-op
+    internal static unsafe std.iy* IdentityIyAllocator(std.iy* c, std.iy* _Al)
+    {
+        return c;
+    }
+    internal static unsafe std.aab* CastXjToAabAlt(std.xj* c)
+    {
+        return (std.aab*)c;
+    }
+    internal static unsafe std.xk* CastVoToXkAlt(std.vo* c)
+    {
+        return (std.xk*)c;
+    }
+    // No-op
+    internal static unsafe std.xk* IdentityXkAllocator(std.xk* c, std.xk* _Al)
+    {
+        return c;
+    }
+    internal static unsafe std.xl* CastVnToXlAlt(std.vn* c)
+    {
+        return (std.xl*)c;
+    }
+    // No-op
+    internal static unsafe std.xl* IdentityXlAllocator(std.xl* c, std.xl* _Al)
+    {
+        return c;
+    }
+    internal static unsafe std.iy* CastMbToIyAlt(std.mb* c)
+    {
+        return (std.iy*)c;
+    }
+    internal static unsafe std.xk* CastAbiToXkAlt(std.abi* c)
+    {
+        return (std.xk*)c;
+    }
+    internal static unsafe std.xl* CastAbjToXlAlt(std.abj* c)
+    {
+        return (std.xl*)c;
+    }
+    internal static unsafe dds.ifc.def.schema.Attribute** IdentityAttributePointer(dds.ifc.def.schema.Attribute** _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe AttributeBase** IdentityAttributeBasePointer(AttributeBase** _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe dds.ifc.def.schema.Attribute* IdentityAttributeValue(dds.ifc.def.schema.Attribute* _Val)
+    {
+        return _Val;
+    }
+    internal static unsafe NativeBlock8_47* IdentityFhAlt(NativeBlock8_47* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe Entity*** IdentityEntityPointerPointer(Entity*** _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe byte** IdentityBytePointer(byte** _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe void DestroyDoubleRangeRaw(double** _First, double** _Last)
+    {
+    }
+    internal static unsafe double** IdentityDoublePointer(double** _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe void DestroyLongPointers(long** _First, long** _Last)
+    {
+    }
+    internal static unsafe long** IdentityLongPointer(long** _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe d.__l5.ws* IdentityWs(d.__l5.ws* _Arg)
+    {
+        return _Arg;
+    }
+    // Default helpers
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AbortVisitYl(YlVisitorTarget* c, std.vk* callback)
+    {
+        goj((std.xp*)callback);
+        return false;
+    }
+    // Default helpers
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AbortVisitYj(YjVisitorTarget* c, std.vk* callback)
+    {
+        goj((std.xp*)callback);
+        return false;
+    }
+    // Default helpers
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AbortVisitYh(YhVisitorTarget* c, std.vk* callback)
+    {
+        goj((std.xp*)callback);
+        return false;
+    }
+    // Default helpers
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AbortVisitString(AttributeString* c, std.vk* callback)
+    {
+        goj((std.xp*)callback);
+        return false;
+    }
+    // Default helpers
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AbortVisitGuid(AttributeGuid* c, std.vk* callback)
+    {
+        goj((std.xp*)callback);
+        return false;
+    }
+    // Default helpers
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AbortVisitLogical(AttributeLogical* c, std.vk* callback)
+    {
+        goj((std.xp*)callback);
+        return false;
+    }
+    // Default helpers
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AbortVisitBinary(AttributeBinary* c, std.vk* callback)
+    {
+        goj((std.xp*)callback);
+        return false;
+    }
+    // Default helpers
+    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AbortVisitEnumeration(AttributeEnumeration* c, std.vk* callback)
+    {
+        goj((std.xp*)callback);
+        return false;
+    }
+    // Default helpers
+    internal static unsafe AttributeArray* AsAttributeArrayAlt(AttributeBase* pBase)
+    {
+        return (AttributeArray*)pBase;
+    }
+    // Default helpers
+    internal static unsafe AttributeList* AsAttributeListAlt(AttributeBase* pBase)
+    {
+        return (AttributeList*)pBase;
+    }
+    // Default helpers
+    internal static unsafe AttributeSet* AsAttributeSetAlt(AttributeBase* pBase)
+    {
+        return (AttributeSet*)pBase;
+    }
+    internal static unsafe e.__l2.wu* IdentityWu(e.__l2.wu* _Arg)
+    {
+        return _Arg;
+    }
+    // Helpers
+    internal static unsafe std.zz* InitZeroArgs(std.zz* c, std._Zero_then_variadic_args_t A_0)
+    {
+        *(long*)c = 0L;
+        return c;
+    }
+    // Helpers
+    internal static unsafe std.aaa* IdentityAaa(std.aaa* _Arg)
+    {
+        return _Arg;
+    }
+    // Helpers
+    internal static unsafe std.zz* InitOneArg(std.zz* c, std._One_then_variadic_args_t __unnamed000, std.aaa* _Val1, IfcSelectBase** r)
+    {
+        *(long*)c = *(long*)r;
+        return c;
+    }
+    // Helpers
+    internal static unsafe std.aad* IdentityAadAlt(std.aad* _Arg)
+    {
+        return _Arg;
+    }
+    // Frees a 40-byte node
+    internal static unsafe void FreeNodes(std.aad* _Al, std.adf* _Ptr)
+    {
+        uint num = 40u;
+        void* ptr = _Ptr;
+        delete(ptr, (ulong)num);
+    }
+    // Helpers
+    internal static unsafe std.xk* IdentityXkAlt(std.xk* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe long** IdentityLongPointerAlt(long** _Arg)
+    {
+        return _Arg;
+    }
+    // Helpers
+    internal static unsafe std.xl* IdentityXlAlt(std.xl* _Arg)
+    {
+        return (std.xl*)_Arg;
+    }
+    internal static unsafe double** IdentityDoublePointerAlt(double** _Arg)
+    {
+        return _Arg;
+    }
+    // Reads the pointer an iterator refers to
+    internal static unsafe NativeBlock8_47* ReadFhPointer(NativeBlock8_47** _It)
+    {
+        return *_It;
+    }
+    internal static unsafe Entity** IdentityEntityPointerAlt(Entity** _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.aae* IdentityAae(std.aae* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std._One_then_variadic_args_t* IdentityOneArgTag(std._One_then_variadic_args_t* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.aae* IdentityAaeAlt(std.aae* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std._Zero_then_variadic_args_t* IdentityZeroArgTag(std._Zero_then_variadic_args_t* _Arg)
+    {
+        return _Arg;
+    }
+    // Copies a node pointer
+    internal static unsafe void AssignNodePointer(std.adf** _Obj, std.adf** c)
+    {
+        *(long*)_Obj = *(long*)c;
+    }
+    // No change
+    internal static unsafe std.adf** IdentityNodePointer(std.adf** _Arg)
+    {
+        return _Arg;
+    }
+    // No change
+    internal static unsafe ulong* IdentityULongPointer(ulong* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe std.jb* IdentityJb(std.jb* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe EntityTypeInfo* IdentityAdj(EntityTypeInfo* _Arg)
+    {
+        return _Arg;
+    }
+    internal static unsafe EntityFlags* IdentityAdi(EntityFlags* _Arg)
+    {
+        return _Arg;
+    }
+    // Replaces the target value and returns the old one
+    internal static unsafe IfcSelectBase* ExchangeSelectPointerAlt(IfcSelectBase** _Val, void** _New_val)
+    {
+        IfcSelectBase* result = *_Val;
+        *(long*)_Val = *(long*)_New_val;
+        return result;
+    }
+    // Computes the byte size of _Count 40-byte nodes
+    internal static ulong AllocationBytes(ulong _Count)
+    {
+        if (_Count > 461168601842738790L)
+        {
+            ftc();
+        }
+        return _Count * 40uL;
+    }
+    // Helpers
+    internal static unsafe std.aab* IdentityAabAlt(std.aab* _Val)
+    {
+        return _Val;
+    }
+    [SpecialName]
+    internal static unsafe std.xy* AssignXy(std.xy* c, std.xy* A_0)
+    {
+        return c;
+    }
+    // Default helper
+    internal static unsafe void FreeAep(std.aep* c, [MarshalAs(UnmanagedType.U1)] bool _Dealloc)
+    {
+        if (_Dealloc)
+        {
+            uint num = 24u;
+            void* ptr = c;
+            delete(ptr, (ulong)num);
+        }
+    }
+    // Default helper
+    internal static unsafe void FreeAeq(std.aeq* c, [MarshalAs(UnmanagedType.U1)] bool _Dealloc)
+    {
+        if (_Dealloc)
+        {
+            uint num = 24u;
+            void* ptr = c;
+            delete(ptr, (ulong)num);
+        }
+    }
+    // Default helper
+    internal static unsafe void ReleaseAer(std.aer* c)
+    {
+        hgn((std.aes*)c);
+    }
+    // Helpers
+    internal static unsafe Entity** IdentityEntityVal(Entity** _Val)
+    {
+        return _Val;
+    }
+    // Default helper
+    internal static unsafe void ReleaseAeu(std.aeu* c)
+    {
+        ulong num = (ulong)(*(long*)c);
+        if (num != 0)
+        {
+            gof(num);
+        }
+    }
+    // Default helper
+    internal static unsafe void ReleaseAev(std.aev* c)
+    {
+        ulong num = (ulong)(*(long*)c);
+        if (num != 0)
+        {
+            goh(num);
+        }
+    }
+    // Default helper
+    internal static unsafe void ReleaseNz(std.nz* c)
+    {
+        ulong num = (ulong)(*(long*)c);
+        if (num != 0)
+        {
+            gqn(num);
+        }
+    }
+    // Helper
+    internal static unsafe std.aad* AllocatorSelf(std.aad* c)
+    {
+        return c;
+    }
+    // Reserves capacity, failing when it exceeds the maximum size
+    internal static unsafe void ReserveVo(std.vo* c, ulong _Newcapacity)
+    {
+        if (_Newcapacity > MaxSizeVo(c))
+        {
+            hgr();
+        }
+        hgs(c, _Newcapacity);
+    }
+    // Reserves capacity, failing when it exceeds the maximum size
+    internal static unsafe void ReserveVn(std.vn* c, ulong _Newcapacity)
+    {
+        if (_Newcapacity > MaxSizeVn(c))
+        {
+            hgu();
+        }
+        hgv(c, _Newcapacity);
+    }
+    internal static unsafe void ConstructFgRangeNoOp(NativeBlock24_125* c, NativeBlock8_47* A_0, NativeBlock8_47* A_1)
+    {
+    }
+    internal static unsafe void ConstructIxRangeNoOp(NativeBlock24_103* c, Entity** A_0, Entity** A_1)
+    {
+    }
+    // Maximum element count
+    internal static unsafe ulong MaxSizeIx(NativeBlock24_103* c)
+    {
+        return 2305843009213693951L;
+    }
+    // Reserves capacity, failing when it exceeds the maximum size
+    internal static unsafe void ReserveEm(NativeBlock24_102* c, ulong _Newcapacity)
+    {
+        if (_Newcapacity > EmMaxSize(c))
+        {
+            hgz();
+        }
+        hha(c, _Newcapacity);
+    }
+    // Default helper
+    internal static unsafe void ReleaseAfa(std.afa* c)
+    {
+        hgn((std.aes*)c);
+    }
+    // Maximum element count
+    internal static unsafe ulong MaxSizeXj(std.xj* c)
+    {
+        return 461168601842738790L;
+    }
+    // Maximum element count
+    internal static unsafe ulong MaxSizeVo(std.vo* c)
+    {
+        return 2305843009213693951L;
+    }
+    // Maximum element count
+    internal static unsafe ulong MaxSizeVn(std.vn* c)
+    {
+        return 2305843009213693951L;
+    }
+    internal static unsafe std.lp* CastIxToLpAlt(NativeBlock24_103* c)
+    {
+        return (std.lp*)c;
+    }
+}
