@@ -358,14 +358,14 @@ internal partial class Module1
   [SpecialName]
   internal static unsafe weldavik.ifc.ad.__l2.aco* op_Assign(weldavik.ifc.ad.__l2.aco* self, weldavik.ifc.ad.__l2.aco* other)
   {
-    *(long*) self = (long) *other;
+    *(long*) self = *(long*) other;
     return self;
   }
 
   [SpecialName]
   internal static unsafe weldavik.ifc.ac.__l2.acn* op_Assign(weldavik.ifc.ac.__l2.acn* self, weldavik.ifc.ac.__l2.acn* other)
   {
-    *(long*) self = (long) *other;
+    *(long*) self = *(long*) other;
     return self;
   }
 

@@ -9,6 +9,7 @@ using weldavik.bridge.ifc;
 using weldavik.ifc;
 using weldavik.ifc.types;
 using std;
+using EntityFunctor = std.EntityFunctor;
 
 internal partial class Module1
 {

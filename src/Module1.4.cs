@@ -11,14 +11,10 @@ using System.Windows.Forms;
 
 internal partial class Module1
 {
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	internal extern static unsafe void delete(void* pointer, ulong size);
-
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackEnumerationAttribute(weldavik.ifc.AttributeEnumeration* self, std.VisitorCallbackB* callback)
 	{
-		DestroyVisitorCallbackB((std.VisitorBaseB*)callback);
+		huj((std.VisitorBaseB*)callback);
 		return false;
 	}
 
@@ -31,56 +27,56 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackEntityAttribute(weldavik.ifc.AttributeEntity* self, std.VisitorCallbackC* callback)
 	{
-		DestroyVisitorCallbackC((std.VisitorBaseC*)callback);
+		huf((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackYlAttribute(weldavik.ifc.YlVisitorTarget* self, std.VisitorCallbackC* callback)
 	{
-		DestroyVisitorCallbackC((std.VisitorBaseC*)callback);
+		huf((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackYjAttribute(weldavik.ifc.YjVisitorTarget* self, std.VisitorCallbackC* callback)
 	{
-		DestroyVisitorCallbackC((std.VisitorBaseC*)callback);
+		huf((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackYhAttribute(weldavik.ifc.YhVisitorTarget* self, std.VisitorCallbackC* callback)
 	{
-		DestroyVisitorCallbackC((std.VisitorBaseC*)callback);
+		huf((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackStringAttribute(weldavik.ifc.AttributeString* self, std.VisitorCallbackC* callback)
 	{
-		DestroyVisitorCallbackC((std.VisitorBaseC*)callback);
+		huf((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackGuidAttribute(weldavik.ifc.AttributeGuid* self, std.VisitorCallbackC* callback)
 	{
-		DestroyVisitorCallbackC((std.VisitorBaseC*)callback);
+		huf((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackLogicalAttribute(weldavik.ifc.AttributeLogical* self, std.VisitorCallbackC* callback)
 	{
-		DestroyVisitorCallbackC((std.VisitorBaseC*)callback);
+		huf((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackEnumerationAttributeAlt(weldavik.ifc.AttributeEnumeration* self, std.VisitorCallbackC* callback)
 	{
-		DestroyVisitorCallbackC((std.VisitorBaseC*)callback);
+		huf((std.VisitorBaseC*)callback);
 		return false;
 	}
 
@@ -689,7 +685,7 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe std.SchemaPsetFunction* AssignArfOperator(std.SchemaPsetFunction* self, std.SchemaPsetFunction* other)
 	{
-		AssignFunctionStorageAlt((std.FunctionStorage*)self, (std.FunctionStorage*)other);
+		AssignFunctionStorage((std.FunctionStorage*)self, (std.FunctionStorage*)other);
 		return self;
 	}
 

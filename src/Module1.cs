@@ -1,5 +1,5 @@
-using dds.ifc;
-using dds.ifc.types;
+using weldavik.ifc;
+using weldavik.ifc.types;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -230,7 +230,7 @@ internal partial class Module1
     }
     // Reads a string attribute of an entity
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool TryGetStringAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, sbyte** value, Data* data)
+    internal static unsafe bool TryGetStringAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, sbyte** value, Data* data)
     {
         return ReadStringAttribute(c, attributeName, value, data);
     }
@@ -239,7 +239,7 @@ internal partial class Module1
     {
     }
     // Stores an attribute pointer
-    internal static unsafe NativeBlock8_47* StoreAttributePointer(NativeBlock8_47* c, dds.ifc.def.schema.Attribute* _Val)
+    internal static unsafe NativeBlock8_47* StoreAttributePointer(NativeBlock8_47* c, weldavik.ifc.def.schema.Attribute* _Val)
     {
         *(long*)c = (long)_Val;
         return c;
@@ -376,60 +376,60 @@ internal partial class Module1
     }
     // Reads a real attribute of an entity
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool TryGetRealAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, double* value, Data* data)
+    internal static unsafe bool TryGetRealAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, double* value, Data* data)
     {
         return ReadRealAttribute(c, attributeName, value, data);
     }
     // Reads an integer attribute of an entity
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool TryGetIntegerAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, long* value, Data* data)
+    internal static unsafe bool TryGetIntegerAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, long* value, Data* data)
     {
         return ReadIntegerAttribute(c, attributeName, value, data);
     }
     // Reads a boolean attribute of an entity
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool TryGetBooleanAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, bool* value, Data* data)
+    internal static unsafe bool TryGetBooleanAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, bool* value, Data* data)
     {
         return ReadBoolAttribute(c, attributeName, value, data);
     }
     // Reads a GUID attribute of an entity
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool TryGetGuidAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, dds.Guid* value, Data* data)
+    internal static unsafe bool TryGetGuidAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, weldavik.Guid* value, Data* data)
     {
         return ReadGuidAttribute(c, attributeName, value, data);
     }
     // Reads a logical attribute of an entity
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool TryGetLogicalAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, dds.LogicalValue* value, Data* data)
+    internal static unsafe bool TryGetLogicalAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, weldavik.LogicalValue* value, Data* data)
     {
         return ReadLogicalAttribute(c, attributeName, value, data);
     }
     // Reads a select attribute of an entity
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool TryGetSelectAttribute(Entity* c, dds.ifc.def.schema.AttributeName* attributeName, IfcSelectBase* value, Data* data)
+    internal static unsafe bool TryGetSelectAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, IfcSelectBase* value, Data* data)
     {
         return ReadSelectAttribute(c, attributeName, value, data);
     }
     // Invokes the stored attribute check
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CheckAttributeValue(dds.ifc.ac.__l2.acn* c, dds.ifc.def.schema.Attribute* attributeSchema, AttributeBase* attribute)
+    internal static unsafe bool CheckAttributeValue(weldavik.ifc.ac.__l2.acn* c, weldavik.ifc.def.schema.Attribute* attributeSchema, AttributeBase* attribute)
     {
         return gji(*(long*)c, attributeSchema, attribute);
     }
     // Stores the target pointer
-    internal static unsafe dds.ifc.ac.__l2.acn* SetAcnTarget(dds.ifc.ac.__l2.acn* c, f.__l8.to* r)
+    internal static unsafe weldavik.ifc.ac.__l2.acn* SetAcnTarget(weldavik.ifc.ac.__l2.acn* c, f.__l8.to* r)
     {
         *(long*)c = (long)r;
         return c;
     }
     // Invokes the stored inverse attribute check
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CheckInverseAttribute(dds.ifc.ad.__l2.aco* c, dds.ifc.def.schema.AttributeInverse* attributeInverseSchema, wt* inverseAttributeList)
+    internal static unsafe bool CheckInverseAttribute(weldavik.ifc.ad.__l2.aco* c, weldavik.ifc.def.schema.AttributeInverse* attributeInverseSchema, wt* inverseAttributeList)
     {
         return gjm(*(long*)c, attributeInverseSchema, inverseAttributeList);
     }
     // Stores the target pointer
-    internal static unsafe dds.ifc.ad.__l2.aco* SetAcoTarget(dds.ifc.ad.__l2.aco* c, f.__l11.tp* r)
+    internal static unsafe weldavik.ifc.ad.__l2.aco* SetAcoTarget(weldavik.ifc.ad.__l2.aco* c, f.__l11.tp* r)
     {
         *(long*)c = (long)r;
         return c;
@@ -499,7 +499,7 @@ internal partial class Module1
         *(long*)_Val = *(long*)_New_val;
         return result;
     }
-    internal static unsafe dds.Guid* IdentityGuid(dds.Guid* _Arg)
+    internal static unsafe weldavik.Guid* IdentityGuid(weldavik.Guid* _Arg)
     {
         return _Arg;
     }
@@ -511,7 +511,7 @@ internal partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe dds.LogicalValue* IdentityLogicalValue(dds.LogicalValue* _Arg)
+    internal static unsafe weldavik.LogicalValue* IdentityLogicalValue(weldavik.LogicalValue* _Arg)
     {
         return _Arg;
     }
@@ -565,7 +565,7 @@ internal partial class Module1
         *(long*)_Val = *(long*)_New_val;
         return result;
     }
-    internal static unsafe dds.ifc.def.schema.Attribute* IdentityAttribute(dds.ifc.def.schema.Attribute* _Ptr)
+    internal static unsafe weldavik.ifc.def.schema.Attribute* IdentityAttribute(weldavik.ifc.def.schema.Attribute* _Ptr)
     {
         return _Ptr;
     }
@@ -590,7 +590,7 @@ internal partial class Module1
     {
         return _Len;
     }
-    internal static unsafe StringValue* IdentityEj(StringValue* _Val)
+    internal static unsafe std.StringValue* IdentityEj(std.StringValue* _Val)
     {
         return _Val;
     }
@@ -615,7 +615,7 @@ internal partial class Module1
     internal static unsafe void DestroyDoubleRange(double* _First, double* _Last, std.xl* _Al)
     {
     }
-    internal static unsafe void DestroyObjectRange(dds.ifc.def.schema.ObjectBase** _First, dds.ifc.def.schema.ObjectBase** _Last, std.ln* _Al)
+    internal static unsafe void DestroyObjectRange(weldavik.ifc.def.schema.ObjectBase** _First, weldavik.ifc.def.schema.ObjectBase** _Last, std.ln* _Al)
     {
     }
     internal static unsafe void DestroyEntityRange(Entity** _First, Entity** _Last, std.lp* _Al)
@@ -769,7 +769,7 @@ internal partial class Module1
     {
         return (std.xl*)c;
     }
-    internal static unsafe dds.ifc.def.schema.Attribute** IdentityAttributePointer(dds.ifc.def.schema.Attribute** _Arg)
+    internal static unsafe weldavik.ifc.def.schema.Attribute** IdentityAttributePointer(weldavik.ifc.def.schema.Attribute** _Arg)
     {
         return _Arg;
     }
@@ -777,7 +777,7 @@ internal partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe dds.ifc.def.schema.Attribute* IdentityAttributeValue(dds.ifc.def.schema.Attribute* _Val)
+    internal static unsafe weldavik.ifc.def.schema.Attribute* IdentityAttributeValue(weldavik.ifc.def.schema.Attribute* _Val)
     {
         return _Val;
     }

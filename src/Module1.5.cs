@@ -1,0 +1,364 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Text;
+using std;
+
+// C runtime calls and the C++ standard-library internals that the module calls
+internal partial class Module1
+{
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("MSVCP140.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "??2@YAPEAX_K@Z")]
+	internal static extern unsafe void* @new(ulong size);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("VCRUNTIME140.dll", CallingConvention = CallingConvention.Cdecl)]
+	internal static extern unsafe void* memmove(void* dst, void* src, ulong count);
+
+	// std::bad_array_new_length
+	internal static void ftc()
+	{
+		throw new OutOfMemoryException("bad array new length");
+	}
+
+	// std::length_error of vector<long long>, vector<double> and vector<Entity*>
+	internal static void hgr()
+	{
+		throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
+	}
+
+	internal static void hgu()
+	{
+		throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
+	}
+
+	internal static void hgz()
+	{
+		throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
+	}
+
+	// Allocates a large block aligned to 32 bytes; the block's own address is kept just before it
+	internal static unsafe void* ggb(ulong bytes)
+	{
+		ulong block = (ulong)@new(bytes + 39UL);
+		ulong* aligned = (ulong*)((block + 39UL) & ~31UL);
+		aligned[-1] = block;
+		return aligned;
+	}
+
+	// Frees a buffer of the given byte size from @new or, from 4096 bytes on, ggb
+	internal static unsafe void DeallocateBuffer(void* buffer, ulong bytes)
+	{
+		if (bytes >= 4096UL)
+		{
+			buffer = (void*)((ulong*)buffer)[-1];
+			bytes += 39UL;
+		}
+		delete(buffer, bytes);
+	}
+
+	// Frees the buffer of a vector laid out {first, last, end} and leaves it empty
+	internal static unsafe void FreeVectorBuffer(void* vector)
+	{
+		byte** v = (byte**)vector;
+		if (v[0] != null)
+			DeallocateBuffer(v[0], (ulong)(v[2] - v[0]));
+		v[0] = v[1] = v[2] = null;
+	}
+
+	// Moves a vector's elements into a new buffer of newBytes and frees the old one
+	internal static unsafe void MoveToBuffer(void* vector, void* buffer, ulong newBytes)
+	{
+		byte** v = (byte**)vector;
+		ulong used = (ulong)(v[1] - v[0]);
+		if (used != 0UL)
+			memmove(buffer, v[0], used);
+		FreeVectorBuffer(vector);
+		v[0] = (byte*)buffer;
+		v[1] = (byte*)buffer + used;
+		v[2] = (byte*)buffer + newBytes;
+	}
+
+	// Capacity after growing a vector of count elements and capacity for one more
+	internal static ulong GrownCapacity(ulong count, ulong capacity)
+	{
+		ulong grown = capacity + capacity / 2UL;
+		return grown > count ? grown : count + 1UL;
+	}
+
+	// Reserves exactly the new capacity of vector<long long>
+	internal static unsafe void hgs(vo* c, ulong _Newcapacity)
+	{
+		if (_Newcapacity > (ulong)(c->End - c->First))
+			MoveToBuffer(c, AllocateLongBuffer(CastVoToXk(c), _Newcapacity), _Newcapacity * 8UL);
+	}
+
+	// Reserves exactly the new capacity of vector<double>
+	internal static unsafe void hgv(vn* c, ulong _Newcapacity)
+	{
+		if (_Newcapacity > (ulong)(c->End - c->First))
+			MoveToBuffer(c, AllocateDoubleBuffer(CastVnToXl(c), _Newcapacity), _Newcapacity * 8UL);
+	}
+
+	// Reserves exactly the new capacity of vector<Entity*>
+	internal static unsafe void hha(weldavik.ifc.NativeBlock24_102* c, ulong _Newcapacity)
+	{
+		if (_Newcapacity > (ulong)(c->End - c->First))
+			MoveToBuffer(c, AllocateEntityBuffer(CastEmToIy(c), _Newcapacity), _Newcapacity * 8UL);
+	}
+
+	// Appends a value to a vector of 8-byte elements
+	internal static unsafe void PushBack(vo* c, long value)
+	{
+		if (c->Last == c->End)
+			hgs(c, GrownCapacity((ulong)(c->Last - c->First), (ulong)(c->End - c->First)));
+		*c->Last++ = value;
+	}
+
+	internal static unsafe void SetHlPointerCore(NativeBlock24_126* self, NativeBlock8_48* _Val)
+	{
+		PushBack((vo*)self, *(long*)_Val);
+	}
+
+	internal static unsafe void fww(weldavik.ifc.NativeBlock24_125* c)
+	{
+		FreeVectorBuffer(c);
+	}
+
+	internal static unsafe void DestroyNativeBlock24_122(NativeBlock24_122* self)
+	{
+		FreeVectorBuffer(self);
+	}
+
+	internal static unsafe void DestroyNativeBlock24_123(NativeBlock24_123* self)
+	{
+		FreeVectorBuffer(self);
+	}
+
+	internal static unsafe void DestroyNativeBlock24_126(NativeBlock24_126* self)
+	{
+		FreeVectorBuffer(self);
+	}
+
+	// Copy-constructs a string
+	internal static unsafe void fxw(StringValue* self, StringValue* _Right)
+	{
+		self->Text = (sbyte*)@new(_Right->Size + 1UL);
+		if (_Right->Size != 0UL)
+			memmove(self->Text, _Right->Text, _Right->Size);
+		self->Text[_Right->Size] = 0;
+		self->Size = _Right->Size;
+		self->Capacity = _Right->Size;
+	}
+
+	internal static unsafe void lkf(StringValue* self, StringValue* _Right)
+	{
+		fxw(self, _Right);
+	}
+
+	// Frees a string's characters
+	internal static unsafe void fxv(StringValue* self)
+	{
+		if (self->Text != null)
+			delete(self->Text, self->Capacity + 1UL);
+		self->Text = null;
+		self->Size = 0UL;
+		self->Capacity = 0UL;
+	}
+
+	internal static unsafe void fwm(StringValue* self, StringValue* _Right)
+	{
+		AssignEj2(self, _Right);
+	}
+
+	// Empties a string, keeping its capacity
+	internal static unsafe void ClearStringValue(StringValue* self)
+	{
+		self->Size = 0UL;
+		if (self->Text != null)
+			self->Text[0] = 0;
+	}
+
+	internal static unsafe string fvs(StringValue* self)
+	{
+		return NativeText(self->Text, self->Size);
+	}
+
+	internal static unsafe string NativeText(sbyte* text, ulong length)
+	{
+		return length == 0UL ? string.Empty : new string(text, 0, (int)length, Encoding.UTF8);
+	}
+
+	// push_back of a copy of a string
+	internal static unsafe void hrb(NativeBlock24_120* self, StringValue* _Val)
+	{
+		if (self->Last == self->End)
+		{
+			ulong capacity = GrownCapacity((ulong)(self->Last - self->First), (ulong)(self->End - self->First));
+			ulong bytes = capacity * 24UL;
+			MoveToBuffer(self, bytes >= 4096UL ? ggb(bytes) : @new(bytes), bytes);
+		}
+		fxw(self->Last++, _Val);
+	}
+
+	// Destroys the strings of a vector<string>, keeping its buffer
+	internal static unsafe void fxd(NativeBlock24_120* self)
+	{
+		for (StringValue* it = self->First; it != self->Last; it++)
+			fxv(it);
+		self->Last = self->First;
+	}
+
+	// Buys the head node of a set<Entity*>: it links to itself, black and nil
+	internal static unsafe long gxk(aad* _Al)
+	{
+		adf* head = AllocateNodes(_Al, 1UL);
+		head->Left = head->Parent = head->Right = head;
+		head->Color = 1;
+		head->Isnil = 1;
+		return (long)head;
+	}
+
+	// Buys a red node for a value, linked to the head
+	internal static unsafe adf* hoh(aad* _Al, long head, weldavik.ifc.Entity** _Val)
+	{
+		adf* node = AllocateNodes(_Al, 1UL);
+		node->Left = node->Parent = node->Right = (adf*)head;
+		node->Color = 0;
+		node->Isnil = 0;
+		node->Value = *_Val;
+		return node;
+	}
+
+	// Frees every node of the tree below node
+	internal static unsafe void EraseTree(aad* _Al, adf* node)
+	{
+		while (node->Isnil == 0)
+		{
+			EraseTree(_Al, node->Right);
+			adf* left = node->Left;
+			FreeNodes(_Al, node);
+			node = left;
+		}
+	}
+
+	// Destroys a set<Entity*>: every node, then the head
+	internal static unsafe void DestroyEntitySet(xj* set)
+	{
+		EraseTree(CastToAad(set), set->Head->Parent);
+		FreeNodes(CastToAad(set), set->Head);
+		set->Head = null;
+		set->Size = 0UL;
+	}
+
+	internal static unsafe void hax(adm* self)
+	{
+		DestroyEntitySet((xj*)self);
+	}
+
+	internal static unsafe void hbb(adn* self)
+	{
+		DestroyEntitySet((xj*)self);
+	}
+
+	// Frees every node of a list but its head, which is left linked to itself
+	internal static unsafe void DestroyRange(EntityListRange* list, void* head)
+	{
+		void** node = *(void***)head;
+		while (node != head)
+		{
+			void** next = (void**)*node;
+			delete(node, 32UL);
+			node = next;
+		}
+		((void**)head)[0] = ((void**)head)[1] = head;
+	}
+
+	internal static unsafe void ReleaseAtqCore(EntityListOwner* self)
+	{
+		ReleaseAtrBuffer((EntityListStorage*)self);
+	}
+
+	// Destroys a std::function: frees its impl, if any
+	internal static unsafe void goj(xp* self)
+	{
+		if (self->Impl != null)
+			delete(self->Impl, 32UL);
+		self->Impl = null;
+	}
+
+	internal static unsafe void huq(VisitorBaseA* self)
+	{
+		goj((xp*)self);
+	}
+
+	internal static unsafe void huj(VisitorBaseB* self)
+	{
+		goj((xp*)self);
+	}
+
+	internal static unsafe void huf(VisitorBaseC* self)
+	{
+		goj((xp*)self);
+	}
+
+	internal static unsafe void huy(VisitorBaseD* self)
+	{
+		goj((xp*)self);
+	}
+
+	// Owners of one 32-byte block
+	internal static unsafe void gof(ulong block)
+	{
+		delete((void*)block, 32UL);
+	}
+
+	internal static unsafe void goh(ulong block)
+	{
+		delete((void*)block, 32UL);
+	}
+
+	internal static unsafe void gqn(ulong block)
+	{
+		delete((void*)block, 32UL);
+	}
+
+	internal static unsafe void hgn(aes* self)
+	{
+		DeleteIfNonNull((OwnedBlockA*)self);
+	}
+
+	internal static unsafe void hoq(any* self)
+	{
+		DeleteIfNonNull((OwnedBlockA*)self);
+	}
+
+	// The IO context holds the stream, the read context the byte array
+	internal static unsafe void hqi(ft* self)
+	{
+		FreeStream((StreamHandle*)self);
+	}
+
+	internal static unsafe void hqe(ajk* self)
+	{
+		FreeByteArray((ByteArrayHandle*)self);
+	}
+
+	// A string buffer owns its string
+	internal static unsafe void DisposeBufferBase(BufferBase* self)
+	{
+		fxv((StringValue*)self);
+	}
+
+	// floor(log2(v | 1))
+	internal static uint BitLength(ulong _Value)
+	{
+		uint bits = 0U;
+		for (ulong v = _Value | 1UL; v > 1UL; v >>= 1)
+			bits++;
+		return bits;
+	}
+}
