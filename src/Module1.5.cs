@@ -32,12 +32,12 @@ internal partial class Module1
 
 	internal static void hgu()
 	{
-		throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
+		hgr();
 	}
 
 	internal static void hgz()
 	{
-		throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
+		hgr();
 	}
 
 	// Allocates a large block aligned to 32 bytes; the block's own address is kept just before it
