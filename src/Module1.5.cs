@@ -43,6 +43,8 @@ internal partial class Module1
 	// Allocates a large block aligned to 32 bytes; the block's own address is kept just before it
 	internal static unsafe void* ggb(ulong bytes)
 	{
+		if (bytes + 39UL <= bytes)
+			ftc();
 		ulong block = (ulong)@new(bytes + 39UL);
 		ulong* aligned = (ulong*)((block + 39UL) & ~31UL);
 		aligned[-1] = block;
@@ -199,9 +201,14 @@ internal partial class Module1
 		{
 			ulong capacity = GrownCapacity((ulong)(self->Last - self->First), (ulong)(self->End - self->First));
 			ulong bytes = capacity * 24UL;
-			MoveToBuffer(self, bytes >= 4096UL ? ggb(bytes) : @new(bytes), bytes);
+			StringValue* buffer = (StringValue*)(bytes >= 4096UL ? ggb(bytes) : @new(bytes));
+			// The copy comes first: _Val may be one of the strings in the buffer that the move frees
+			fxw(buffer + (self->Last - self->First), _Val);
+			MoveToBuffer(self, buffer, bytes);
 		}
-		fxw(self->Last++, _Val);
+		else
+			fxw(self->Last, _Val);
+		self->Last++;
 	}
 
 	// Destroys the strings of a vector<string>, keeping its buffer

@@ -22,6 +22,7 @@ public unsafe class BufferTests
 		Assert.Throws<OutOfMemoryException>(() => Module1.AllocateEntityBuffer((lp*)null, Module1.LpMaxSize(null) + 1UL));
 		Assert.Throws<OutOfMemoryException>(() => Module1.AllocateNodes(null, Module1.AadMaxSize(null) + 1UL));
 		Assert.Throws<OutOfMemoryException>(() => Module1.AllocationBytes(Module1.MaxSizeXj(null) + 1UL));
+		Assert.Throws<OutOfMemoryException>(() => Module1.AllocateLongBuffer(null, Module1.XkMaxSize(null)));
 		Module1.delete(small, 32UL);
 		Module1.DeallocateBuffer(large, 8192UL);
 		Module1.delete(nodes, 80UL);
@@ -177,6 +178,8 @@ public unsafe class StringTests
 			Module1.fxv(&value);
 		}
 		Assert.Equal(texts, new[] { Module1.fvs(Module1.DerefEj(strings)), Module1.fvs(strings->First + 1), Module1.fvs(strings->First + 2) });
+		Module1.InsertEj(strings, strings->First);
+		Assert.Equal(texts[0], Module1.fvs(strings->First + 3));
 		StringValue copy;
 		Module1.AssignEj(&copy, strings->First);
 		Assert.Equal(texts[0], Module1.fvs(&copy));
