@@ -1,4 +1,4 @@
-// C++ standard-library internals (MSVC layout, 64-bit) as the decompiled module sees them.
+// C++ standard-library internals (MSVC layout, 64-bit) as the module sees them.
 // Fields stand only where a function of Module1 reads them; every other type is used by pointer.
 using System.Runtime.InteropServices;
 using weldavik.bridge.ifc;
