@@ -108,7 +108,7 @@ internal partial class Module1
 	internal static unsafe EntityFunctor* InitEntityCallback(EntityFunctor* __injected_func__Param_0, EntityCallbackFunc* _Func, EntityCallbackPointer** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		iap((EntityFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((EntityFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
@@ -126,7 +126,7 @@ internal partial class Module1
 	internal static unsafe PointFunctor* InitPointCallback(PointFunctor* __injected_func__Param_0, PointCallbackFunc* _Func, PointCallbackPointer** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		iao((PointFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((PointFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
@@ -139,7 +139,7 @@ internal partial class Module1
 	internal static unsafe SelectFunctor* InitSelectCallback(SelectFunctor* __injected_func__Param_0, SelectCallbackFunc* _Func, ObjectListString** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		ian((SelectFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((SelectFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
@@ -157,7 +157,7 @@ internal partial class Module1
 	internal static unsafe AttributeFunctor* InitAttributeCallback(AttributeFunctor* __injected_func__Param_0, AttributeCallbackFunc* _Func, AttributeCallbackPointer** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		iam((AttributeFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((AttributeFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
@@ -175,7 +175,7 @@ internal partial class Module1
 	internal static unsafe ValueFunctor* InitValueCallback(ValueFunctor* __injected_func__Param_0, ValueCallbackFunc* _Func, ValueCallbackPointer** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		ial((ValueFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((ValueFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
@@ -208,35 +208,35 @@ internal partial class Module1
 	internal static unsafe ValueFunctor* CopyValueCallback(ValueFunctor* __injected_func__Param_0, ValueCallbackFunc* _Func, ValueCallbackPointer** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		ial((ValueFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((ValueFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
 	internal static unsafe AttributeFunctor* CopyAttributeCallback(AttributeFunctor* __injected_func__Param_0, AttributeCallbackFunc* _Func, AttributeCallbackPointer** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		iam((AttributeFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((AttributeFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
 	internal static unsafe SelectFunctor* CopySelectCallback(SelectFunctor* __injected_func__Param_0, SelectCallbackFunc* _Func, ObjectListString** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		ian((SelectFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((SelectFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
 	internal static unsafe PointFunctor* CopyPointCallback(PointFunctor* __injected_func__Param_0, PointCallbackFunc* _Func, PointCallbackPointer** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		iao((PointFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((PointFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
 	internal static unsafe EntityFunctor* CopyEntityCallback(EntityFunctor* __injected_func__Param_0, EntityCallbackFunc* _Func, EntityCallbackPointer** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		iap((EntityFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((EntityFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
@@ -369,28 +369,28 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitUiAttribute(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitUoAttribute(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitYxAttribute(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitXrAttribute(XrVisitorTarget* c, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
@@ -418,28 +418,28 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitUiAttributeAlt(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackB* callback)
 	{
-		huj((VisitorBaseB*)callback);
+		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitUoAttributeAlt(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackB* callback)
 	{
-		huj((VisitorBaseB*)callback);
+		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitYxAttributeAlt(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackB* callback)
 	{
-		huj((VisitorBaseB*)callback);
+		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitXrAttributeAlt(XrVisitorTarget* c, VisitorCallbackB* callback)
 	{
-		huj((VisitorBaseB*)callback);
+		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
@@ -467,28 +467,28 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitUiAttributeBase(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackC* callback)
 	{
-		huf((VisitorBaseC*)callback);
+		DestroyFunction((VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitUoAttributeBase(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackC* callback)
 	{
-		huf((VisitorBaseC*)callback);
+		DestroyFunction((VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitYxAttributeBase(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackC* callback)
 	{
-		huf((VisitorBaseC*)callback);
+		DestroyFunction((VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitXrAttributeBase(XrVisitorTarget* c, VisitorCallbackC* callback)
 	{
-		huf((VisitorBaseC*)callback);
+		DestroyFunction((VisitorBaseC*)callback);
 		return false;
 	}
 
@@ -516,28 +516,28 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitUiValue(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackD* callback)
 	{
-		huy((VisitorBaseD*)callback);
+		DestroyFunction((VisitorBaseD*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitUoValue(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackD* callback)
 	{
-		huy((VisitorBaseD*)callback);
+		DestroyFunction((VisitorBaseD*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitYxValue(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackD* callback)
 	{
-		huy((VisitorBaseD*)callback);
+		DestroyFunction((VisitorBaseD*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitXrValue(XrVisitorTarget* c, VisitorCallbackD* callback)
 	{
-		huy((VisitorBaseD*)callback);
+		DestroyFunction((VisitorBaseD*)callback);
 		return false;
 	}
 
@@ -667,7 +667,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeBinary(AttributeBinary* c, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
@@ -686,7 +686,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeBinaryAlt(AttributeBinary* c, VisitorCallbackB* callback)
 	{
-		huj((VisitorBaseB*)callback);
+		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
@@ -705,7 +705,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeBinaryBase(AttributeBinary* c, VisitorCallbackC* callback)
 	{
-		huf((VisitorBaseC*)callback);
+		DestroyFunction((VisitorBaseC*)callback);
 		return false;
 	}
 
@@ -724,7 +724,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeBinaryValue(AttributeBinary* c, VisitorCallbackD* callback)
 	{
-		huy((VisitorBaseD*)callback);
+		DestroyFunction((VisitorBaseD*)callback);
 		return false;
 	}
 
@@ -748,7 +748,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool InvokeEntityEquals(ValueFunctor* _Obj, weldavik.ifc.Entity** _Arg1)
 	{
-		return hsh(_Obj, _Arg1);
+		return CallCollector(_Obj, _Arg1);
 	}
 
 	internal static unsafe ValueFunctor* PassAnuIdentity(ValueFunctor* _Arg)
@@ -764,7 +764,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool InvokeSelectBaseEquals(AttributeFunctor* _Obj, IfcSelectBase* _Arg1)
 	{
-		return hsg(_Obj, _Arg1);
+		return CallCollector(_Obj, _Arg1);
 	}
 
 	internal static unsafe AttributeFunctor* PassAntIdentity(AttributeFunctor* _Arg)
@@ -780,7 +780,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool InvokeSelectEquals(SelectFunctor* _Obj, StringValue* _Arg1)
 	{
-		return hsf(_Obj, _Arg1);
+		return CallCollector(_Obj, _Arg1);
 	}
 
 	internal static unsafe SelectFunctor* PassAnsIdentity(SelectFunctor* _Arg)
@@ -796,7 +796,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool InvokePointEquals(PointFunctor* _Obj, double* _Arg1)
 	{
-		return hse(_Obj, _Arg1);
+		return CallCollector(_Obj, _Arg1);
 	}
 
 	internal static unsafe PointFunctor* PassAnrIdentity(PointFunctor* _Arg)
@@ -812,7 +812,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool InvokeIntEquals(EntityFunctor* _Obj, int* _Arg1)
 	{
-		return hsd(_Obj, _Arg1);
+		return CallCollector(_Obj, _Arg1);
 	}
 
 	internal static unsafe EntityFunctor* PassAnqIdentity(EntityFunctor* _Arg)
@@ -879,56 +879,56 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeEntity(AttributeEntity* c, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitYlAttribute(YlVisitorTarget* c, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitYjAttribute(YjVisitorTarget* c, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitYhAttribute(YhVisitorTarget* c, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeString(AttributeString* c, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeGuid(AttributeGuid* c, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeLogical(AttributeLogical* c, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeEnumeration(AttributeEnumeration* c, VisitorCallbackA* callback)
 	{
-		huq((VisitorBaseA*)callback);
+		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
@@ -941,49 +941,49 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeEntityAlt(AttributeEntity* c, VisitorCallbackB* callback)
 	{
-		huj((VisitorBaseB*)callback);
+		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitYlAttributeAlt(YlVisitorTarget* c, VisitorCallbackB* callback)
 	{
-		huj((VisitorBaseB*)callback);
+		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitYjAttributeAlt(YjVisitorTarget* c, VisitorCallbackB* callback)
 	{
-		huj((VisitorBaseB*)callback);
+		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitYhAttributeAlt(YhVisitorTarget* c, VisitorCallbackB* callback)
 	{
-		huj((VisitorBaseB*)callback);
+		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeStringAlt(AttributeString* c, VisitorCallbackB* callback)
 	{
-		huj((VisitorBaseB*)callback);
+		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeGuidAlt(AttributeGuid* c, VisitorCallbackB* callback)
 	{
-		huj((VisitorBaseB*)callback);
+		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool VisitAttributeLogicalAlt(AttributeLogical* c, VisitorCallbackB* callback)
 	{
-		huj((VisitorBaseB*)callback);
+		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 }

@@ -14,7 +14,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackEnumerationAttribute(weldavik.ifc.AttributeEnumeration* self, std.VisitorCallbackB* callback)
 	{
-		huj((std.VisitorBaseB*)callback);
+		DestroyFunction((std.VisitorBaseB*)callback);
 		return false;
 	}
 
@@ -27,56 +27,56 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackEntityAttribute(weldavik.ifc.AttributeEntity* self, std.VisitorCallbackC* callback)
 	{
-		huf((std.VisitorBaseC*)callback);
+		DestroyFunction((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackYlAttribute(weldavik.ifc.YlVisitorTarget* self, std.VisitorCallbackC* callback)
 	{
-		huf((std.VisitorBaseC*)callback);
+		DestroyFunction((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackYjAttribute(weldavik.ifc.YjVisitorTarget* self, std.VisitorCallbackC* callback)
 	{
-		huf((std.VisitorBaseC*)callback);
+		DestroyFunction((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackYhAttribute(weldavik.ifc.YhVisitorTarget* self, std.VisitorCallbackC* callback)
 	{
-		huf((std.VisitorBaseC*)callback);
+		DestroyFunction((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackStringAttribute(weldavik.ifc.AttributeString* self, std.VisitorCallbackC* callback)
 	{
-		huf((std.VisitorBaseC*)callback);
+		DestroyFunction((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackGuidAttribute(weldavik.ifc.AttributeGuid* self, std.VisitorCallbackC* callback)
 	{
-		huf((std.VisitorBaseC*)callback);
+		DestroyFunction((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackLogicalAttribute(weldavik.ifc.AttributeLogical* self, std.VisitorCallbackC* callback)
 	{
-		huf((std.VisitorBaseC*)callback);
+		DestroyFunction((std.VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CallbackEnumerationAttributeAlt(weldavik.ifc.AttributeEnumeration* self, std.VisitorCallbackC* callback)
 	{
-		huf((std.VisitorBaseC*)callback);
+		DestroyFunction((std.VisitorBaseC*)callback);
 		return false;
 	}
 
@@ -384,12 +384,12 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseAje(std.NativeBlock24_122* self)
 	{
-		DestroyNativeBlock24_122(self);
+		FreeVectorBuffer(self);
 	}
 
 	internal static unsafe void ReleaseAjd(std.NativeBlock24_123* self)
 	{
-		DestroyNativeBlock24_123(self);
+		FreeVectorBuffer(self);
 	}
 
 	internal static unsafe std.PointerPairBase* AsAkc(std.PointerPair* self)
@@ -885,12 +885,12 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseAtq(std.EntityListOwner* self)
 	{
-		ReleaseAtqCore(self);
+		FreeEntityListNodes(self);
 	}
 
 	internal static unsafe void ReleaseAtr(std.EntityListStorage* self)
 	{
-		ReleaseAtrBuffer(self);
+		FreeEntityListNodes(self);
 	}
 
 	[SecuritySafeCritical]
@@ -939,7 +939,7 @@ internal partial class Module1
 		*(std.NativeBlock24_126**)self = _Ptr;
 		if (previous != null)
 		{
-			DestroyNativeBlock24_126(previous);
+			FreeVectorBuffer(previous);
 			delete((void*)previous, 24UL);
 		}
 	}
@@ -977,12 +977,12 @@ internal partial class Module1
 
 	internal static unsafe void SetHlPointer(std.NativeBlock24_126* self, std.NativeBlock8_48* _Val)
 	{
-		SetHlPointerCore(self, _Val);
+		PushBack(self, _Val);
 	}
 
 	internal static unsafe void ReleaseFe(std.NativeBlock24_126* self)
 	{
-		DestroyNativeBlock24_126(self);
+		FreeVectorBuffer(self);
 	}
 
 	internal static unsafe std.NativeBlock16_3* Identity(std.NativeBlock16_3* _Val)
@@ -1001,7 +1001,7 @@ internal partial class Module1
 		return *(void**)self == *(void**)_Right;
 	}
 
-	internal static unsafe void ReleaseAtrBuffer(std.EntityListStorage* self)
+	internal static unsafe void FreeEntityListNodes(std.EntityListStorage* self)
 	{
 		DestroyRange((std.EntityListRange*)self, *(void**)self);
 		delete(*(void**)self, 32UL);

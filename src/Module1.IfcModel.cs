@@ -101,7 +101,7 @@ internal partial class Module1
 	}
 
 	// Destroys the value a select holds
-	internal static unsafe void gha(IfcSelectBase* c)
+	internal static unsafe void DestroySelect(IfcSelectBase* c)
 	{
 		if (c->Text != null)
 			delete(c->Text, c->Length + 1UL);
@@ -137,70 +137,70 @@ internal partial class Module1
 
 	// The lambdas behind CheckAttributeValue and CheckInverseAttribute
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool gji(long captured, Attribute* attributeSchema, AttributeBase* attribute)
+	internal static unsafe bool CallAttributeCheck(long captured, Attribute* attributeSchema, AttributeBase* attribute)
 	{
 		return ((delegate*<Attribute*, AttributeBase*, bool>)((f.__l8.to*)captured)->Check)(attributeSchema, attribute);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool gjm(long captured, AttributeInverse* attributeInverseSchema, wt* inverseAttributeList)
+	internal static unsafe bool CallInverseCheck(long captured, AttributeInverse* attributeInverseSchema, wt* inverseAttributeList)
 	{
 		return ((delegate*<AttributeInverse*, wt*, bool>)((f.__l11.tp*)captured)->Check)(attributeInverseSchema, inverseAttributeList);
 	}
 
 	// Binders of a collector's member around the collector *_Tid
-	internal static unsafe void ial(ValueFunctorBase* self, _One_then_variadic_args_t tag, a.ValueCallbackFunc* _Func, ValueCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe void BindCollector(ValueFunctorBase* self, _One_then_variadic_args_t tag, a.ValueCallbackFunc* _Func, ValueCallbackPointer** _Tid, TupleBase* _Arg1)
 	{
 		self->Target = *_Tid;
 	}
 
-	internal static unsafe void iam(AttributeFunctorBase* self, _One_then_variadic_args_t tag, a.AttributeCallbackFunc* _Func, AttributeCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe void BindCollector(AttributeFunctorBase* self, _One_then_variadic_args_t tag, a.AttributeCallbackFunc* _Func, AttributeCallbackPointer** _Tid, TupleBase* _Arg1)
 	{
 		self->Target = *_Tid;
 	}
 
-	internal static unsafe void ian(SelectFunctorBase* self, _One_then_variadic_args_t tag, a.SelectCallbackFunc* _Func, ObjectListString** _Tid, TupleBase* _Arg1)
+	internal static unsafe void BindCollector(SelectFunctorBase* self, _One_then_variadic_args_t tag, a.SelectCallbackFunc* _Func, ObjectListString** _Tid, TupleBase* _Arg1)
 	{
 		self->Target = *_Tid;
 	}
 
-	internal static unsafe void iao(PointFunctorBase* self, _One_then_variadic_args_t tag, a.PointCallbackFunc* _Func, PointCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe void BindCollector(PointFunctorBase* self, _One_then_variadic_args_t tag, a.PointCallbackFunc* _Func, PointCallbackPointer** _Tid, TupleBase* _Arg1)
 	{
 		self->Target = *_Tid;
 	}
 
-	internal static unsafe void iap(EntityFunctorBase* self, _One_then_variadic_args_t tag, a.EntityCallbackFunc* _Func, EntityCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe void BindCollector(EntityFunctorBase* self, _One_then_variadic_args_t tag, a.EntityCallbackFunc* _Func, EntityCallbackPointer** _Tid, TupleBase* _Arg1)
 	{
 		self->Target = *_Tid;
 	}
 
 	// Pass the value to the bound collector's member and return its answer
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool hsd(std.EntityFunctor* _Obj, int* _Arg1)
+	internal static unsafe bool CallCollector(std.EntityFunctor* _Obj, int* _Arg1)
 	{
 		return AddLong(((EntityFunctorBase*)_Obj)->Target, _Arg1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool hse(PointFunctor* _Obj, double* _Arg1)
+	internal static unsafe bool CallCollector(PointFunctor* _Obj, double* _Arg1)
 	{
 		return AddDouble(((PointFunctorBase*)_Obj)->Target, _Arg1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool hsf(SelectFunctor* _Obj, StringValue* _Arg1)
+	internal static unsafe bool CallCollector(SelectFunctor* _Obj, StringValue* _Arg1)
 	{
 		return AddString(((SelectFunctorBase*)_Obj)->Target, _Arg1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool hsg(AttributeFunctor* _Obj, IfcSelectBase* _Arg1)
+	internal static unsafe bool CallCollector(AttributeFunctor* _Obj, IfcSelectBase* _Arg1)
 	{
 		return AddSelect(((AttributeFunctorBase*)_Obj)->Target, _Arg1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool hsh(ValueFunctor* _Obj, Entity** _Arg1)
+	internal static unsafe bool CallCollector(ValueFunctor* _Obj, Entity** _Arg1)
 	{
 		return AddEntity(((ValueFunctorBase*)_Obj)->Target, _Arg1);
 	}
@@ -219,7 +219,7 @@ internal partial class Module1
 	// The property set of a schema name: the stored DelegateSchemaFromName called with the name
 	internal static unsafe weldavik.ifc.def.SchemaPset* LookupSchemaPset(SchemaPsetFunction* _Obj, StringValue* _Arg1)
 	{
-		return GetSchemaFromHandle((SchemaDelegateHandle*)_Obj)(fvs(_Arg1));
+		return GetSchemaFromHandle((SchemaDelegateHandle*)_Obj)(ToManagedString(_Arg1));
 	}
 
 	// Copies one such function, the delegate that it holds, into another

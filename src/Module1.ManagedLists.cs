@@ -85,21 +85,21 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool VisitAttributeStop(UiVisitorTarget* self, Attribute* attribute, vk* callback)
   {
-    goj((xp*) callback);
+    DestroyFunction((xp*) callback);
     return false;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool VisitAttributeStop(UoVisitorTarget* self, Attribute* attribute, vk* callback)
   {
-    goj((xp*) callback);
+    DestroyFunction((xp*) callback);
     return false;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool VisitAttributeStop(YxVisitorTarget* self, Attribute* attribute, vk* callback)
   {
-    goj((xp*) callback);
+    DestroyFunction((xp*) callback);
     return false;
   }
 
@@ -222,7 +222,7 @@ internal partial class Module1
   internal static unsafe long* AllocateLongBuffer(std.xk* self, ulong _Count)
   {
     if (_Count > 2305843009213693951UL)
-      ftc();
+      ThrowBadArrayNewLength();
     ulong num1 = _Count * 8UL;
     void* ptr;
     if (num1 == 0UL)
@@ -232,7 +232,7 @@ internal partial class Module1
     else
     {
       ulong num2 = num1;
-      ptr = num2 >= 4096UL /*0x1000*/ ? (void*) ggb((ulong) (long) num2) : @new((ulong) (long) num2);
+      ptr = num2 >= 4096UL /*0x1000*/ ? (void*) AllocateAlignedBlock((ulong) (long) num2) : @new((ulong) (long) num2);
     }
     return (long*) ptr;
   }
@@ -240,7 +240,7 @@ internal partial class Module1
   internal static unsafe double* AllocateDoubleBuffer(std.xl* self, ulong _Count)
   {
     if (_Count > 2305843009213693951UL)
-      ftc();
+      ThrowBadArrayNewLength();
     ulong num1 = _Count * 8UL;
     void* ptr;
     if (num1 == 0UL)
@@ -250,7 +250,7 @@ internal partial class Module1
     else
     {
       ulong num2 = num1;
-      ptr = num2 >= 4096UL /*0x1000*/ ? (void*) ggb((ulong) (long) num2) : @new((ulong) (long) num2);
+      ptr = num2 >= 4096UL /*0x1000*/ ? (void*) AllocateAlignedBlock((ulong) (long) num2) : @new((ulong) (long) num2);
     }
     return (double*) ptr;
   }
@@ -258,7 +258,7 @@ internal partial class Module1
   internal static unsafe Entity** AllocateEntityBuffer(std.lp* self, ulong _Count)
   {
     if (_Count > 2305843009213693951UL)
-      ftc();
+      ThrowBadArrayNewLength();
     ulong num1 = _Count * 8UL;
     void* ptr;
     if (num1 == 0UL)
@@ -268,7 +268,7 @@ internal partial class Module1
     else
     {
       ulong num2 = num1;
-      ptr = num2 >= 4096UL /*0x1000*/ ? (void*) ggb((ulong) (long) num2) : @new((ulong) (long) num2);
+      ptr = num2 >= 4096UL /*0x1000*/ ? (void*) AllocateAlignedBlock((ulong) (long) num2) : @new((ulong) (long) num2);
     }
     return (Entity**) ptr;
   }
@@ -276,7 +276,7 @@ internal partial class Module1
   internal static unsafe Entity** AllocateEntityBuffer(iy* self, ulong _Count)
   {
     if (_Count > 2305843009213693951UL)
-      ftc();
+      ThrowBadArrayNewLength();
     ulong num1 = _Count * 8UL;
     void* ptr;
     if (num1 == 0UL)
@@ -286,7 +286,7 @@ internal partial class Module1
     else
     {
       ulong num2 = num1;
-      ptr = num2 >= 4096UL /*0x1000*/ ? (void*) ggb((ulong) (long) num2) : @new((ulong) (long) num2);
+      ptr = num2 >= 4096UL /*0x1000*/ ? (void*) AllocateAlignedBlock((ulong) (long) num2) : @new((ulong) (long) num2);
     }
     return (Entity**) ptr;
   }
@@ -336,7 +336,7 @@ internal partial class Module1
   internal static unsafe wt* Identity(wt* _Arg) => _Arg;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool InverseMatches(weldavik.ifc.ad.__l2.aco* _Obj, AttributeInverse* _Arg1, wt* value) => Module1.gjm(*(long*) _Obj, _Arg1, value);
+  internal static unsafe bool InverseMatches(weldavik.ifc.ad.__l2.aco* _Obj, AttributeInverse* _Arg1, wt* value) => Module1.CallInverseCheck(*(long*) _Obj, _Arg1, value);
 
   internal static unsafe weldavik.ifc.ad.__l2.aco* Identity3(weldavik.ifc.ad.__l2.aco* _Arg) => _Arg;
 
@@ -347,7 +347,7 @@ internal partial class Module1
   internal static unsafe AttributeBase* Identity(AttributeBase* _Arg) => _Arg;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool AttributeMatches(weldavik.ifc.ac.__l2.acn* _Obj, Attribute* _Arg1, AttributeBase* value) => Module1.gji(*(long*) _Obj, _Arg1, value);
+  internal static unsafe bool AttributeMatches(weldavik.ifc.ac.__l2.acn* _Obj, Attribute* _Arg1, AttributeBase* value) => Module1.CallAttributeCheck(*(long*) _Obj, _Arg1, value);
 
   internal static unsafe weldavik.ifc.ac.__l2.acn* Identity3(weldavik.ifc.ac.__l2.acn* _Arg) => _Arg;
 
@@ -386,7 +386,7 @@ internal partial class Module1
   internal static unsafe adf* CreateNode2(xj* self, Entity** value)
   {
     long num = *(long*) self;
-    return Module1.hoh((aad*) self, num, value);
+    return Module1.BuyNode((aad*) self, num, value);
   }
 
   internal static unsafe void AssignLong2(std.xk* allocator, long* _Ptr, long* value) => *(long*) _Ptr = (long) *value;
@@ -401,7 +401,7 @@ internal partial class Module1
 
   internal static unsafe void* PlacementNew(ulong size, void* _Where, p.__clr_placement_new_t tag) => _Where;
 
-  internal static unsafe void DestroyAny(any* self) => Module1.hoq(self);
+  internal static unsafe void DestroyAny(any* self) => Module1.DeleteAnyStorage(self);
 
   internal static unsafe NativeBlock24_120* CastToDescription(FileHeader.Description* self) => (NativeBlock24_120*) self;
 
@@ -412,30 +412,30 @@ internal partial class Module1
   [SpecialName]
   internal static unsafe FileHeader.Schema* op_Assign(FileHeader.Schema* self, FileHeader.Schema* other)
   {
-    Module1.fwm((StringValue*) self, (StringValue*) other);
+    Module1.AssignString((StringValue*) self, (StringValue*) other);
     return self;
   }
 
-  internal static unsafe void DestroyFt(IoContext* self) => Module1.hqi((ft*) self);
+  internal static unsafe void DestroyFt(IoContext* self) => Module1.FreeIoContext((ft*) self);
 
-  internal static unsafe void DestroyAjk(ReadContext* self) => Module1.hqe((ajk*) self);
+  internal static unsafe void DestroyAjk(ReadContext* self) => Module1.FreeReadContext((ajk*) self);
 
-  internal static unsafe void DestroyAjk(ajk* self) => Module1.hqe(self);
+  internal static unsafe void DestroyAjk(ajk* self) => Module1.FreeReadContext(self);
 
-  internal static unsafe void DestroyFt(ft* self) => Module1.hqi(self);
+  internal static unsafe void DestroyFt(ft* self) => Module1.FreeIoContext(self);
 
   internal static unsafe StringValue* DerefEj(NativeBlock24_120* self) => *(StringValue**) self;
 
-  internal static unsafe void InsertEj(NativeBlock24_120* self, StringValue* _Val) => Module1.hrb(self, _Val);
+  internal static unsafe void InsertEj(NativeBlock24_120* self, StringValue* _Val) => Module1.PushBack(self, _Val);
 
-  internal static unsafe void ClearEz(NativeBlock24_120* self) => Module1.fxd(self);
+  internal static unsafe void ClearEz(NativeBlock24_120* self) => Module1.DestroyStrings(self);
 
-  internal static unsafe StringValue* AssignEj2(StringValue* self, StringValue* _Right)
+  internal static unsafe StringValue* AssignString(StringValue* self, StringValue* _Right)
   {
     if (self == _Right)
       return self;
-    Module1.fxv(self);
-    Module1.fxw(self, _Right);
+    Module1.DestroyString(self);
+    Module1.CopyConstructString(self, _Right);
     return self;
   }
 
@@ -483,9 +483,9 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void AssignEj(StringValue* _Obj, StringValue* value) => Module1.lkf(_Obj, value);
+  internal static unsafe void AssignEj(StringValue* _Obj, StringValue* value) => Module1.CopyConstructString(_Obj, value);
 
-  internal static unsafe void AssignEj(kn* allocator, StringValue* _Ptr, StringValue* value) => Module1.lkf(_Ptr, value);
+  internal static unsafe void AssignEj(kn* allocator, StringValue* _Ptr, StringValue* value) => Module1.CopyConstructString(_Ptr, value);
 
   internal static unsafe void* PlacementNew(ulong size, void* _Where, i.__clr_placement_new_t tag) => _Where;
 
@@ -493,7 +493,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void DestroyXm(VisitorCallbackD* self) => Module1.huy((VisitorBaseD*) self);
+  internal static unsafe void DestroyXm(VisitorCallbackD* self) => Module1.DestroyFunction((VisitorBaseD*) self);
 
   internal static unsafe ObjectListString* CreateStringList(ObjectListString* self)
   {
@@ -508,7 +508,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AddString(ObjectListString* self, StringValue* sValue)
   {
-    Module1.GetStringListHandle((aou*) self).Add(Module1.fvs(sValue));
+    Module1.GetStringListHandle((aou*) self).Add(Module1.ToManagedString(sValue));
     return true;
   }
 
@@ -576,15 +576,15 @@ internal partial class Module1
 
   internal static unsafe void DestroyLongList(EntityCallbackPointer* self) => Module1.FreeLongHandle((LongListHandle*) self);
 
-  internal static unsafe void DestroyNativeList(VisitorCallbackA* self) => Module1.huq((VisitorBaseA*) self);
+  internal static unsafe void DestroyNativeList(VisitorCallbackA* self) => Module1.DestroyFunction((VisitorBaseA*) self);
 
   internal static unsafe void DestroyDoubleList(PointCallbackPointer* self) => Module1.FreeDoubleHandle((DoubleListHandle*) self);
 
-  internal static unsafe void DestroyNativeList(VisitorCallbackB* self) => Module1.huj((VisitorBaseB*) self);
+  internal static unsafe void DestroyNativeList(VisitorCallbackB* self) => Module1.DestroyFunction((VisitorBaseB*) self);
 
   internal static unsafe void DestroyStringList(ObjectListString* self) => Module1.FreeStringHandle((aou*) self);
 
-  internal static unsafe void DestroyNativeList(VisitorCallbackC* self) => Module1.huf((VisitorBaseC*) self);
+  internal static unsafe void DestroyNativeList(VisitorCallbackC* self) => Module1.DestroyFunction((VisitorBaseC*) self);
 
   internal static unsafe void DestroySelectList(AttributeCallbackPointer* self) => Module1.FreeSelectHandle((SelectListHandle*) self);
 
@@ -649,11 +649,11 @@ internal partial class Module1
     *(long*) self = 0L;
   }
 
-  internal static unsafe void DestroyNativeList(VisitorBaseC* self) => Module1.huf(self);
+  internal static unsafe void DestroyNativeList(VisitorBaseC* self) => Module1.DestroyFunction(self);
 
   internal static unsafe a.SelectCallbackFunc* CastToHandle(SelectFunctorBase* self) => (a.SelectCallbackFunc*) self;
 
-  internal static unsafe void DestroyNativeList(VisitorBaseB* self) => Module1.huj(self);
+  internal static unsafe void DestroyNativeList(VisitorBaseB* self) => Module1.DestroyFunction(self);
 
   internal static unsafe a.PointCallbackFunc* CastToHandle(PointFunctorBase* self) => (a.PointCallbackFunc*) self;
 
@@ -684,7 +684,7 @@ internal partial class Module1
     *(long*) self = 0L;
   }
 
-  internal static unsafe void DestroyNativeList(VisitorBaseA* self) => Module1.huq(self);
+  internal static unsafe void DestroyNativeList(VisitorBaseA* self) => Module1.DestroyFunction(self);
 
   internal static unsafe a.EntityCallbackFunc* CastToHandle(EntityFunctorBase* self) => (a.EntityCallbackFunc*) self;
 
@@ -749,5 +749,5 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void DestroyXm(VisitorBaseD* self) => Module1.huy(self);
+  internal static unsafe void DestroyXm(VisitorBaseD* self) => Module1.DestroyFunction(self);
 }

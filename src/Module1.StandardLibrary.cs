@@ -19,39 +19,29 @@ internal partial class Module1
 	internal static extern unsafe void* memmove(void* dst, void* src, ulong count);
 
 	// std::bad_array_new_length
-	internal static void ftc()
+	internal static void ThrowBadArrayNewLength()
 	{
 		throw new OutOfMemoryException("bad array new length");
 	}
 
 	// std::length_error of vector<long long>, vector<double> and vector<Entity*>
-	internal static void hgr()
+	internal static void ThrowVectorTooLong()
 	{
 		throw new ArgumentOutOfRangeException("_Newcapacity", "vector too long");
 	}
 
-	internal static void hgu()
-	{
-		hgr();
-	}
-
-	internal static void hgz()
-	{
-		hgr();
-	}
-
 	// Allocates a large block aligned to 32 bytes; the block's own address is kept just before it
-	internal static unsafe void* ggb(ulong bytes)
+	internal static unsafe void* AllocateAlignedBlock(ulong bytes)
 	{
 		if (bytes + 39UL <= bytes)
-			ftc();
+			ThrowBadArrayNewLength();
 		ulong block = (ulong)@new(bytes + 39UL);
 		ulong* aligned = (ulong*)((block + 39UL) & ~31UL);
 		aligned[-1] = block;
 		return aligned;
 	}
 
-	// Frees a buffer of the given byte size from @new or, from 4096 bytes on, ggb
+	// Frees a buffer of the given byte size from @new or, from 4096 bytes on, AllocateAlignedBlock
 	internal static unsafe void DeallocateBuffer(void* buffer, ulong bytes)
 	{
 		if (bytes >= 4096UL)
@@ -92,21 +82,21 @@ internal partial class Module1
 	}
 
 	// Reserves exactly the new capacity of vector<long long>
-	internal static unsafe void hgs(vo* c, ulong _Newcapacity)
+	internal static unsafe void ReserveExactly(vo* c, ulong _Newcapacity)
 	{
 		if (_Newcapacity > (ulong)(c->End - c->First))
 			MoveToBuffer(c, AllocateLongBuffer(CastVoToXk(c), _Newcapacity), _Newcapacity * 8UL);
 	}
 
 	// Reserves exactly the new capacity of vector<double>
-	internal static unsafe void hgv(vn* c, ulong _Newcapacity)
+	internal static unsafe void ReserveExactly(vn* c, ulong _Newcapacity)
 	{
 		if (_Newcapacity > (ulong)(c->End - c->First))
 			MoveToBuffer(c, AllocateDoubleBuffer(CastVnToXl(c), _Newcapacity), _Newcapacity * 8UL);
 	}
 
 	// Reserves exactly the new capacity of vector<Entity*>
-	internal static unsafe void hha(weldavik.ifc.NativeBlock24_102* c, ulong _Newcapacity)
+	internal static unsafe void ReserveExactly(weldavik.ifc.NativeBlock24_102* c, ulong _Newcapacity)
 	{
 		if (_Newcapacity > (ulong)(c->End - c->First))
 			MoveToBuffer(c, AllocateEntityBuffer(CastEmToIy(c), _Newcapacity), _Newcapacity * 8UL);
@@ -116,37 +106,17 @@ internal partial class Module1
 	internal static unsafe void PushBack(vo* c, long value)
 	{
 		if (c->Last == c->End)
-			hgs(c, GrownCapacity((ulong)(c->Last - c->First), (ulong)(c->End - c->First)));
+			ReserveExactly(c, GrownCapacity((ulong)(c->Last - c->First), (ulong)(c->End - c->First)));
 		*c->Last++ = value;
 	}
 
-	internal static unsafe void SetHlPointerCore(NativeBlock24_126* self, NativeBlock8_48* _Val)
+	internal static unsafe void PushBack(NativeBlock24_126* self, NativeBlock8_48* _Val)
 	{
 		PushBack((vo*)self, *(long*)_Val);
 	}
 
-	internal static unsafe void fww(weldavik.ifc.NativeBlock24_125* c)
-	{
-		FreeVectorBuffer(c);
-	}
-
-	internal static unsafe void DestroyNativeBlock24_122(NativeBlock24_122* self)
-	{
-		FreeVectorBuffer(self);
-	}
-
-	internal static unsafe void DestroyNativeBlock24_123(NativeBlock24_123* self)
-	{
-		FreeVectorBuffer(self);
-	}
-
-	internal static unsafe void DestroyNativeBlock24_126(NativeBlock24_126* self)
-	{
-		FreeVectorBuffer(self);
-	}
-
 	// Copy-constructs a string
-	internal static unsafe void fxw(StringValue* self, StringValue* _Right)
+	internal static unsafe void CopyConstructString(StringValue* self, StringValue* _Right)
 	{
 		self->Text = (sbyte*)@new(_Right->Size + 1UL);
 		if (_Right->Size != 0UL)
@@ -156,24 +126,14 @@ internal partial class Module1
 		self->Capacity = _Right->Size;
 	}
 
-	internal static unsafe void lkf(StringValue* self, StringValue* _Right)
-	{
-		fxw(self, _Right);
-	}
-
 	// Frees a string's characters
-	internal static unsafe void fxv(StringValue* self)
+	internal static unsafe void DestroyString(StringValue* self)
 	{
 		if (self->Text != null)
 			delete(self->Text, self->Capacity + 1UL);
 		self->Text = null;
 		self->Size = 0UL;
 		self->Capacity = 0UL;
-	}
-
-	internal static unsafe void fwm(StringValue* self, StringValue* _Right)
-	{
-		AssignEj2(self, _Right);
 	}
 
 	// Empties a string, keeping its capacity
@@ -184,7 +144,7 @@ internal partial class Module1
 			self->Text[0] = 0;
 	}
 
-	internal static unsafe string fvs(StringValue* self)
+	internal static unsafe string ToManagedString(StringValue* self)
 	{
 		return NativeText(self->Text, self->Size);
 	}
@@ -195,32 +155,32 @@ internal partial class Module1
 	}
 
 	// push_back of a copy of a string
-	internal static unsafe void hrb(NativeBlock24_120* self, StringValue* _Val)
+	internal static unsafe void PushBack(NativeBlock24_120* self, StringValue* _Val)
 	{
 		if (self->Last == self->End)
 		{
 			ulong capacity = GrownCapacity((ulong)(self->Last - self->First), (ulong)(self->End - self->First));
 			ulong bytes = capacity * 24UL;
-			StringValue* buffer = (StringValue*)(bytes >= 4096UL ? ggb(bytes) : @new(bytes));
+			StringValue* buffer = (StringValue*)(bytes >= 4096UL ? AllocateAlignedBlock(bytes) : @new(bytes));
 			// The copy comes first: _Val may be one of the strings in the buffer that the move frees
-			fxw(buffer + (self->Last - self->First), _Val);
+			CopyConstructString(buffer + (self->Last - self->First), _Val);
 			MoveToBuffer(self, buffer, bytes);
 		}
 		else
-			fxw(self->Last, _Val);
+			CopyConstructString(self->Last, _Val);
 		self->Last++;
 	}
 
 	// Destroys the strings of a vector<string>, keeping its buffer
-	internal static unsafe void fxd(NativeBlock24_120* self)
+	internal static unsafe void DestroyStrings(NativeBlock24_120* self)
 	{
 		for (StringValue* it = self->First; it != self->Last; it++)
-			fxv(it);
+			DestroyString(it);
 		self->Last = self->First;
 	}
 
 	// Buys the head node of a set<Entity*>: it links to itself, black and nil
-	internal static unsafe long gxk(aad* _Al)
+	internal static unsafe long BuyHeadNode(aad* _Al)
 	{
 		adf* head = AllocateNodes(_Al, 1UL);
 		head->Left = head->Parent = head->Right = head;
@@ -230,7 +190,7 @@ internal partial class Module1
 	}
 
 	// Buys a red node for a value, linked to the head
-	internal static unsafe adf* hoh(aad* _Al, long head, weldavik.ifc.Entity** _Val)
+	internal static unsafe adf* BuyNode(aad* _Al, long head, weldavik.ifc.Entity** _Val)
 	{
 		adf* node = AllocateNodes(_Al, 1UL);
 		node->Left = node->Parent = node->Right = (adf*)head;
@@ -261,12 +221,12 @@ internal partial class Module1
 		set->Size = 0UL;
 	}
 
-	internal static unsafe void hax(adm* self)
+	internal static unsafe void DestroyEntitySet(adm* self)
 	{
 		DestroyEntitySet((xj*)self);
 	}
 
-	internal static unsafe void hbb(adn* self)
+	internal static unsafe void DestroyEntitySet(adn* self)
 	{
 		DestroyEntitySet((xj*)self);
 	}
@@ -284,72 +244,62 @@ internal partial class Module1
 		((void**)head)[0] = ((void**)head)[1] = head;
 	}
 
-	internal static unsafe void ReleaseAtqCore(EntityListOwner* self)
+	internal static unsafe void FreeEntityListNodes(EntityListOwner* self)
 	{
-		ReleaseAtrBuffer((EntityListStorage*)self);
+		FreeEntityListNodes((EntityListStorage*)self);
 	}
 
 	// Destroys a std::function: frees its impl, if any
-	internal static unsafe void goj(xp* self)
+	internal static unsafe void DestroyFunction(xp* self)
 	{
 		if (self->Impl != null)
 			delete(self->Impl, 32UL);
 		self->Impl = null;
 	}
 
-	internal static unsafe void huq(VisitorBaseA* self)
+	internal static unsafe void DestroyFunction(VisitorBaseA* self)
 	{
-		goj((xp*)self);
+		DestroyFunction((xp*)self);
 	}
 
-	internal static unsafe void huj(VisitorBaseB* self)
+	internal static unsafe void DestroyFunction(VisitorBaseB* self)
 	{
-		goj((xp*)self);
+		DestroyFunction((xp*)self);
 	}
 
-	internal static unsafe void huf(VisitorBaseC* self)
+	internal static unsafe void DestroyFunction(VisitorBaseC* self)
 	{
-		goj((xp*)self);
+		DestroyFunction((xp*)self);
 	}
 
-	internal static unsafe void huy(VisitorBaseD* self)
+	internal static unsafe void DestroyFunction(VisitorBaseD* self)
 	{
-		goj((xp*)self);
+		DestroyFunction((xp*)self);
 	}
 
 	// Owners of one 32-byte block
-	internal static unsafe void gof(ulong block)
+	internal static unsafe void DeleteBlock(ulong block)
 	{
 		delete((void*)block, 32UL);
 	}
 
-	internal static unsafe void goh(ulong block)
-	{
-		delete((void*)block, 32UL);
-	}
-
-	internal static unsafe void gqn(ulong block)
-	{
-		delete((void*)block, 32UL);
-	}
-
-	internal static unsafe void hgn(aes* self)
+	internal static unsafe void FreeOwnedBlock(aes* self)
 	{
 		DeleteIfNonNull((OwnedBlockA*)self);
 	}
 
-	internal static unsafe void hoq(any* self)
+	internal static unsafe void DeleteAnyStorage(any* self)
 	{
 		DeleteIfNonNull((OwnedBlockA*)self);
 	}
 
 	// The IO context holds the stream, the read context the byte array
-	internal static unsafe void hqi(ft* self)
+	internal static unsafe void FreeIoContext(ft* self)
 	{
 		FreeStream((StreamHandle*)self);
 	}
 
-	internal static unsafe void hqe(ajk* self)
+	internal static unsafe void FreeReadContext(ajk* self)
 	{
 		FreeByteArray((ByteArrayHandle*)self);
 	}
@@ -357,7 +307,7 @@ internal partial class Module1
 	// A string buffer owns its string
 	internal static unsafe void DisposeBufferBase(BufferBase* self)
 	{
-		fxv((StringValue*)self);
+		DestroyString((StringValue*)self);
 	}
 
 	// floor(log2(v | 1))

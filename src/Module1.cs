@@ -10,7 +10,7 @@ internal partial class Module1
     {
         if (_Ptr != null)
         {
-            gha(_Ptr);
+            DestroySelect(_Ptr);
             delete(_Ptr, 0x10uL);
         }
     }
@@ -71,7 +71,7 @@ internal partial class Module1
     {
         if (_Ptr != null)
         {
-            fww(_Ptr);
+            FreeVectorBuffer(_Ptr);
             delete(_Ptr, 0x18uL);
         }
     }
@@ -116,7 +116,7 @@ internal partial class Module1
     // Destroys a select value and frees it when the low flag bit is set
     internal static unsafe void* ReleaseSelectMaybe(IfcSelectBase* c, uint A_0)
     {
-        gha(c);
+        DestroySelect(c);
         if ((A_0 & 1) != 0u)
             delete(c, 0x10uL);
         return c;
@@ -130,7 +130,7 @@ internal partial class Module1
     // Destroys a string buffer and frees it when the low flag bit is set
     internal static unsafe void* ReleaseFgMaybe(NativeBlock24_125* c, uint A_0)
     {
-        fww(c);
+        FreeVectorBuffer(c);
         if ((A_0 & 1) != 0u)
             delete(c, 0x18uL);
         return c;
@@ -173,7 +173,7 @@ internal partial class Module1
     }
     internal static unsafe void ResetAad(std.xj* c)
     {
-        *(long*)c = gxk((std.aad*)c);
+        *(long*)c = BuyHeadNode((std.aad*)c);
     }
     internal static unsafe std.aae* ReturnAae(std.xj* c, std.aae* r)
     {
@@ -414,7 +414,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CheckAttributeValue(weldavik.ifc.ac.__l2.acn* c, weldavik.ifc.def.schema.Attribute* attributeSchema, AttributeBase* attribute)
     {
-        return gji(*(long*)c, attributeSchema, attribute);
+        return CallAttributeCheck(*(long*)c, attributeSchema, attribute);
     }
     // Stores the target pointer
     internal static unsafe weldavik.ifc.ac.__l2.acn* SetAcnTarget(weldavik.ifc.ac.__l2.acn* c, f.__l8.to* r)
@@ -426,7 +426,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CheckInverseAttribute(weldavik.ifc.ad.__l2.aco* c, weldavik.ifc.def.schema.AttributeInverse* attributeInverseSchema, wt* inverseAttributeList)
     {
-        return gjm(*(long*)c, attributeInverseSchema, inverseAttributeList);
+        return CallInverseCheck(*(long*)c, attributeInverseSchema, inverseAttributeList);
     }
     // Stores the target pointer
     internal static unsafe weldavik.ifc.ad.__l2.aco* SetAcoTarget(weldavik.ifc.ad.__l2.aco* c, f.__l11.tp* r)
@@ -647,11 +647,11 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseAdiNode(EntityFlags* c)
     {
-        hbb((std.adn*)c);
+        DestroyEntitySet((std.adn*)c);
     }
     internal static unsafe void ReleaseAdjNode(EntityTypeInfo* c)
     {
-        hax((std.adm*)c);
+        DestroyEntitySet((std.adm*)c);
     }
     [SpecialName]
     internal static unsafe std.xk* AssignXk(std.xk* c, std.xk* A_0)
@@ -665,11 +665,11 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseAdm(std.adm* c)
     {
-        hax(c);
+        DestroyEntitySet(c);
     }
     internal static unsafe void ReleaseAdn(std.adn* c)
     {
-        hbb(c);
+        DestroyEntitySet(c);
     }
     // Takes the value out of a unique pointer, leaving it empty
     internal static unsafe IfcSelectBase* ReleaseUniquePointer(NativeBlock8_84* c)
@@ -693,7 +693,7 @@ internal partial class Module1
     {
         if (_Count > 461168601842738790L)
         {
-            ftc();
+            ThrowBadArrayNewLength();
         }
         ulong rsize = _Count * 40uL;
         void* result;
@@ -705,7 +705,7 @@ internal partial class Module1
         {
             if (rsize >= 4096L)
             {
-                result = ggb(rsize);
+                result = AllocateAlignedBlock(rsize);
             }
             else
             {
@@ -815,56 +815,56 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitYl(YlVisitorTarget* c, std.vk* callback)
     {
-        goj((std.xp*)callback);
+        DestroyFunction((std.xp*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitYj(YjVisitorTarget* c, std.vk* callback)
     {
-        goj((std.xp*)callback);
+        DestroyFunction((std.xp*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitYh(YhVisitorTarget* c, std.vk* callback)
     {
-        goj((std.xp*)callback);
+        DestroyFunction((std.xp*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitString(AttributeString* c, std.vk* callback)
     {
-        goj((std.xp*)callback);
+        DestroyFunction((std.xp*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitGuid(AttributeGuid* c, std.vk* callback)
     {
-        goj((std.xp*)callback);
+        DestroyFunction((std.xp*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitLogical(AttributeLogical* c, std.vk* callback)
     {
-        goj((std.xp*)callback);
+        DestroyFunction((std.xp*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitBinary(AttributeBinary* c, std.vk* callback)
     {
-        goj((std.xp*)callback);
+        DestroyFunction((std.xp*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitEnumeration(AttributeEnumeration* c, std.vk* callback)
     {
-        goj((std.xp*)callback);
+        DestroyFunction((std.xp*)callback);
         return false;
     }
     // Default helpers
@@ -997,7 +997,7 @@ internal partial class Module1
     {
         if (_Count > 461168601842738790L)
         {
-            ftc();
+            ThrowBadArrayNewLength();
         }
         return _Count * 40uL;
     }
@@ -1034,7 +1034,7 @@ internal partial class Module1
     // Default helper
     internal static unsafe void ReleaseAer(std.aer* c)
     {
-        hgn((std.aes*)c);
+        FreeOwnedBlock((std.aes*)c);
     }
     // Helpers
     internal static unsafe Entity** IdentityEntityVal(Entity** _Val)
@@ -1047,7 +1047,7 @@ internal partial class Module1
         ulong num = (ulong)(*(long*)c);
         if (num != 0)
         {
-            gof(num);
+            DeleteBlock(num);
         }
     }
     // Default helper
@@ -1056,7 +1056,7 @@ internal partial class Module1
         ulong num = (ulong)(*(long*)c);
         if (num != 0)
         {
-            goh(num);
+            DeleteBlock(num);
         }
     }
     // Default helper
@@ -1065,7 +1065,7 @@ internal partial class Module1
         ulong num = (ulong)(*(long*)c);
         if (num != 0)
         {
-            gqn(num);
+            DeleteBlock(num);
         }
     }
     // Helper
@@ -1078,18 +1078,18 @@ internal partial class Module1
     {
         if (_Newcapacity > MaxSizeVo(c))
         {
-            hgr();
+            ThrowVectorTooLong();
         }
-        hgs(c, _Newcapacity);
+        ReserveExactly(c, _Newcapacity);
     }
     // Reserves capacity, failing when it exceeds the maximum size
     internal static unsafe void ReserveVn(std.vn* c, ulong _Newcapacity)
     {
         if (_Newcapacity > MaxSizeVn(c))
         {
-            hgu();
+            ThrowVectorTooLong();
         }
-        hgv(c, _Newcapacity);
+        ReserveExactly(c, _Newcapacity);
     }
     internal static unsafe void ConstructFgRangeNoOp(NativeBlock24_125* c, NativeBlock8_47* A_0, NativeBlock8_47* A_1)
     {
@@ -1107,14 +1107,14 @@ internal partial class Module1
     {
         if (_Newcapacity > EmMaxSize(c))
         {
-            hgz();
+            ThrowVectorTooLong();
         }
-        hha(c, _Newcapacity);
+        ReserveExactly(c, _Newcapacity);
     }
     // Default helper
     internal static unsafe void ReleaseAfa(std.afa* c)
     {
-        hgn((std.aes*)c);
+        FreeOwnedBlock((std.aes*)c);
     }
     // Maximum element count
     internal static unsafe ulong MaxSizeXj(std.xj* c)

@@ -156,12 +156,12 @@ public unsafe class StringTests
 		StringValue* source = Module1.CastToSchema(&other);
 		*source = Native.String("IFC4");
 		Module1.op_Assign(&header, &other);
-		Assert.Equal("IFC4", Module1.fvs(schema));
+		Assert.Equal("IFC4", Module1.ToManagedString(schema));
 		Assert.True(schema->Text != source->Text);
 		Module1.op_Assign(&header, &header);
-		Assert.Equal("IFC4", Module1.fvs(schema));
+		Assert.Equal("IFC4", Module1.ToManagedString(schema));
 		Module1.ClearSchema(&header);
-		Assert.Equal("", Module1.fvs(schema));
+		Assert.Equal("", Module1.ToManagedString(schema));
 		Assert.Equal(4UL, schema->Capacity);
 	}
 
@@ -175,14 +175,14 @@ public unsafe class StringTests
 		{
 			StringValue value = Native.String(text);
 			Module1.InsertEj(strings, &value);
-			Module1.fxv(&value);
+			Module1.DestroyString(&value);
 		}
-		Assert.Equal(texts, new[] { Module1.fvs(Module1.DerefEj(strings)), Module1.fvs(strings->First + 1), Module1.fvs(strings->First + 2) });
+		Assert.Equal(texts, new[] { Module1.ToManagedString(Module1.DerefEj(strings)), Module1.ToManagedString(strings->First + 1), Module1.ToManagedString(strings->First + 2) });
 		Module1.InsertEj(strings, strings->First);
-		Assert.Equal(texts[0], Module1.fvs(strings->First + 3));
+		Assert.Equal(texts[0], Module1.ToManagedString(strings->First + 3));
 		StringValue copy;
 		Module1.AssignEj(&copy, strings->First);
-		Assert.Equal(texts[0], Module1.fvs(&copy));
+		Assert.Equal(texts[0], Module1.ToManagedString(&copy));
 		Module1.ClearEz(strings);
 		Assert.True(strings->Last == strings->First);
 	}
