@@ -26,7 +26,7 @@ internal static unsafe class Program
 		// The schema entity: five named attributes
 		string[] names = { "Name", "Height", "Storeys", "IsExternal", "Material" };
 		Attribute* attributes = stackalloc Attribute[names.Length];
-		NativeBlock8_47* slots = stackalloc NativeBlock8_47[names.Length];
+		AttributeSlot* slots = stackalloc AttributeSlot[names.Length];
 		for (int n = 0; n < names.Length; n++)
 		{
 			attributes[n].Name.Text = Text(names[n]);
@@ -50,7 +50,7 @@ internal static unsafe class Program
 		Entity second = new Entity { Id = 13, Schema = &wall, Values = unset };
 
 		Data data = default;
-		Module1.ReserveEm(&data.Entities, 2);
+		Module1.Reserve(&data.Entities, 2);
 		*data.Entities.Last++ = &first;
 		*data.Entities.Last++ = &second;
 

@@ -117,7 +117,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe NativeBlock8_68* AssignIntPointer(NativeBlock8_68* __injected_func__Param_0, int* __unnamed001)
+	internal static unsafe IntArgument* AssignIntPointer(IntArgument* __injected_func__Param_0, int* __unnamed001)
 	{
 		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
 		return __injected_func__Param_0;
@@ -130,7 +130,7 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe NativeBlock8_66* AssignDoublePointer(NativeBlock8_66* __injected_func__Param_0, double* __unnamed001)
+	internal static unsafe DoubleArgument* AssignDoublePointer(DoubleArgument* __injected_func__Param_0, double* __unnamed001)
 	{
 		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
 		return __injected_func__Param_0;
@@ -148,7 +148,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe NativeBlock8_69* AssignSizePointer(NativeBlock8_69* __injected_func__Param_0, StringValue* __unnamed001)
+	internal static unsafe StringArgument* AssignSizePointer(StringArgument* __injected_func__Param_0, StringValue* __unnamed001)
 	{
 		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
 		return __injected_func__Param_0;
@@ -166,7 +166,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe NativeBlock8_65* AssignSelectBasePointer(NativeBlock8_65* __injected_func__Param_0, IfcSelectBase* __unnamed001)
+	internal static unsafe SelectArgument* AssignSelectBasePointer(SelectArgument* __injected_func__Param_0, IfcSelectBase* __unnamed001)
 	{
 		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
 		return __injected_func__Param_0;
@@ -179,28 +179,28 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe NativeBlock8_64* AssignEntityPointer(NativeBlock8_64* __injected_func__Param_0, weldavik.ifc.Entity** __unnamed001)
+	internal static unsafe EntityArgument* AssignEntityPointer(EntityArgument* __injected_func__Param_0, weldavik.ifc.Entity** __unnamed001)
 	{
 		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe VisitorCallbackC* PassAoaPointer(VisitorCallbackC* _Arg)
+	internal static unsafe VisitorCallbackC* PassVisitorCallbackCPointer(VisitorCallbackC* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe VisitorCallbackB* PassAnzPointer(VisitorCallbackB* _Arg)
+	internal static unsafe VisitorCallbackB* PassVisitorCallbackBPointer(VisitorCallbackB* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe VisitorCallbackA* PassAnwPointer(VisitorCallbackA* _Arg)
+	internal static unsafe VisitorCallbackA* PassVisitorCallbackAPointer(VisitorCallbackA* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe VisitorCallbackD* PassVmPointer(VisitorCallbackD* _Arg)
+	internal static unsafe VisitorCallbackD* PassVisitorCallbackDPointer(VisitorCallbackD* _Arg)
 	{
 		return _Arg;
 	}
@@ -240,12 +240,12 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe NativeBlock8_68* PassApcPointer(NativeBlock8_68* _Arg)
+	internal static unsafe IntArgument* PassIntArgumentPointer(IntArgument* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe EntityCallbackPointer** SelectEntityPointer(EntityCallbackPointer** _Tid, NativeBlock8_68* _Ut)
+	internal static unsafe EntityCallbackPointer** SelectEntityPointer(EntityCallbackPointer** _Tid, IntArgument* _Ut)
 	{
 		return _Tid;
 	}
@@ -255,17 +255,17 @@ internal partial class Module1
 		return (TupleBase*)_Tuple;
 	}
 
-	internal static unsafe int* ReadIntPointer(TupleBase* _Tid, NativeBlock8_68* _Ut)
+	internal static unsafe int* ReadIntPointer(TupleBase* _Tid, IntArgument* _Ut)
 	{
 		return (int*)*(nint*)_Ut;
 	}
 
-	internal static unsafe NativeBlock8_66* PassApePointer(NativeBlock8_66* _Arg)
+	internal static unsafe DoubleArgument* PassDoubleArgumentPointer(DoubleArgument* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe PointCallbackPointer** SelectPointPointer(PointCallbackPointer** _Tid, NativeBlock8_66* _Ut)
+	internal static unsafe PointCallbackPointer** SelectPointPointer(PointCallbackPointer** _Tid, DoubleArgument* _Ut)
 	{
 		return _Tid;
 	}
@@ -275,17 +275,17 @@ internal partial class Module1
 		return (TupleBase*)_Tuple;
 	}
 
-	internal static unsafe double* ReadDoublePointer(TupleBase* _Tid, NativeBlock8_66* _Ut)
+	internal static unsafe double* ReadDoublePointer(TupleBase* _Tid, DoubleArgument* _Ut)
 	{
 		return (double*)*(nint*)_Ut;
 	}
 
-	internal static unsafe NativeBlock8_69* PassApgPointer(NativeBlock8_69* _Arg)
+	internal static unsafe StringArgument* PassStringArgumentPointer(StringArgument* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe ObjectListString** SelectObjectListPointer(ObjectListString** _Tid, NativeBlock8_69* _Ut)
+	internal static unsafe ObjectListString** SelectObjectListPointer(ObjectListString** _Tid, StringArgument* _Ut)
 	{
 		return _Tid;
 	}
@@ -295,17 +295,17 @@ internal partial class Module1
 		return (TupleBase*)_Tuple;
 	}
 
-	internal static unsafe StringValue* ReadSizePointer(TupleBase* _Tid, NativeBlock8_69* _Ut)
+	internal static unsafe StringValue* ReadSizePointer(TupleBase* _Tid, StringArgument* _Ut)
 	{
 		return (StringValue*)*(nint*)_Ut;
 	}
 
-	internal static unsafe NativeBlock8_65* PassApiPointer(NativeBlock8_65* _Arg)
+	internal static unsafe SelectArgument* PassSelectArgumentPointer(SelectArgument* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe AttributeCallbackPointer** SelectAttributePointer(AttributeCallbackPointer** _Tid, NativeBlock8_65* _Ut)
+	internal static unsafe AttributeCallbackPointer** SelectAttributePointer(AttributeCallbackPointer** _Tid, SelectArgument* _Ut)
 	{
 		return _Tid;
 	}
@@ -315,17 +315,17 @@ internal partial class Module1
 		return (TupleBase*)_Tuple;
 	}
 
-	internal static unsafe IfcSelectBase* ReadSelectBasePointer(TupleBase* _Tid, NativeBlock8_65* _Ut)
+	internal static unsafe IfcSelectBase* ReadSelectBasePointer(TupleBase* _Tid, SelectArgument* _Ut)
 	{
 		return (IfcSelectBase*)*(nint*)_Ut;
 	}
 
-	internal static unsafe NativeBlock8_64* PassApkPointer(NativeBlock8_64* _Arg)
+	internal static unsafe EntityArgument* PassEntityArgumentPointer(EntityArgument* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe ValueCallbackPointer** SelectValuePointer(ValueCallbackPointer** _Tid, NativeBlock8_64* _Ut)
+	internal static unsafe ValueCallbackPointer** SelectValuePointer(ValueCallbackPointer** _Tid, EntityArgument* _Ut)
 	{
 		return _Tid;
 	}
@@ -335,7 +335,7 @@ internal partial class Module1
 		return (TupleBase*)_Tuple;
 	}
 
-	internal static unsafe weldavik.ifc.Entity** ReadEntityPointer(TupleBase* _Tid, NativeBlock8_64* _Ut)
+	internal static unsafe weldavik.ifc.Entity** ReadEntityPointer(TupleBase* _Tid, EntityArgument* _Ut)
 	{
 		return (weldavik.ifc.Entity**)*(nint*)_Ut;
 	}
@@ -350,12 +350,12 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe TupleBase* PassApaPointer(TupleBase* _Arg)
+	internal static unsafe TupleBase* PassTupleBasePointer(TupleBase* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe NativeBlock8_68* AssignIntThisPointer(NativeBlock8_68* __injected_func__Param_0, int* _This_arg)
+	internal static unsafe IntArgument* AssignIntThisPointer(IntArgument* __injected_func__Param_0, int* _This_arg)
 	{
 		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
 		return __injected_func__Param_0;
@@ -404,7 +404,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe NativeBlock8_66* AssignDoubleThisPointer(NativeBlock8_66* __injected_func__Param_0, double* _This_arg)
+	internal static unsafe DoubleArgument* AssignDoubleThisPointer(DoubleArgument* __injected_func__Param_0, double* _This_arg)
 	{
 		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
 		return __injected_func__Param_0;
@@ -453,7 +453,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe NativeBlock8_69* AssignSizeThisPointer(NativeBlock8_69* __injected_func__Param_0, StringValue* _This_arg)
+	internal static unsafe StringArgument* AssignSizeThisPointer(StringArgument* __injected_func__Param_0, StringValue* _This_arg)
 	{
 		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
 		return __injected_func__Param_0;
@@ -502,7 +502,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe NativeBlock8_65* AssignSelectBaseThisPointer(NativeBlock8_65* __injected_func__Param_0, IfcSelectBase* _This_arg)
+	internal static unsafe SelectArgument* AssignSelectBaseThisPointer(SelectArgument* __injected_func__Param_0, IfcSelectBase* _This_arg)
 	{
 		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
 		return __injected_func__Param_0;
@@ -551,7 +551,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe NativeBlock8_64* AssignEntityThisPointer(NativeBlock8_64* __injected_func__Param_0, weldavik.ifc.Entity** _This_arg)
+	internal static unsafe EntityArgument* AssignEntityThisPointer(EntityArgument* __injected_func__Param_0, weldavik.ifc.Entity** _This_arg)
 	{
 		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
 		return __injected_func__Param_0;
@@ -602,57 +602,57 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe EntityCallbackPointer** SelectEntityPointerAlt(EntityCallbackPointer** _Tid, NativeBlock8_68* __unnamed001)
+	internal static unsafe EntityCallbackPointer** SelectEntityPointerAlt(EntityCallbackPointer** _Tid, IntArgument* __unnamed001)
 	{
 		return _Tid;
 	}
 
-	internal static unsafe int* ReadIntPointerAlt(TupleBase* __unnamed000, NativeBlock8_68* _Ut)
+	internal static unsafe int* ReadIntPointerAlt(TupleBase* __unnamed000, IntArgument* _Ut)
 	{
 		return (int*)*(nint*)_Ut;
 	}
 
-	internal static unsafe PointCallbackPointer** SelectPointPointerAlt(PointCallbackPointer** _Tid, NativeBlock8_66* __unnamed001)
+	internal static unsafe PointCallbackPointer** SelectPointPointerAlt(PointCallbackPointer** _Tid, DoubleArgument* __unnamed001)
 	{
 		return _Tid;
 	}
 
-	internal static unsafe double* ReadDoublePointerAlt(TupleBase* __unnamed000, NativeBlock8_66* _Ut)
+	internal static unsafe double* ReadDoublePointerAlt(TupleBase* __unnamed000, DoubleArgument* _Ut)
 	{
 		return (double*)*(nint*)_Ut;
 	}
 
-	internal static unsafe ObjectListString** SelectObjectListPointerAlt(ObjectListString** _Tid, NativeBlock8_69* __unnamed001)
+	internal static unsafe ObjectListString** SelectObjectListPointerAlt(ObjectListString** _Tid, StringArgument* __unnamed001)
 	{
 		return _Tid;
 	}
 
-	internal static unsafe StringValue* ReadSizePointerAlt(TupleBase* __unnamed000, NativeBlock8_69* _Ut)
+	internal static unsafe StringValue* ReadSizePointerAlt(TupleBase* __unnamed000, StringArgument* _Ut)
 	{
 		return (StringValue*)*(nint*)_Ut;
 	}
 
-	internal static unsafe AttributeCallbackPointer** SelectAttributePointerAlt(AttributeCallbackPointer** _Tid, NativeBlock8_65* __unnamed001)
+	internal static unsafe AttributeCallbackPointer** SelectAttributePointerAlt(AttributeCallbackPointer** _Tid, SelectArgument* __unnamed001)
 	{
 		return _Tid;
 	}
 
-	internal static unsafe IfcSelectBase* ReadSelectBasePointerAlt(TupleBase* __unnamed000, NativeBlock8_65* _Ut)
+	internal static unsafe IfcSelectBase* ReadSelectBasePointerAlt(TupleBase* __unnamed000, SelectArgument* _Ut)
 	{
 		return (IfcSelectBase*)*(nint*)_Ut;
 	}
 
-	internal static unsafe ValueCallbackPointer** SelectValuePointerAlt(ValueCallbackPointer** _Tid, NativeBlock8_64* __unnamed001)
+	internal static unsafe ValueCallbackPointer** SelectValuePointerAlt(ValueCallbackPointer** _Tid, EntityArgument* __unnamed001)
 	{
 		return _Tid;
 	}
 
-	internal static unsafe weldavik.ifc.Entity** ReadEntityPointerAlt(TupleBase* __unnamed000, NativeBlock8_64* _Ut)
+	internal static unsafe weldavik.ifc.Entity** ReadEntityPointerAlt(TupleBase* __unnamed000, EntityArgument* _Ut)
 	{
 		return (weldavik.ifc.Entity**)*(nint*)_Ut;
 	}
 
-	internal static unsafe NativeBlock8_68* AssignIntExactArgs(NativeBlock8_68* c, _Exact_args_t __unnamed000, int* _This_arg)
+	internal static unsafe IntArgument* AssignIntExactArgs(IntArgument* c, _Exact_args_t __unnamed000, int* _This_arg)
 	{
 		*(nint*)c = (nint)_This_arg;
 		return c;
@@ -671,7 +671,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe NativeBlock8_66* AssignDoubleExactArgs(NativeBlock8_66* c, _Exact_args_t __unnamed000, double* _This_arg)
+	internal static unsafe DoubleArgument* AssignDoubleExactArgs(DoubleArgument* c, _Exact_args_t __unnamed000, double* _This_arg)
 	{
 		*(nint*)c = (nint)_This_arg;
 		return c;
@@ -690,7 +690,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe NativeBlock8_69* AssignSizeExactArgs(NativeBlock8_69* c, _Exact_args_t __unnamed000, StringValue* _This_arg)
+	internal static unsafe StringArgument* AssignSizeExactArgs(StringArgument* c, _Exact_args_t __unnamed000, StringValue* _This_arg)
 	{
 		*(nint*)c = (nint)_This_arg;
 		return c;
@@ -709,7 +709,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe NativeBlock8_65* AssignSelectBaseExactArgs(NativeBlock8_65* c, _Exact_args_t __unnamed000, IfcSelectBase* _This_arg)
+	internal static unsafe SelectArgument* AssignSelectBaseExactArgs(SelectArgument* c, _Exact_args_t __unnamed000, IfcSelectBase* _This_arg)
 	{
 		*(nint*)c = (nint)_This_arg;
 		return c;
@@ -728,7 +728,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe NativeBlock8_64* AssignEntityExactArgs(NativeBlock8_64* c, _Exact_args_t __unnamed000, weldavik.ifc.Entity** _This_arg)
+	internal static unsafe EntityArgument* AssignEntityExactArgs(EntityArgument* c, _Exact_args_t __unnamed000, weldavik.ifc.Entity** _This_arg)
 	{
 		*(nint*)c = (nint)_This_arg;
 		return c;
@@ -820,47 +820,47 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe FunctorHolderA* PassAozPointer(FunctorHolderA* c)
+	internal static unsafe FunctorHolderA* PassFunctorHolderAPointer(FunctorHolderA* c)
 	{
 		return c;
 	}
 
-	internal static unsafe FunctorHolderB* PassAoyPointer(FunctorHolderB* c)
+	internal static unsafe FunctorHolderB* PassFunctorHolderBPointer(FunctorHolderB* c)
 	{
 		return c;
 	}
 
-	internal static unsafe FunctorHolderC* PassAoxPointer(FunctorHolderC* c)
+	internal static unsafe FunctorHolderC* PassFunctorHolderCPointer(FunctorHolderC* c)
 	{
 		return c;
 	}
 
-	internal static unsafe FunctorHolderD* PassAagPointer(FunctorHolderD* c)
+	internal static unsafe FunctorHolderD* PassFunctorHolderDPointer(FunctorHolderD* c)
 	{
 		return c;
 	}
 
-	internal static unsafe int* ReadIntTuple(NativeBlock8_68* _Tuple)
+	internal static unsafe int* ReadIntTuple(IntArgument* _Tuple)
 	{
 		return (int*)*(nint*)_Tuple;
 	}
 
-	internal static unsafe double* ReadDoubleTuple(NativeBlock8_66* _Tuple)
+	internal static unsafe double* ReadDoubleTuple(DoubleArgument* _Tuple)
 	{
 		return (double*)*(nint*)_Tuple;
 	}
 
-	internal static unsafe StringValue* ReadSizeTuple(NativeBlock8_69* _Tuple)
+	internal static unsafe StringValue* ReadSizeTuple(StringArgument* _Tuple)
 	{
 		return (StringValue*)*(nint*)_Tuple;
 	}
 
-	internal static unsafe IfcSelectBase* ReadSelectBaseTuple(NativeBlock8_65* _Tuple)
+	internal static unsafe IfcSelectBase* ReadSelectBaseTuple(SelectArgument* _Tuple)
 	{
 		return (IfcSelectBase*)*(nint*)_Tuple;
 	}
 
-	internal static unsafe weldavik.ifc.Entity** ReadEntityTuple(NativeBlock8_64* _Tuple)
+	internal static unsafe weldavik.ifc.Entity** ReadEntityTuple(EntityArgument* _Tuple)
 	{
 		return (weldavik.ifc.Entity**)*(nint*)_Tuple;
 	}

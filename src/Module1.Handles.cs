@@ -295,7 +295,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe native.IntActionTarget* AsSchemaHandle(std.IntActionFunctionPair* self)
+	internal static unsafe native.IntActionTarget* AsIntActionTarget(std.IntActionFunctionPair* self)
 	{
 		return (native.IntActionTarget*)self;
 	}
@@ -382,42 +382,42 @@ internal partial class Module1
 		DisposeBufferBase((std.BufferBase*)self);
 	}
 
-	internal static unsafe void ReleaseAje(std.NativeBlock24_122* self)
+	internal static unsafe void ReleaseVector(std.NativeBlock24_122* self)
 	{
 		FreeVectorBuffer(self);
 	}
 
-	internal static unsafe void ReleaseAjd(std.NativeBlock24_123* self)
+	internal static unsafe void ReleaseVector(std.NativeBlock24_123* self)
 	{
 		FreeVectorBuffer(self);
 	}
 
-	internal static unsafe std.PointerPairBase* AsAkc(std.PointerPair* self)
+	internal static unsafe std.PointerPairBase* AsPointerPairBase(std.PointerPair* self)
 	{
 		return (std.PointerPairBase*)self;
 	}
 
-	internal static unsafe std.Block122View* AsAkw(std.NativeBlock24_122* self)
+	internal static unsafe std.Block122View* AsBlock122View(std.NativeBlock24_122* self)
 	{
 		return (std.Block122View*)self;
 	}
 
-	internal static unsafe std.Block123View* AsAky(std.NativeBlock24_123* self)
+	internal static unsafe std.Block123View* AsBlock123View(std.NativeBlock24_123* self)
 	{
 		return (std.Block123View*)self;
 	}
 
-	internal static unsafe std.Block122View* AsAkwFromAls(std.Block122Alias* self)
+	internal static unsafe std.Block122View* AsBlock122View(std.Block122Alias* self)
 	{
 		return (std.Block122View*)self;
 	}
 
-	internal static unsafe std.Block123View* AsAkyFromAlt(std.Block123Alias* self)
+	internal static unsafe std.Block123View* AsBlock123View(std.Block123Alias* self)
 	{
 		return (std.Block123View*)self;
 	}
 
-	internal static unsafe std.NativeBlock8_91* ClearAjg(std.NativeBlock8_91* self)
+	internal static unsafe std.NativeBlock8_91* ClearPointer(std.NativeBlock8_91* self)
 	{
 		*(void**)self = null;
 		return self;
@@ -435,7 +435,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe std.NativeBlock8_70* AssignUintPointer(std.NativeBlock8_70* self, uint* value)
+	internal static unsafe std.UintArgument* AssignUintPointer(std.UintArgument* self, uint* value)
 	{
 		*(uint**)self = value;
 		return self;
@@ -458,12 +458,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.NativeBlock8_70* Identity(std.NativeBlock8_70* _Arg)
+	internal static unsafe std.UintArgument* Identity(std.UintArgument* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe weldavik.bridge.ifc.IntAction** Identity(weldavik.bridge.ifc.IntAction** _Tid, std.NativeBlock8_70* _Ut)
+	internal static unsafe weldavik.bridge.ifc.IntAction** Identity(weldavik.bridge.ifc.IntAction** _Tid, std.UintArgument* _Ut)
 	{
 		return _Tid;
 	}
@@ -473,12 +473,12 @@ internal partial class Module1
 		return (std.TupleBase*)_Tuple;
 	}
 
-	internal static unsafe uint* ReadUintFromPointer(std.TupleBase* _Tid, std.NativeBlock8_70* _Ut)
+	internal static unsafe uint* ReadUintFromPointer(std.TupleBase* _Tid, std.UintArgument* _Ut)
 	{
 		return *(uint**)_Ut;
 	}
 
-	internal static unsafe SchemaDelegateHandle* Identity(SchemaDelegateHandle* _Tid, std.NativeBlock8_69* _Ut)
+	internal static unsafe SchemaDelegateHandle* Identity(SchemaDelegateHandle* _Tid, std.StringArgument* _Ut)
 	{
 		return _Tid;
 	}
@@ -488,7 +488,7 @@ internal partial class Module1
 		return (std.TupleBase*)_Tuple;
 	}
 
-	internal static unsafe std.PointerPair* ClearAkb(std.PointerPair* self, std._Zero_then_variadic_args_t tag)
+	internal static unsafe std.PointerPair* ClearPointerPair(std.PointerPair* self, std._Zero_then_variadic_args_t tag)
 	{
 		*(void**)self = null;
 		return self;
@@ -504,7 +504,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe std.NativeBlock8_70* AssignUintPointerAlt(std.NativeBlock8_70* self, uint* _This_arg)
+	internal static unsafe std.UintArgument* AssignUintPointerAlt(std.UintArgument* self, uint* _This_arg)
 	{
 		*(uint**)self = _This_arg;
 		return self;
@@ -548,22 +548,22 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe weldavik.bridge.ifc.IntAction** Identity2(weldavik.bridge.ifc.IntAction** _Tid, std.NativeBlock8_70* tuple)
+	internal static unsafe weldavik.bridge.ifc.IntAction** Identity2(weldavik.bridge.ifc.IntAction** _Tid, std.UintArgument* tuple)
 	{
 		return _Tid;
 	}
 
-	internal static unsafe uint* ReadUintFromPointerAlt(std.TupleBase* tuple, std.NativeBlock8_70* _Ut)
+	internal static unsafe uint* ReadUintFromPointerAlt(std.TupleBase* tuple, std.UintArgument* _Ut)
 	{
 		return *(uint**)_Ut;
 	}
 
-	internal static unsafe SchemaDelegateHandle* Identity2(SchemaDelegateHandle* _Tid, std.NativeBlock8_69* tuple)
+	internal static unsafe SchemaDelegateHandle* Identity2(SchemaDelegateHandle* _Tid, std.StringArgument* tuple)
 	{
 		return _Tid;
 	}
 
-	internal static unsafe std.NativeBlock8_70* AssignUintPointerExact(std.NativeBlock8_70* self, std._Exact_args_t tag, uint* _This_arg)
+	internal static unsafe std.UintArgument* AssignUintPointerExact(std.UintArgument* self, std._Exact_args_t tag, uint* _This_arg)
 	{
 		*(uint**)self = _This_arg;
 		return self;
@@ -637,12 +637,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe uint* GetUintPointer(std.NativeBlock8_70* _Tuple)
+	internal static unsafe uint* GetUintPointer(std.UintArgument* _Tuple)
 	{
 		return *(uint**)_Tuple;
 	}
 
-	internal static unsafe std.UintPointerSlot* AssignUintPointerForAsq(std.UintPointerSlot* self, uint* _Arg)
+	internal static unsafe std.UintPointerSlot* AssignUintPointerSlot(std.UintPointerSlot* self, uint* _Arg)
 	{
 		*(uint**)self = _Arg;
 		return self;
@@ -670,7 +670,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.SchemaPsetFunction* AssignArf(std.SchemaPsetFunction* self, std.SchemaPsetFunction* other)
+	internal static unsafe std.SchemaPsetFunction* AssignSchemaPsetFunction(std.SchemaPsetFunction* self, std.SchemaPsetFunction* other)
 	{
 		AssignFunctionStorage((std.FunctionStorage*)self, (std.FunctionStorage*)other);
 		return self;
@@ -683,7 +683,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal static unsafe std.SchemaPsetFunction* AssignArfOperator(std.SchemaPsetFunction* self, std.SchemaPsetFunction* other)
+	internal static unsafe std.SchemaPsetFunction* AssignSchemaPsetFunctionOperator(std.SchemaPsetFunction* self, std.SchemaPsetFunction* other)
 	{
 		AssignFunctionStorage((std.FunctionStorage*)self, (std.FunctionStorage*)other);
 		return self;
@@ -883,12 +883,12 @@ internal partial class Module1
 		return *(void**)self != *(void**)_Right;
 	}
 
-	internal static unsafe void ReleaseAtq(std.EntityListOwner* self)
+	internal static unsafe void ReleaseEntityListOwner(std.EntityListOwner* self)
 	{
 		FreeEntityListNodes(self);
 	}
 
-	internal static unsafe void ReleaseAtr(std.EntityListStorage* self)
+	internal static unsafe void ReleaseEntityListStorage(std.EntityListStorage* self)
 	{
 		FreeEntityListNodes(self);
 	}
@@ -923,20 +923,20 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe weldavik.ifc.def.schema.Entity* GetSchemaEntity(std.NativeBlock8_49* self)
+	internal static unsafe weldavik.ifc.def.schema.Entity* GetSchemaEntity(std.SchemaEntitySlot* self)
 	{
 		return *(weldavik.ifc.def.schema.Entity**)self;
 	}
 
-	internal static unsafe weldavik.ifc.def.schema.AttributeInverse* GetSchemaInverse(std.NativeBlock8_48* self)
+	internal static unsafe weldavik.ifc.def.schema.AttributeInverse* GetSchemaInverse(std.InverseSlot* self)
 	{
 		return *(weldavik.ifc.def.schema.AttributeInverse**)self;
 	}
 
-	internal static unsafe void ReplacePointer(std.NativeBlock8_96* self, std.NativeBlock24_126* _Ptr)
+	internal static unsafe void ReplacePointer(std.NativeBlock8_96* self, std.InverseSlotVector* _Ptr)
 	{
-		std.NativeBlock24_126* previous = *(std.NativeBlock24_126**)self;
-		*(std.NativeBlock24_126**)self = _Ptr;
+		std.InverseSlotVector* previous = *(std.InverseSlotVector**)self;
+		*(std.InverseSlotVector**)self = _Ptr;
 		if (previous != null)
 		{
 			FreeVectorBuffer(previous);
@@ -950,14 +950,14 @@ internal partial class Module1
 		return *(void**)self != null;
 	}
 
-	internal static unsafe std.NativeBlock24_126* GetPointer(std.NativeBlock8_96* self)
+	internal static unsafe std.InverseSlotVector* GetPointer(std.NativeBlock8_96* self)
 	{
-		return *(std.NativeBlock24_126**)self;
+		return *(std.InverseSlotVector**)self;
 	}
 
-	internal static unsafe std.NativeBlock24_126* GetPointerAlt(std.NativeBlock8_96* self)
+	internal static unsafe std.InverseSlotVector* GetPointerAlt(std.NativeBlock8_96* self)
 	{
-		return *(std.NativeBlock24_126**)self;
+		return *(std.InverseSlotVector**)self;
 	}
 
 	internal static unsafe weldavik.ifc.def.schema.AttributeInverse* GetSchemaInverseAlt(std.NativeBlock24_109* self)
@@ -965,22 +965,22 @@ internal partial class Module1
 		return *(weldavik.ifc.def.schema.AttributeInverse**)self;
 	}
 
-	internal static unsafe std.NativeBlock8_49* GetFiPointer(std.NativeBlock24_127* self)
+	internal static unsafe std.SchemaEntitySlot* GetSchemaEntitySlotPointer(std.SchemaEntitySlotVector* self)
 	{
-		return *(std.NativeBlock8_49**)self;
+		return *(std.SchemaEntitySlot**)self;
 	}
 
-	internal static unsafe std.NativeBlock8_48* GetHlPointer(std.NativeBlock24_126* self)
+	internal static unsafe std.InverseSlot* GetInverseSlotPointer(std.InverseSlotVector* self)
 	{
-		return *(std.NativeBlock8_48**)self;
+		return *(std.InverseSlot**)self;
 	}
 
-	internal static unsafe void SetHlPointer(std.NativeBlock24_126* self, std.NativeBlock8_48* _Val)
+	internal static unsafe void AddInverseSlot(std.InverseSlotVector* self, std.InverseSlot* _Val)
 	{
 		PushBack(self, _Val);
 	}
 
-	internal static unsafe void ReleaseFe(std.NativeBlock24_126* self)
+	internal static unsafe void ReleaseVector(std.InverseSlotVector* self)
 	{
 		FreeVectorBuffer(self);
 	}

@@ -13,9 +13,9 @@ internal partial class Module1
 	// The entity's value of the named attribute when it is set and of that kind, else null
 	internal static unsafe AttributeBase* FindAttributeValue(Entity* c, AttributeName* attributeName, AttributeKind kind)
 	{
-		NativeBlock24_125* attributes = &c->Schema->Attributes;
+		AttributeSlotVector* attributes = &c->Schema->Attributes;
 		string name = new string(attributeName->Text);
-		for (NativeBlock8_47* it = attributes->First; it != attributes->Last; it++)
+		for (AttributeSlot* it = attributes->First; it != attributes->Last; it++)
 		{
 			if (new string(it->Attribute->Name.Text) == name)
 			{
@@ -132,7 +132,7 @@ internal partial class Module1
 	// Adds an entity handle to the list set by StoreEntityList, which begins with a vector<long long>
 	internal static unsafe void FillEntityList(FillEntityListFunctor* self, long handle)
 	{
-		PushBack(*(vo**)self, handle);
+		PushBack(*(LongVector**)self, handle);
 	}
 
 	// The lambdas behind CheckAttributeValue and CheckInverseAttribute

@@ -25,19 +25,19 @@ internal partial class Module1
   [DllImport("MSVCP140.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??3@YAXPEAX_K@Z")]
   internal static extern unsafe void delete(void* ptr, ulong size);
 
-  internal static unsafe ulong LpMaxSize(lp* allocator) => 2305843009213693951UL;
+  internal static unsafe ulong MaxSize(lp* allocator) => 2305843009213693951UL;
 
-  internal static unsafe ulong EmMaxSize(NativeBlock24_102* self) => 2305843009213693951UL;
+  internal static unsafe ulong MaxSize(EntityVector* self) => 2305843009213693951UL;
 
-  internal static unsafe ulong AadMaxSize(aad* allocator) => 461168601842738790;
+  internal static unsafe ulong MaxSize(NodeAllocator* allocator) => 461168601842738790;
 
-  internal static unsafe ulong XkMaxSize(std.xk* allocator) => 2305843009213693951UL;
+  internal static unsafe ulong MaxSize(std.LongAllocator* allocator) => 2305843009213693951UL;
 
-  internal static unsafe ulong XlMaxSize(xl* allocator) => 2305843009213693951UL;
+  internal static unsafe ulong MaxSize(DoubleAllocator* allocator) => 2305843009213693951UL;
 
   internal static unsafe lp* CastToLp(ma* self) => (lp*) self;
 
-  internal static unsafe ulong IyMaxSize(iy* allocator) => 2305843009213693951UL;
+  internal static unsafe ulong MaxSize(iy* allocator) => 2305843009213693951UL;
 
   internal static unsafe Entity** DerefEntityPtr(Entity*** _It) => *_It;
 
@@ -51,7 +51,7 @@ internal partial class Module1
 
   internal static unsafe sbyte** Identity(sbyte** _Arg) => _Arg;
 
-  internal static unsafe std.xl* Identity(std.xl* _Arg) => _Arg;
+  internal static unsafe std.DoubleAllocator* Identity(std.DoubleAllocator* _Arg) => _Arg;
 
   internal static unsafe double** Identity(double** _Arg) => _Arg;
 
@@ -59,9 +59,9 @@ internal partial class Module1
 
   internal static unsafe double* DerefDoublePtrVal(double** _Val) => *_Val;
 
-  internal static unsafe std.vn* Identity(std.vn* _Arg) => _Arg;
+  internal static unsafe std.DoubleVector* Identity(std.DoubleVector* _Arg) => _Arg;
 
-  internal static unsafe std.xk* Identity(std.xk* _Arg) => _Arg;
+  internal static unsafe std.LongAllocator* Identity(std.LongAllocator* _Arg) => _Arg;
 
   internal static unsafe long** Identity(long** _Arg) => _Arg;
 
@@ -69,7 +69,7 @@ internal partial class Module1
 
   internal static unsafe long* DerefLongPtrVal(long** _Val) => *_Val;
 
-  internal static unsafe vo* Identity(vo* _Arg) => _Arg;
+  internal static unsafe LongVector* Identity(LongVector* _Arg) => _Arg;
 
   internal static unsafe Entity** Identity(Entity** _Arg) => _Arg;
 
@@ -85,21 +85,21 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool VisitAttributeStop(UiVisitorTarget* self, Attribute* attribute, vk* callback)
   {
-    DestroyFunction((xp*) callback);
+    DestroyFunction((Function*) callback);
     return false;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool VisitAttributeStop(UoVisitorTarget* self, Attribute* attribute, vk* callback)
   {
-    DestroyFunction((xp*) callback);
+    DestroyFunction((Function*) callback);
     return false;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool VisitAttributeStop(YxVisitorTarget* self, Attribute* attribute, vk* callback)
   {
-    DestroyFunction((xp*) callback);
+    DestroyFunction((Function*) callback);
     return false;
   }
 
@@ -112,16 +112,16 @@ internal partial class Module1
 
   internal static unsafe IfcSelectBase** Identity(IfcSelectBase** _Arg) => _Arg;
 
-  internal static unsafe adf* ExchangePointer(adf** _Val, adf** _New_val)
+  internal static unsafe EntitySetNode* ExchangePointer(EntitySetNode** _Val, EntitySetNode** _New_val)
   {
     long num = (long) *_Val;
     *(long*) _Val = *(long*) _New_val;
-    return (adf*) num;
+    return (EntitySetNode*) num;
   }
 
-  internal static unsafe void DeallocateNode(aad* _Al, adf* _Ptr) => Module1.delete((void*) _Ptr, 40UL);
+  internal static unsafe void DeallocateNode(NodeAllocator* _Al, EntitySetNode* _Ptr) => Module1.delete((void*) _Ptr, 40UL);
 
-  internal static unsafe void NoOp(adf** _Obj)
+  internal static unsafe void NoOp(EntitySetNode** _Obj)
   {
   }
 
@@ -135,9 +135,9 @@ internal partial class Module1
 
   internal static unsafe Entity** DerefEntityPtr2(Entity*** _It) => *_It;
 
-  internal static unsafe adf** Identity(adf** _Val) => _Val;
+  internal static unsafe EntitySetNode** Identity(EntitySetNode** _Val) => _Val;
 
-  internal static unsafe adf** Identity2(adf** _Arg) => _Arg;
+  internal static unsafe EntitySetNode** Identity2(EntitySetNode** _Arg) => _Arg;
 
   internal static unsafe iy* Identity(iy* _Arg) => _Arg;
 
@@ -165,20 +165,20 @@ internal partial class Module1
 
   internal static unsafe Entity** Identity3(Entity** _Val) => _Val;
 
-  internal static unsafe void NoOp(aad* allocator, Entity** _Ptr)
+  internal static unsafe void NoOp(NodeAllocator* allocator, Entity** _Ptr)
   {
   }
 
-  internal static unsafe adf* ExchangePointer(adf** _Val, void** _New_val)
+  internal static unsafe EntitySetNode* ExchangePointer(EntitySetNode** _Val, void** _New_val)
   {
     long num = (long) *_Val;
     *(long*) _Val = *(long*) _New_val;
-    return (adf*) num;
+    return (EntitySetNode*) num;
   }
 
-  internal static unsafe long* AllocateLongArray(std.xk* _Al, ulong* _Count) => Module1.AllocateLongBuffer(_Al, (ulong) *(long*) _Count);
+  internal static unsafe long* AllocateLongArray(std.LongAllocator* _Al, ulong* _Count) => Module1.AllocateLongBuffer(_Al, (ulong) *(long*) _Count);
 
-  internal static unsafe double* AllocateDoubleArray(std.xl* _Al, ulong* _Count) => Module1.AllocateDoubleBuffer(_Al, (ulong) *(long*) _Count);
+  internal static unsafe double* AllocateDoubleArray(std.DoubleAllocator* _Al, ulong* _Count) => Module1.AllocateDoubleBuffer(_Al, (ulong) *(long*) _Count);
 
   internal static unsafe Entity** AllocateEntityArray(iy* _Al, ulong* _Count) => Module1.AllocateEntityBuffer(_Al, (ulong) *(long*) _Count);
 
@@ -215,11 +215,11 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool IsLessEntityPtr(aae* self, Entity** _Left, Entity** _Right) => (byte) ((ulong) *_Left < (ulong) *_Right ? 1 : 0) != (byte) 0;
+  internal static unsafe bool IsLessEntityPtr(EntityPointerLess* self, Entity** _Left, Entity** _Right) => (byte) ((ulong) *_Left < (ulong) *_Right ? 1 : 0) != (byte) 0;
 
   internal static unsafe Entity** Identity4(Entity** _Val) => _Val;
 
-  internal static unsafe long* AllocateLongBuffer(std.xk* self, ulong _Count)
+  internal static unsafe long* AllocateLongBuffer(std.LongAllocator* self, ulong _Count)
   {
     if (_Count > 2305843009213693951UL)
       ThrowBadArrayNewLength();
@@ -237,7 +237,7 @@ internal partial class Module1
     return (long*) ptr;
   }
 
-  internal static unsafe double* AllocateDoubleBuffer(std.xl* self, ulong _Count)
+  internal static unsafe double* AllocateDoubleBuffer(std.DoubleAllocator* self, ulong _Count)
   {
     if (_Count > 2305843009213693951UL)
       ThrowBadArrayNewLength();
@@ -297,15 +297,15 @@ internal partial class Module1
 
   internal static unsafe long* Identity2(long* _Ptr) => _Ptr;
 
-  internal static unsafe adf** Identity3(adf** _Arg) => _Arg;
+  internal static unsafe EntitySetNode** Identity3(EntitySetNode** _Arg) => _Arg;
 
   internal static unsafe bool* Identity3(bool* _Arg) => _Arg;
 
-  internal static unsafe void AssignEntityPtr(aad* allocator, Entity** _Ptr, Entity** value) => *(long*) _Ptr = (long) *value;
+  internal static unsafe void AssignEntityPtr(NodeAllocator* allocator, Entity** _Ptr, Entity** value) => *(long*) _Ptr = (long) *value;
 
-  internal static unsafe void AssignPointer(adf** _Obj, adf** value) => *(long*) _Obj = (long) *value;
+  internal static unsafe void AssignPointer(EntitySetNode** _Obj, EntitySetNode** value) => *(long*) _Obj = (long) *value;
 
-  internal static unsafe adf** Identity4(adf** _Arg) => _Arg;
+  internal static unsafe EntitySetNode** Identity4(EntitySetNode** _Arg) => _Arg;
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AlwaysTrue(weldavik.ifc.ac.__l2.acn* _Arg) => true;
@@ -313,9 +313,9 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AlwaysTrue(weldavik.ifc.ad.__l2.aco* _Arg) => true;
 
-  internal static unsafe adf* CreateNode(std.xj* self, Entity** _Val) => Module1.CreateNode2(self, _Val);
+  internal static unsafe EntitySetNode* CreateNode(std.EntitySet* self, Entity** _Val) => Module1.CreateNode2(self, _Val);
 
-  internal static unsafe NativeBlock8_47* Identity(NativeBlock8_47* _Val) => _Val;
+  internal static unsafe AttributeSlot* Identity(AttributeSlot* _Val) => _Val;
 
   internal static unsafe Entity** Identity6(Entity** _Val) => _Val;
 
@@ -369,7 +369,7 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void NoOp(aab* self, adf* _Ptr)
+  internal static unsafe void NoOp(aab* self, EntitySetNode* _Ptr)
   {
   }
 
@@ -377,33 +377,33 @@ internal partial class Module1
 
   internal static unsafe double* Identity3(double* _Arg) => _Arg;
 
-  internal static unsafe void AssignDouble(xl* allocator, double* _Ptr, double* value) => *_Ptr = *value;
+  internal static unsafe void AssignDouble(DoubleAllocator* allocator, double* _Ptr, double* value) => *_Ptr = *value;
 
   internal static unsafe long* Identity3(long* _Arg) => _Arg;
 
-  internal static unsafe void AssignLong(std.xk* allocator, long* _Ptr, long* value) => *(long*) _Ptr = (long) *value;
+  internal static unsafe void AssignLong(std.LongAllocator* allocator, long* _Ptr, long* value) => *(long*) _Ptr = (long) *value;
 
-  internal static unsafe adf* CreateNode2(xj* self, Entity** value)
+  internal static unsafe EntitySetNode* CreateNode2(EntitySet* self, Entity** value)
   {
     long num = *(long*) self;
-    return Module1.BuyNode((aad*) self, num, value);
+    return Module1.BuyNode((NodeAllocator*) self, num, value);
   }
 
-  internal static unsafe void AssignLong2(std.xk* allocator, long* _Ptr, long* value) => *(long*) _Ptr = (long) *value;
+  internal static unsafe void AssignLong2(std.LongAllocator* allocator, long* _Ptr, long* value) => *(long*) _Ptr = (long) *value;
 
-  internal static unsafe void AssignDouble2(xl* allocator, double* _Ptr, double* value) => *_Ptr = *value;
+  internal static unsafe void AssignDouble2(DoubleAllocator* allocator, double* _Ptr, double* value) => *_Ptr = *value;
 
   internal static unsafe weldavik.ifc.ad.__l2.aco* Identity4(weldavik.ifc.ad.__l2.aco* _Arg) => _Arg;
 
   internal static unsafe weldavik.ifc.ac.__l2.acn* Identity4(weldavik.ifc.ac.__l2.acn* _Arg) => _Arg;
 
-  internal static unsafe void AssignEntityPtr2(aad* allocator, Entity** _Ptr, Entity** value) => *(long*) _Ptr = (long) *value;
+  internal static unsafe void AssignEntityPtr2(NodeAllocator* allocator, Entity** _Ptr, Entity** value) => *(long*) _Ptr = (long) *value;
 
   internal static unsafe void* PlacementNew(ulong size, void* _Where, p.__clr_placement_new_t tag) => _Where;
 
   internal static unsafe void DestroyAny(any* self) => Module1.DeleteAnyStorage(self);
 
-  internal static unsafe NativeBlock24_120* CastToDescription(FileHeader.Description* self) => (NativeBlock24_120*) self;
+  internal static unsafe StringVector* CastToDescription(FileHeader.Description* self) => (StringVector*) self;
 
   internal static unsafe StringValue* CastToName(FileHeader.Name* self) => (StringValue*) self;
 
@@ -416,19 +416,19 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void DestroyFt(IoContext* self) => Module1.FreeIoContext((ft*) self);
+  internal static unsafe void DestroyIoContext(IoContext* self) => Module1.FreeIoContext((ft*) self);
 
-  internal static unsafe void DestroyAjk(ReadContext* self) => Module1.FreeReadContext((ajk*) self);
+  internal static unsafe void DestroyReadContext(ReadContext* self) => Module1.FreeReadContext((ajk*) self);
 
-  internal static unsafe void DestroyAjk(ajk* self) => Module1.FreeReadContext(self);
+  internal static unsafe void DestroyReadContext(ajk* self) => Module1.FreeReadContext(self);
 
-  internal static unsafe void DestroyFt(ft* self) => Module1.FreeIoContext(self);
+  internal static unsafe void DestroyIoContext(ft* self) => Module1.FreeIoContext(self);
 
-  internal static unsafe StringValue* DerefEj(NativeBlock24_120* self) => *(StringValue**) self;
+  internal static unsafe StringValue* DerefString(StringVector* self) => *(StringValue**) self;
 
-  internal static unsafe void InsertEj(NativeBlock24_120* self, StringValue* _Val) => Module1.PushBack(self, _Val);
+  internal static unsafe void InsertString(StringVector* self, StringValue* _Val) => Module1.PushBack(self, _Val);
 
-  internal static unsafe void ClearEz(NativeBlock24_120* self) => Module1.DestroyStrings(self);
+  internal static unsafe void ClearStrings(StringVector* self) => Module1.DestroyStrings(self);
 
   internal static unsafe StringValue* AssignString(StringValue* self, StringValue* _Right)
   {
@@ -447,7 +447,7 @@ internal partial class Module1
 
   internal static unsafe StringValue* Identity2(StringValue* _Ptr) => _Ptr;
 
-  internal static unsafe NativeBlock24_120* Identity(NativeBlock24_120* _Val) => _Val;
+  internal static unsafe StringVector* Identity(StringVector* _Val) => _Val;
 
   internal static unsafe void NoOp(kn* _Left, kn* _Right)
   {
@@ -473,19 +473,19 @@ internal partial class Module1
 
   internal static unsafe kn* Identity(kn* self) => self;
 
-  internal static unsafe StringValue* DerefEj(StringValue** _It) => *_It;
+  internal static unsafe StringValue* DerefString(StringValue** _It) => *_It;
 
   internal static unsafe StringValue* Identity4(StringValue* _Arg) => _Arg;
 
   internal static unsafe StringValue** Identity(StringValue** _Arg) => _Arg;
 
-  internal static unsafe void NoOp(NativeBlock24_120* self, StringValue* first, StringValue* last)
+  internal static unsafe void NoOp(StringVector* self, StringValue* first, StringValue* last)
   {
   }
 
-  internal static unsafe void AssignEj(StringValue* _Obj, StringValue* value) => Module1.CopyConstructString(_Obj, value);
+  internal static unsafe void ConstructString(StringValue* _Obj, StringValue* value) => Module1.CopyConstructString(_Obj, value);
 
-  internal static unsafe void AssignEj(kn* allocator, StringValue* _Ptr, StringValue* value) => Module1.CopyConstructString(_Ptr, value);
+  internal static unsafe void ConstructString(kn* allocator, StringValue* _Ptr, StringValue* value) => Module1.CopyConstructString(_Ptr, value);
 
   internal static unsafe void* PlacementNew(ulong size, void* _Where, i.__clr_placement_new_t tag) => _Where;
 
@@ -493,7 +493,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void DestroyXm(VisitorCallbackD* self) => Module1.DestroyFunction((VisitorBaseD*) self);
+  internal static unsafe void DestroyCallback(VisitorCallbackD* self) => Module1.DestroyFunction((VisitorBaseD*) self);
 
   internal static unsafe ObjectListString* CreateStringList(ObjectListString* self)
   {
@@ -503,12 +503,12 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe List<string> GetStringList(ObjectListString* self) => Module1.GetStringListHandle2((aou*) self);
+  internal static unsafe List<string> GetStringList(ObjectListString* self) => Module1.ReadStringListPointer((StringListHandle*) self);
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AddString(ObjectListString* self, StringValue* sValue)
   {
-    Module1.GetStringListHandle((aou*) self).Add(Module1.ToManagedString(sValue));
+    Module1.ReadStringList((StringListHandle*) self).Add(Module1.ToManagedString(sValue));
     return true;
   }
 
@@ -576,15 +576,15 @@ internal partial class Module1
 
   internal static unsafe void DestroyLongList(EntityCallbackPointer* self) => Module1.FreeLongHandle((LongListHandle*) self);
 
-  internal static unsafe void DestroyNativeList(VisitorCallbackA* self) => Module1.DestroyFunction((VisitorBaseA*) self);
+  internal static unsafe void DestroyCallback(VisitorCallbackA* self) => Module1.DestroyFunction((VisitorBaseA*) self);
 
   internal static unsafe void DestroyDoubleList(PointCallbackPointer* self) => Module1.FreeDoubleHandle((DoubleListHandle*) self);
 
-  internal static unsafe void DestroyNativeList(VisitorCallbackB* self) => Module1.DestroyFunction((VisitorBaseB*) self);
+  internal static unsafe void DestroyCallback(VisitorCallbackB* self) => Module1.DestroyFunction((VisitorBaseB*) self);
 
-  internal static unsafe void DestroyStringList(ObjectListString* self) => Module1.FreeStringHandle((aou*) self);
+  internal static unsafe void DestroyStringList(ObjectListString* self) => Module1.FreeStringHandle((StringListHandle*) self);
 
-  internal static unsafe void DestroyNativeList(VisitorCallbackC* self) => Module1.DestroyFunction((VisitorBaseC*) self);
+  internal static unsafe void DestroyCallback(VisitorCallbackC* self) => Module1.DestroyFunction((VisitorBaseC*) self);
 
   internal static unsafe void DestroySelectList(AttributeCallbackPointer* self) => Module1.FreeSelectHandle((SelectListHandle*) self);
 
@@ -649,11 +649,11 @@ internal partial class Module1
     *(long*) self = 0L;
   }
 
-  internal static unsafe void DestroyNativeList(VisitorBaseC* self) => Module1.DestroyFunction(self);
+  internal static unsafe void DestroyCallback(VisitorBaseC* self) => Module1.DestroyFunction(self);
 
   internal static unsafe a.SelectCallbackFunc* CastToHandle(SelectFunctorBase* self) => (a.SelectCallbackFunc*) self;
 
-  internal static unsafe void DestroyNativeList(VisitorBaseB* self) => Module1.DestroyFunction(self);
+  internal static unsafe void DestroyCallback(VisitorBaseB* self) => Module1.DestroyFunction(self);
 
   internal static unsafe a.PointCallbackFunc* CastToHandle(PointFunctorBase* self) => (a.PointCallbackFunc*) self;
 
@@ -684,7 +684,7 @@ internal partial class Module1
     *(long*) self = 0L;
   }
 
-  internal static unsafe void DestroyNativeList(VisitorBaseA* self) => Module1.DestroyFunction(self);
+  internal static unsafe void DestroyCallback(VisitorBaseA* self) => Module1.DestroyFunction(self);
 
   internal static unsafe a.EntityCallbackFunc* CastToHandle(EntityFunctorBase* self) => (a.EntityCallbackFunc*) self;
 
@@ -716,7 +716,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe List<string> GetStringListHandle(aou* self)
+  internal static unsafe List<string> ReadStringList(StringListHandle* self)
   {
     IntPtr intPtr = new IntPtr(*(long*) self);
     GCHandle gcHandle = (GCHandle) intPtr;
@@ -724,7 +724,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe List<string> GetStringListHandle2(aou* self)
+  internal static unsafe List<string> ReadStringListPointer(StringListHandle* self)
   {
     IntPtr intPtr = new IntPtr(*(long*) self);
     GCHandle gcHandle = (GCHandle) intPtr;
@@ -733,7 +733,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void FreeStringHandle(aou* self)
+  internal static unsafe void FreeStringHandle(StringListHandle* self)
   {
     IntPtr intPtr = new IntPtr(*(long*) self);
     GCHandle gcHandle = (GCHandle) intPtr;
@@ -741,7 +741,7 @@ internal partial class Module1
     *(long*) self = 0L;
   }
 
-  internal static unsafe aou* SetStringList(aou* self, List<string> list)
+  internal static unsafe StringListHandle* WriteStringList(StringListHandle* self, List<string> list)
   {
     GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.Alloc((object) list);
     IntPtr pointer = (IntPtr) gcHandle;
@@ -749,5 +749,5 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe void DestroyXm(VisitorBaseD* self) => Module1.DestroyFunction(self);
+  internal static unsafe void DestroyCallback(VisitorBaseD* self) => Module1.DestroyFunction(self);
 }

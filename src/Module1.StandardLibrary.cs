@@ -82,37 +82,37 @@ internal partial class Module1
 	}
 
 	// Reserves exactly the new capacity of vector<long long>
-	internal static unsafe void ReserveExactly(vo* c, ulong _Newcapacity)
+	internal static unsafe void ReserveExactly(LongVector* c, ulong _Newcapacity)
 	{
 		if (_Newcapacity > (ulong)(c->End - c->First))
-			MoveToBuffer(c, AllocateLongBuffer(CastVoToXk(c), _Newcapacity), _Newcapacity * 8UL);
+			MoveToBuffer(c, AllocateLongBuffer(CastLongVectorToAllocator(c), _Newcapacity), _Newcapacity * 8UL);
 	}
 
 	// Reserves exactly the new capacity of vector<double>
-	internal static unsafe void ReserveExactly(vn* c, ulong _Newcapacity)
+	internal static unsafe void ReserveExactly(DoubleVector* c, ulong _Newcapacity)
 	{
 		if (_Newcapacity > (ulong)(c->End - c->First))
-			MoveToBuffer(c, AllocateDoubleBuffer(CastVnToXl(c), _Newcapacity), _Newcapacity * 8UL);
+			MoveToBuffer(c, AllocateDoubleBuffer(CastDoubleVectorToAllocator(c), _Newcapacity), _Newcapacity * 8UL);
 	}
 
 	// Reserves exactly the new capacity of vector<Entity*>
-	internal static unsafe void ReserveExactly(weldavik.ifc.NativeBlock24_102* c, ulong _Newcapacity)
+	internal static unsafe void ReserveExactly(weldavik.ifc.EntityVector* c, ulong _Newcapacity)
 	{
 		if (_Newcapacity > (ulong)(c->End - c->First))
-			MoveToBuffer(c, AllocateEntityBuffer(CastEmToIy(c), _Newcapacity), _Newcapacity * 8UL);
+			MoveToBuffer(c, AllocateEntityBuffer(CastEntityVectorToIy(c), _Newcapacity), _Newcapacity * 8UL);
 	}
 
 	// Appends a value to a vector of 8-byte elements
-	internal static unsafe void PushBack(vo* c, long value)
+	internal static unsafe void PushBack(LongVector* c, long value)
 	{
 		if (c->Last == c->End)
 			ReserveExactly(c, GrownCapacity((ulong)(c->Last - c->First), (ulong)(c->End - c->First)));
 		*c->Last++ = value;
 	}
 
-	internal static unsafe void PushBack(NativeBlock24_126* self, NativeBlock8_48* _Val)
+	internal static unsafe void PushBack(InverseSlotVector* self, InverseSlot* _Val)
 	{
-		PushBack((vo*)self, *(long*)_Val);
+		PushBack((LongVector*)self, *(long*)_Val);
 	}
 
 	// Copy-constructs a string
@@ -155,7 +155,7 @@ internal partial class Module1
 	}
 
 	// push_back of a copy of a string
-	internal static unsafe void PushBack(NativeBlock24_120* self, StringValue* _Val)
+	internal static unsafe void PushBack(StringVector* self, StringValue* _Val)
 	{
 		if (self->Last == self->End)
 		{
@@ -172,7 +172,7 @@ internal partial class Module1
 	}
 
 	// Destroys the strings of a vector<string>, keeping its buffer
-	internal static unsafe void DestroyStrings(NativeBlock24_120* self)
+	internal static unsafe void DestroyStrings(StringVector* self)
 	{
 		for (StringValue* it = self->First; it != self->Last; it++)
 			DestroyString(it);
@@ -180,9 +180,9 @@ internal partial class Module1
 	}
 
 	// Buys the head node of a set<Entity*>: it links to itself, black and nil
-	internal static unsafe long BuyHeadNode(aad* _Al)
+	internal static unsafe long BuyHeadNode(NodeAllocator* _Al)
 	{
-		adf* head = AllocateNodes(_Al, 1UL);
+		EntitySetNode* head = AllocateNodes(_Al, 1UL);
 		head->Left = head->Parent = head->Right = head;
 		head->Color = 1;
 		head->Isnil = 1;
@@ -190,10 +190,10 @@ internal partial class Module1
 	}
 
 	// Buys a red node for a value, linked to the head
-	internal static unsafe adf* BuyNode(aad* _Al, long head, weldavik.ifc.Entity** _Val)
+	internal static unsafe EntitySetNode* BuyNode(NodeAllocator* _Al, long head, weldavik.ifc.Entity** _Val)
 	{
-		adf* node = AllocateNodes(_Al, 1UL);
-		node->Left = node->Parent = node->Right = (adf*)head;
+		EntitySetNode* node = AllocateNodes(_Al, 1UL);
+		node->Left = node->Parent = node->Right = (EntitySetNode*)head;
 		node->Color = 0;
 		node->Isnil = 0;
 		node->Value = *_Val;
@@ -201,34 +201,34 @@ internal partial class Module1
 	}
 
 	// Frees every node of the tree below node
-	internal static unsafe void EraseTree(aad* _Al, adf* node)
+	internal static unsafe void EraseTree(NodeAllocator* _Al, EntitySetNode* node)
 	{
 		while (node->Isnil == 0)
 		{
 			EraseTree(_Al, node->Right);
-			adf* left = node->Left;
+			EntitySetNode* left = node->Left;
 			FreeNodes(_Al, node);
 			node = left;
 		}
 	}
 
 	// Destroys a set<Entity*>: every node, then the head
-	internal static unsafe void DestroyEntitySet(xj* set)
+	internal static unsafe void DestroyEntitySet(EntitySet* set)
 	{
-		EraseTree(CastToAad(set), set->Head->Parent);
-		FreeNodes(CastToAad(set), set->Head);
+		EraseTree(CastToNodeAllocator(set), set->Head->Parent);
+		FreeNodes(CastToNodeAllocator(set), set->Head);
 		set->Head = null;
 		set->Size = 0UL;
 	}
 
-	internal static unsafe void DestroyEntitySet(adm* self)
+	internal static unsafe void DestroyEntitySet(EntityTypeInfoSet* self)
 	{
-		DestroyEntitySet((xj*)self);
+		DestroyEntitySet((EntitySet*)self);
 	}
 
-	internal static unsafe void DestroyEntitySet(adn* self)
+	internal static unsafe void DestroyEntitySet(EntityFlagsSet* self)
 	{
-		DestroyEntitySet((xj*)self);
+		DestroyEntitySet((EntitySet*)self);
 	}
 
 	// Frees every node of a list but its head, which is left linked to itself
@@ -250,7 +250,7 @@ internal partial class Module1
 	}
 
 	// Destroys a std::function: frees its impl, if any
-	internal static unsafe void DestroyFunction(xp* self)
+	internal static unsafe void DestroyFunction(Function* self)
 	{
 		if (self->Impl != null)
 			delete(self->Impl, 32UL);
@@ -259,22 +259,22 @@ internal partial class Module1
 
 	internal static unsafe void DestroyFunction(VisitorBaseA* self)
 	{
-		DestroyFunction((xp*)self);
+		DestroyFunction((Function*)self);
 	}
 
 	internal static unsafe void DestroyFunction(VisitorBaseB* self)
 	{
-		DestroyFunction((xp*)self);
+		DestroyFunction((Function*)self);
 	}
 
 	internal static unsafe void DestroyFunction(VisitorBaseC* self)
 	{
-		DestroyFunction((xp*)self);
+		DestroyFunction((Function*)self);
 	}
 
 	internal static unsafe void DestroyFunction(VisitorBaseD* self)
 	{
-		DestroyFunction((xp*)self);
+		DestroyFunction((Function*)self);
 	}
 
 	// Owners of one 32-byte block

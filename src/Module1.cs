@@ -14,30 +14,30 @@ internal partial class Module1
             delete(_Ptr, 0x10uL);
         }
     }
-    internal static unsafe std.aab* CastToAab(std.xj* c)
+    internal static unsafe std.aab* CastToAab(std.EntitySet* c)
     {
         return (std.aab*)c;
     }
-    internal static unsafe std.aad* CastToAad(std.xj* c)
+    internal static unsafe std.NodeAllocator* CastToNodeAllocator(std.EntitySet* c)
     {
-        return (std.aad*)c;
+        return (std.NodeAllocator*)c;
     }
-    internal static unsafe std.aad* CastXjToAad(std.xj* c)
+    internal static unsafe std.NodeAllocator* CastEntitySetToNodeAllocator(std.EntitySet* c)
     {
-        return (std.aad*)c;
+        return (std.NodeAllocator*)c;
     }
     // No operation
-    internal static unsafe std.aad* AllocatorPassThrough(std.aad* c, std.aad* _Al)
+    internal static unsafe std.NodeAllocator* AllocatorPassThrough(std.NodeAllocator* c, std.NodeAllocator* _Al)
     {
         return c;
     }
-    internal static unsafe std.xk* CastVoToXk(std.vo* c)
+    internal static unsafe std.LongAllocator* CastLongVectorToAllocator(std.LongVector* c)
     {
-        return (std.xk*)c;
+        return (std.LongAllocator*)c;
     }
-    internal static unsafe std.xl* CastVnToXl(std.vn* c)
+    internal static unsafe std.DoubleAllocator* CastDoubleVectorToAllocator(std.DoubleVector* c)
     {
-        return (std.xl*)c;
+        return (std.DoubleAllocator*)c;
     }
     // Compares two iterators for equality
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
@@ -67,7 +67,7 @@ internal partial class Module1
         return (std.kh*)c;
     }
     // Destroys and frees a string buffer
-    internal static unsafe void ReleaseFgBuffer(std.kh* c, NativeBlock24_125* _Ptr)
+    internal static unsafe void ReleaseAttributeSlotVector(std.kh* c, AttributeSlotVector* _Ptr)
     {
         if (_Ptr != null)
         {
@@ -123,12 +123,12 @@ internal partial class Module1
     }
     // No operation
     [SpecialName]
-    internal static unsafe std.aad* AssignAllocator(std.aad* c, std.aad* A_0)
+    internal static unsafe std.NodeAllocator* AssignAllocator(std.NodeAllocator* c, std.NodeAllocator* A_0)
     {
         return c;
     }
     // Destroys a string buffer and frees it when the low flag bit is set
-    internal static unsafe void* ReleaseFgMaybe(NativeBlock24_125* c, uint A_0)
+    internal static unsafe void* ReleaseAttributeSlotVectorMaybe(AttributeSlotVector* c, uint A_0)
     {
         FreeVectorBuffer(c);
         if ((A_0 & 1) != 0u)
@@ -163,29 +163,29 @@ internal partial class Module1
         }
         return num;
     }
-    internal static unsafe std.aad* CastAbhToAad(std.abh* c)
+    internal static unsafe std.NodeAllocator* CastAbhToNodeAllocator(std.abh* c)
     {
-        return (std.aad*)c;
+        return (std.NodeAllocator*)c;
     }
-    internal static unsafe std.aad* CastAbhToAadAlt(std.abh* c)
+    internal static unsafe std.NodeAllocator* CastAbhToNodeAllocatorAlt(std.abh* c)
     {
-        return (std.aad*)c;
+        return (std.NodeAllocator*)c;
     }
-    internal static unsafe void ResetAad(std.xj* c)
+    internal static unsafe void ResetEntitySet(std.EntitySet* c)
     {
-        *(long*)c = BuyHeadNode((std.aad*)c);
+        *(long*)c = BuyHeadNode((std.NodeAllocator*)c);
     }
-    internal static unsafe std.aae* ReturnAae(std.xj* c, std.aae* r)
+    internal static unsafe std.EntityPointerLess* ReturnLess(std.EntitySet* c, std.EntityPointerLess* r)
     {
         return r;
     }
-    internal static unsafe std.xk* CastAbiToXk(std.abi* c)
+    internal static unsafe std.LongAllocator* CastAbiToLongAllocator(std.abi* c)
     {
-        return (std.xk*)c;
+        return (std.LongAllocator*)c;
     }
-    internal static unsafe std.xl* CastAbjToXl(std.abj* c)
+    internal static unsafe std.DoubleAllocator* CastAbjToDoubleAllocator(std.abj* c)
     {
-        return (std.xl*)c;
+        return (std.DoubleAllocator*)c;
     }
     internal static unsafe void CopyIteratorNoOp(std.tv* c, std.tv* _Right)
     {
@@ -198,7 +198,7 @@ internal partial class Module1
     {
         return (std.lp*)c;
     }
-    internal static unsafe std.iy* CastEmToIy(NativeBlock24_102* c)
+    internal static unsafe std.iy* CastEntityVectorToIy(EntityVector* c)
     {
         return (std.iy*)c;
     }
@@ -208,9 +208,9 @@ internal partial class Module1
         memmove(_First1, _First2, _Count);
         return _First1;
     }
-    internal static unsafe std.aae* CastXjToAae(std.xj* c)
+    internal static unsafe std.EntityPointerLess* CastEntitySetToLess(std.EntitySet* c)
     {
-        return (std.aae*)c;
+        return (std.EntityPointerLess*)c;
     }
     internal static unsafe std.ln* CastLzToLn(std.lz* c)
     {
@@ -224,9 +224,9 @@ internal partial class Module1
     {
         return (std.iy*)c;
     }
-    internal static unsafe std.aae* CastAcbToAae(std.acb* c)
+    internal static unsafe std.EntityPointerLess* CastAcbToLess(std.acb* c)
     {
-        return (std.aae*)c;
+        return (std.EntityPointerLess*)c;
     }
     // Reads a string attribute of an entity
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
@@ -239,7 +239,7 @@ internal partial class Module1
     {
     }
     // Stores an attribute pointer
-    internal static unsafe NativeBlock8_47* StoreAttributePointer(NativeBlock8_47* c, weldavik.ifc.def.schema.Attribute* _Val)
+    internal static unsafe AttributeSlot* StoreAttributePointer(AttributeSlot* c, weldavik.ifc.def.schema.Attribute* _Val)
     {
         *(long*)c = (long)_Val;
         return c;
@@ -435,18 +435,18 @@ internal partial class Module1
         return c;
     }
     // Clears a unique pointer
-    internal static unsafe NativeBlock8_84* ResetUniquePointer(NativeBlock8_84* c)
+    internal static unsafe UniqueSelect* ResetUniquePointer(UniqueSelect* c)
     {
         *(long*)c = 0L;
         return c;
     }
     // Helper
-    internal static unsafe NativeBlock8_84* ReturnUniqueSelf(NativeBlock8_84* _Arg)
+    internal static unsafe UniqueSelect* ReturnUniqueSelf(UniqueSelect* _Arg)
     {
         return _Arg;
     }
     // Moves a unique pointer
-    internal static unsafe NativeBlock8_84* MoveAssignUniquePointer(NativeBlock8_84* c, NativeBlock8_84* _Right)
+    internal static unsafe UniqueSelect* MoveAssignUniquePointer(UniqueSelect* c, UniqueSelect* _Right)
     {
         IfcSelectBase* num = *(IfcSelectBase**)_Right;
         *(long*)_Right = 0L;
@@ -477,7 +477,7 @@ internal partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe std.xk* IdentityXk(std.xk* _Arg)
+    internal static unsafe std.LongAllocator* IdentityLongAllocator(std.LongAllocator* _Arg)
     {
         return _Arg;
     }
@@ -488,7 +488,7 @@ internal partial class Module1
         *(long*)_Val = *(long*)_New_val;
         return result;
     }
-    internal static unsafe std.xl* IdentityXl(std.xl* _Arg)
+    internal static unsafe std.DoubleAllocator* IdentityDoubleAllocator(std.DoubleAllocator* _Arg)
     {
         return _Arg;
     }
@@ -549,19 +549,19 @@ internal partial class Module1
         return *_It;
     }
     // Helper
-    internal static unsafe NativeBlock8_47* IdentityFh(NativeBlock8_47* _Ptr)
+    internal static unsafe AttributeSlot* IdentityAttributeSlot(AttributeSlot* _Ptr)
     {
         return _Ptr;
     }
     // Helper
-    internal static unsafe NativeBlock8_47* IdentityFhArg(NativeBlock8_47* _Arg)
+    internal static unsafe AttributeSlot* IdentityAttributeSlotArg(AttributeSlot* _Arg)
     {
         return _Arg;
     }
     // Replaces the target value and returns the old one
-    internal static unsafe NativeBlock24_125* ExchangeFgPointer(NativeBlock24_125** _Val, NativeBlock24_125** _New_val)
+    internal static unsafe AttributeSlotVector* ExchangeAttributeSlotVectorPointer(AttributeSlotVector** _Val, AttributeSlotVector** _New_val)
     {
-        NativeBlock24_125* result = *_Val;
+        AttributeSlotVector* result = *_Val;
         *(long*)_Val = *(long*)_New_val;
         return result;
     }
@@ -590,7 +590,7 @@ internal partial class Module1
     {
         return _Len;
     }
-    internal static unsafe std.StringValue* IdentityEj(std.StringValue* _Val)
+    internal static unsafe std.StringValue* IdentityString(std.StringValue* _Val)
     {
         return _Val;
     }
@@ -605,14 +605,14 @@ internal partial class Module1
     {
         return _Val;
     }
-    internal static unsafe std.aad* IdentityAad(std.aad* _Arg)
+    internal static unsafe std.NodeAllocator* IdentityNodeAllocator(std.NodeAllocator* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe void DestroyLongRange(long* _First, long* _Last, std.xk* _Al)
+    internal static unsafe void DestroyLongRange(long* _First, long* _Last, std.LongAllocator* _Al)
     {
     }
-    internal static unsafe void DestroyDoubleRange(double* _First, double* _Last, std.xl* _Al)
+    internal static unsafe void DestroyDoubleRange(double* _First, double* _Last, std.DoubleAllocator* _Al)
     {
     }
     internal static unsafe void DestroyObjectRange(weldavik.ifc.def.schema.ObjectBase** _First, weldavik.ifc.def.schema.ObjectBase** _Last, std.ln* _Al)
@@ -625,9 +625,9 @@ internal partial class Module1
     {
     }
     // Swaps two node pointers
-    internal static unsafe void SwapNodePointers(std.adf** _Left, std.adf** _Right)
+    internal static unsafe void SwapNodePointers(std.EntitySetNode** _Left, std.EntitySetNode** _Right)
     {
-        std.adf* num = *_Left;
+        std.EntitySetNode* num = *_Left;
         *(long*)_Left = *(long*)_Right;
         *(long*)_Right = (long)num;
     }
@@ -640,56 +640,56 @@ internal partial class Module1
         *(long*)_Right = (long)num;
     }
     // Stores a node pointer
-    internal static unsafe std.tu* StoreNodeHead(std.tu* c, std.adf* A_0, std.aab* A_1)
+    internal static unsafe std.tu* StoreNodeHead(std.tu* c, std.EntitySetNode* A_0, std.aab* A_1)
     {
         *(long*)c = (long)A_0;
         return c;
     }
-    internal static unsafe void ReleaseAdiNode(EntityFlags* c)
+    internal static unsafe void ReleaseEntityFlags(EntityFlags* c)
     {
-        DestroyEntitySet((std.adn*)c);
+        DestroyEntitySet((std.EntityFlagsSet*)c);
     }
-    internal static unsafe void ReleaseAdjNode(EntityTypeInfo* c)
+    internal static unsafe void ReleaseEntityTypeInfo(EntityTypeInfo* c)
     {
-        DestroyEntitySet((std.adm*)c);
+        DestroyEntitySet((std.EntityTypeInfoSet*)c);
     }
     [SpecialName]
-    internal static unsafe std.xk* AssignXk(std.xk* c, std.xk* A_0)
+    internal static unsafe std.LongAllocator* AssignLongAllocator(std.LongAllocator* c, std.LongAllocator* A_0)
     {
         return c;
     }
     [SpecialName]
-    internal static unsafe std.xl* AssignXl(std.xl* c, std.xl* A_0)
+    internal static unsafe std.DoubleAllocator* AssignDoubleAllocator(std.DoubleAllocator* c, std.DoubleAllocator* A_0)
     {
         return c;
     }
-    internal static unsafe void ReleaseAdm(std.adm* c)
+    internal static unsafe void ReleaseEntityTypeInfoSet(std.EntityTypeInfoSet* c)
     {
         DestroyEntitySet(c);
     }
-    internal static unsafe void ReleaseAdn(std.adn* c)
+    internal static unsafe void ReleaseEntityFlagsSet(std.EntityFlagsSet* c)
     {
         DestroyEntitySet(c);
     }
     // Takes the value out of a unique pointer, leaving it empty
-    internal static unsafe IfcSelectBase* ReleaseUniquePointer(NativeBlock8_84* c)
+    internal static unsafe IfcSelectBase* ReleaseUniquePointer(UniqueSelect* c)
     {
         long num = *(long*)c;
         *(long*)c = 0L;
         return (IfcSelectBase*)num;
     }
-    internal static unsafe std.aaa* CastCrToAaa(NativeBlock8_84* c)
+    internal static unsafe std.aaa* CastUniqueSelectToAaa(UniqueSelect* c)
     {
         return (std.aaa*)c;
     }
     // Stores a node pointer
-    internal static unsafe std.ado* InitNodeHolder(std.ado* c, std.adf* _Pnode, std.aab* _Plist)
+    internal static unsafe std.ado* InitNodeHolder(std.ado* c, std.EntitySetNode* _Pnode, std.aab* _Plist)
     {
         *(long*)c = (long)_Pnode;
         return c;
     }
     // Allocates storage for _Count nodes of 40 bytes
-    internal static unsafe std.adf* AllocateNodes(std.aad* c, ulong _Count)
+    internal static unsafe std.EntitySetNode* AllocateNodes(std.NodeAllocator* c, ulong _Count)
     {
         if (_Count > 461168601842738790L)
         {
@@ -712,7 +712,7 @@ internal partial class Module1
                 result = @new(rsize);
             }
         }
-        return (std.adf*)result;
+        return (std.EntitySetNode*)result;
     }
     internal static unsafe std.kc* IdentityKc(std.kc* c)
     {
@@ -726,34 +726,34 @@ internal partial class Module1
     {
         return c;
     }
-    internal static unsafe std.iy* CastEmToIyAlt(NativeBlock24_102* c)
+    internal static unsafe std.iy* CastEntityVectorToIyAlt(EntityVector* c)
     {
         return (std.iy*)c;
     }
     // No-op
-    internal static unsafe std.iy* IdentityIyAllocator(std.iy* c, std.iy* _Al)
+    internal static unsafe std.iy* CopyIyAllocator(std.iy* c, std.iy* _Al)
     {
         return c;
     }
-    internal static unsafe std.aab* CastXjToAabAlt(std.xj* c)
+    internal static unsafe std.aab* CastEntitySetToAabAlt(std.EntitySet* c)
     {
         return (std.aab*)c;
     }
-    internal static unsafe std.xk* CastVoToXkAlt(std.vo* c)
+    internal static unsafe std.LongAllocator* CastLongVectorToAllocatorAlt(std.LongVector* c)
     {
-        return (std.xk*)c;
+        return (std.LongAllocator*)c;
     }
     // No-op
-    internal static unsafe std.xk* IdentityXkAllocator(std.xk* c, std.xk* _Al)
+    internal static unsafe std.LongAllocator* CopyLongAllocator(std.LongAllocator* c, std.LongAllocator* _Al)
     {
         return c;
     }
-    internal static unsafe std.xl* CastVnToXlAlt(std.vn* c)
+    internal static unsafe std.DoubleAllocator* CastDoubleVectorToAllocatorAlt(std.DoubleVector* c)
     {
-        return (std.xl*)c;
+        return (std.DoubleAllocator*)c;
     }
     // No-op
-    internal static unsafe std.xl* IdentityXlAllocator(std.xl* c, std.xl* _Al)
+    internal static unsafe std.DoubleAllocator* CopyDoubleAllocator(std.DoubleAllocator* c, std.DoubleAllocator* _Al)
     {
         return c;
     }
@@ -761,13 +761,13 @@ internal partial class Module1
     {
         return (std.iy*)c;
     }
-    internal static unsafe std.xk* CastAbiToXkAlt(std.abi* c)
+    internal static unsafe std.LongAllocator* CastAbiToLongAllocatorAlt(std.abi* c)
     {
-        return (std.xk*)c;
+        return (std.LongAllocator*)c;
     }
-    internal static unsafe std.xl* CastAbjToXlAlt(std.abj* c)
+    internal static unsafe std.DoubleAllocator* CastAbjToDoubleAllocatorAlt(std.abj* c)
     {
-        return (std.xl*)c;
+        return (std.DoubleAllocator*)c;
     }
     internal static unsafe weldavik.ifc.def.schema.Attribute** IdentityAttributePointer(weldavik.ifc.def.schema.Attribute** _Arg)
     {
@@ -781,7 +781,7 @@ internal partial class Module1
     {
         return _Val;
     }
-    internal static unsafe NativeBlock8_47* IdentityFhAlt(NativeBlock8_47* _Arg)
+    internal static unsafe AttributeSlot* IdentityAttributeSlotAlt(AttributeSlot* _Arg)
     {
         return _Arg;
     }
@@ -815,56 +815,56 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitYl(YlVisitorTarget* c, std.vk* callback)
     {
-        DestroyFunction((std.xp*)callback);
+        DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitYj(YjVisitorTarget* c, std.vk* callback)
     {
-        DestroyFunction((std.xp*)callback);
+        DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitYh(YhVisitorTarget* c, std.vk* callback)
     {
-        DestroyFunction((std.xp*)callback);
+        DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitString(AttributeString* c, std.vk* callback)
     {
-        DestroyFunction((std.xp*)callback);
+        DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitGuid(AttributeGuid* c, std.vk* callback)
     {
-        DestroyFunction((std.xp*)callback);
+        DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitLogical(AttributeLogical* c, std.vk* callback)
     {
-        DestroyFunction((std.xp*)callback);
+        DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitBinary(AttributeBinary* c, std.vk* callback)
     {
-        DestroyFunction((std.xp*)callback);
+        DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
     [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitEnumeration(AttributeEnumeration* c, std.vk* callback)
     {
-        DestroyFunction((std.xp*)callback);
+        DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
@@ -904,19 +904,19 @@ internal partial class Module1
         return c;
     }
     // Helpers
-    internal static unsafe std.aad* IdentityAadAlt(std.aad* _Arg)
+    internal static unsafe std.NodeAllocator* IdentityNodeAllocatorAlt(std.NodeAllocator* _Arg)
     {
         return _Arg;
     }
     // Frees a 40-byte node
-    internal static unsafe void FreeNodes(std.aad* _Al, std.adf* _Ptr)
+    internal static unsafe void FreeNodes(std.NodeAllocator* _Al, std.EntitySetNode* _Ptr)
     {
         uint num = 40u;
         void* ptr = _Ptr;
         delete(ptr, (ulong)num);
     }
     // Helpers
-    internal static unsafe std.xk* IdentityXkAlt(std.xk* _Arg)
+    internal static unsafe std.LongAllocator* IdentityLongAllocatorAlt(std.LongAllocator* _Arg)
     {
         return _Arg;
     }
@@ -925,16 +925,16 @@ internal partial class Module1
         return _Arg;
     }
     // Helpers
-    internal static unsafe std.xl* IdentityXlAlt(std.xl* _Arg)
+    internal static unsafe std.DoubleAllocator* IdentityDoubleAllocatorAlt(std.DoubleAllocator* _Arg)
     {
-        return (std.xl*)_Arg;
+        return (std.DoubleAllocator*)_Arg;
     }
     internal static unsafe double** IdentityDoublePointerAlt(double** _Arg)
     {
         return _Arg;
     }
     // Reads the pointer an iterator refers to
-    internal static unsafe NativeBlock8_47* ReadFhPointer(NativeBlock8_47** _It)
+    internal static unsafe AttributeSlot* ReadAttributeSlotPointer(AttributeSlot** _It)
     {
         return *_It;
     }
@@ -942,7 +942,7 @@ internal partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe std.aae* IdentityAae(std.aae* _Arg)
+    internal static unsafe std.EntityPointerLess* IdentityLess(std.EntityPointerLess* _Arg)
     {
         return _Arg;
     }
@@ -950,7 +950,7 @@ internal partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe std.aae* IdentityAaeAlt(std.aae* _Arg)
+    internal static unsafe std.EntityPointerLess* IdentityLessAlt(std.EntityPointerLess* _Arg)
     {
         return _Arg;
     }
@@ -959,12 +959,12 @@ internal partial class Module1
         return _Arg;
     }
     // Copies a node pointer
-    internal static unsafe void AssignNodePointer(std.adf** _Obj, std.adf** c)
+    internal static unsafe void AssignNodePointer(std.EntitySetNode** _Obj, std.EntitySetNode** c)
     {
         *(long*)_Obj = *(long*)c;
     }
     // No change
-    internal static unsafe std.adf** IdentityNodePointer(std.adf** _Arg)
+    internal static unsafe std.EntitySetNode** IdentityNodePointer(std.EntitySetNode** _Arg)
     {
         return _Arg;
     }
@@ -977,11 +977,11 @@ internal partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe EntityTypeInfo* IdentityAdj(EntityTypeInfo* _Arg)
+    internal static unsafe EntityTypeInfo* IdentityEntityTypeInfo(EntityTypeInfo* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe EntityFlags* IdentityAdi(EntityFlags* _Arg)
+    internal static unsafe EntityFlags* IdentityEntityFlags(EntityFlags* _Arg)
     {
         return _Arg;
     }
@@ -1069,43 +1069,43 @@ internal partial class Module1
         }
     }
     // Helper
-    internal static unsafe std.aad* AllocatorSelf(std.aad* c)
+    internal static unsafe std.NodeAllocator* AllocatorSelf(std.NodeAllocator* c)
     {
         return c;
     }
     // Reserves capacity, failing when it exceeds the maximum size
-    internal static unsafe void ReserveVo(std.vo* c, ulong _Newcapacity)
+    internal static unsafe void Reserve(std.LongVector* c, ulong _Newcapacity)
     {
-        if (_Newcapacity > MaxSizeVo(c))
+        if (_Newcapacity > MaxSize(c))
         {
             ThrowVectorTooLong();
         }
         ReserveExactly(c, _Newcapacity);
     }
     // Reserves capacity, failing when it exceeds the maximum size
-    internal static unsafe void ReserveVn(std.vn* c, ulong _Newcapacity)
+    internal static unsafe void Reserve(std.DoubleVector* c, ulong _Newcapacity)
     {
-        if (_Newcapacity > MaxSizeVn(c))
+        if (_Newcapacity > MaxSize(c))
         {
             ThrowVectorTooLong();
         }
         ReserveExactly(c, _Newcapacity);
     }
-    internal static unsafe void ConstructFgRangeNoOp(NativeBlock24_125* c, NativeBlock8_47* A_0, NativeBlock8_47* A_1)
+    internal static unsafe void ConstructAttributeSlotRangeNoOp(AttributeSlotVector* c, AttributeSlot* A_0, AttributeSlot* A_1)
     {
     }
     internal static unsafe void ConstructIxRangeNoOp(NativeBlock24_103* c, Entity** A_0, Entity** A_1)
     {
     }
     // Maximum element count
-    internal static unsafe ulong MaxSizeIx(NativeBlock24_103* c)
+    internal static unsafe ulong MaxSize(NativeBlock24_103* c)
     {
         return 2305843009213693951L;
     }
     // Reserves capacity, failing when it exceeds the maximum size
-    internal static unsafe void ReserveEm(NativeBlock24_102* c, ulong _Newcapacity)
+    internal static unsafe void Reserve(EntityVector* c, ulong _Newcapacity)
     {
-        if (_Newcapacity > EmMaxSize(c))
+        if (_Newcapacity > MaxSize(c))
         {
             ThrowVectorTooLong();
         }
@@ -1117,17 +1117,17 @@ internal partial class Module1
         FreeOwnedBlock((std.aes*)c);
     }
     // Maximum element count
-    internal static unsafe ulong MaxSizeXj(std.xj* c)
+    internal static unsafe ulong MaxSize(std.EntitySet* c)
     {
         return 461168601842738790L;
     }
     // Maximum element count
-    internal static unsafe ulong MaxSizeVo(std.vo* c)
+    internal static unsafe ulong MaxSize(std.LongVector* c)
     {
         return 2305843009213693951L;
     }
     // Maximum element count
-    internal static unsafe ulong MaxSizeVn(std.vn* c)
+    internal static unsafe ulong MaxSize(std.DoubleVector* c)
     {
         return 2305843009213693951L;
     }

@@ -41,7 +41,7 @@ public unsafe class BridgeTests
 		});
 		std.StringValue known = Native.String("Pset_WallCommon"), unknown = Native.String("Pset_Unknown");
 		Assert.True(Module1.GetSchemaPset(&function, &known) == wallCommon);
-		Module1.AssignArf(&copy, &function);
+		Module1.AssignSchemaPsetFunction(&copy, &function);
 		Module1.FreeSchemaHandle((SchemaDelegateHandle*)&function);
 		Assert.True(Module1.GetSchemaPset(&copy, &unknown) == null);
 		Assert.Equal(new[] { "Pset_WallCommon", "Pset_Unknown" }, asked);
@@ -67,7 +67,7 @@ public unsafe class BridgeTests
 		Module1.FillEntityList(&fill, wall);
 		Module1.FillEntityList(&fill, slab);
 		Module1.FillEntityList(&fill, roof);
-		std.vo* handles = (std.vo*)&list;
+		std.LongVector* handles = (std.LongVector*)&list;
 		Assert.Equal(new long[] { 12, 13, 14 }, new[] { handles->First[0], handles->First[1], handles->First[2] });
 		Assert.Equal(3L, handles->Last - handles->First);
 	}
@@ -80,7 +80,7 @@ public unsafe class BridgeTests
 		earlier->Id = 20;
 		later->Id = 10;
 		weldavik.ifc.Data data = default;
-		Module1.ReserveEm(&data.Entities, 2UL);
+		Module1.Reserve(&data.Entities, 2UL);
 		*data.Entities.Last++ = earlier;
 		*data.Entities.Last++ = later;
 		SortByListId sort;

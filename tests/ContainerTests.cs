@@ -16,13 +16,13 @@ public unsafe class BufferTests
 		double* large = Module1.AllocateDoubleBuffer(null, 1024UL);
 		large[1023] = 1.5;
 		Assert.Equal(0UL, (ulong)large % 32UL);
-		adf* nodes = Module1.AllocateNodes(null, 2UL);
+		EntitySetNode* nodes = Module1.AllocateNodes(null, 2UL);
 		nodes[1].Value = null;
 		Assert.Equal(80UL, Module1.AllocationBytes(2UL));
-		Assert.Throws<OutOfMemoryException>(() => Module1.AllocateEntityBuffer((lp*)null, Module1.LpMaxSize(null) + 1UL));
-		Assert.Throws<OutOfMemoryException>(() => Module1.AllocateNodes(null, Module1.AadMaxSize(null) + 1UL));
-		Assert.Throws<OutOfMemoryException>(() => Module1.AllocationBytes(Module1.MaxSizeXj(null) + 1UL));
-		Assert.Throws<OutOfMemoryException>(() => Module1.AllocateLongBuffer(null, Module1.XkMaxSize(null)));
+		Assert.Throws<OutOfMemoryException>(() => Module1.AllocateEntityBuffer((lp*)null, Module1.MaxSize((lp*)null) + 1UL));
+		Assert.Throws<OutOfMemoryException>(() => Module1.AllocateNodes(null, Module1.MaxSize((NodeAllocator*)null) + 1UL));
+		Assert.Throws<OutOfMemoryException>(() => Module1.AllocationBytes(Module1.MaxSize((EntitySet*)null) + 1UL));
+		Assert.Throws<OutOfMemoryException>(() => Module1.AllocateLongBuffer(null, Module1.MaxSize((LongAllocator*)null)));
 		Module1.delete(small, 32UL);
 		Module1.DeallocateBuffer(large, 8192UL);
 		Module1.delete(nodes, 80UL);
@@ -31,47 +31,47 @@ public unsafe class BufferTests
 	[Fact]
 	public void AReserveKeepsTheElementsNeverShrinksAndThrowsPastTheMaximumSize()
 	{
-		vo longs = default;
-		vo* pLongs = &longs;
-		Module1.ReserveVo(pLongs, 2UL);
+		LongVector longs = default;
+		LongVector* pLongs = &longs;
+		Module1.Reserve(pLongs, 2UL);
 		*longs.Last++ = 7;
 		*longs.Last++ = 8;
-		Module1.ReserveVo(pLongs, 600UL);
-		Module1.ReserveVo(pLongs, 1UL);
+		Module1.Reserve(pLongs, 600UL);
+		Module1.Reserve(pLongs, 1UL);
 		Assert.Equal(600L, longs.End - longs.First);
 		Assert.Equal(new long[] { 7, 8 }, new[] { longs.First[0], longs.First[1] });
 		Assert.Equal(2L, longs.Last - longs.First);
-		Assert.Throws<ArgumentOutOfRangeException>(() => Module1.ReserveVo(pLongs, Module1.MaxSizeVo(pLongs) + 1UL));
+		Assert.Throws<ArgumentOutOfRangeException>(() => Module1.Reserve(pLongs, Module1.MaxSize(pLongs) + 1UL));
 
-		vn doubles = default;
-		vn* pDoubles = &doubles;
-		Module1.ReserveVn(pDoubles, 1UL);
+		DoubleVector doubles = default;
+		DoubleVector* pDoubles = &doubles;
+		Module1.Reserve(pDoubles, 1UL);
 		*doubles.Last++ = 0.5;
-		Module1.ReserveVn(pDoubles, 3UL);
+		Module1.Reserve(pDoubles, 3UL);
 		Assert.Equal(0.5, *doubles.First);
-		Assert.Throws<ArgumentOutOfRangeException>(() => Module1.ReserveVn(pDoubles, Module1.MaxSizeVn(pDoubles) + 1UL));
+		Assert.Throws<ArgumentOutOfRangeException>(() => Module1.Reserve(pDoubles, Module1.MaxSize(pDoubles) + 1UL));
 
 		Entity wall;
-		NativeBlock24_102 entities = default;
-		NativeBlock24_102* pEntities = &entities;
-		Module1.ReserveEm(pEntities, 1UL);
+		EntityVector entities = default;
+		EntityVector* pEntities = &entities;
+		Module1.Reserve(pEntities, 1UL);
 		*entities.Last++ = &wall;
-		Module1.ReserveEm(pEntities, 2UL);
+		Module1.Reserve(pEntities, 2UL);
 		Assert.True(*entities.First == &wall);
-		Assert.Throws<ArgumentOutOfRangeException>(() => Module1.ReserveEm(pEntities, Module1.EmMaxSize(pEntities) + 1UL));
+		Assert.Throws<ArgumentOutOfRangeException>(() => Module1.Reserve(pEntities, Module1.MaxSize(pEntities) + 1UL));
 	}
 
 	[Fact]
 	public void ReleasingAnAttributeVectorFreesItsBufferAndItselfWhenAsked()
 	{
-		NativeBlock24_125* vector = Native.New<NativeBlock24_125>();
-		vector->First = (NativeBlock8_47*)Module1.@new(16UL);
+		AttributeSlotVector* vector = Native.New<AttributeSlotVector>();
+		vector->First = (AttributeSlot*)Module1.@new(16UL);
 		vector->Last = vector->End = vector->First + 2;
-		Module1.ReleaseFgMaybe(vector, 0U);
+		Module1.ReleaseAttributeSlotVectorMaybe(vector, 0U);
 		Assert.True(vector->First == null && vector->Last == null && vector->End == null);
-		vector->First = (NativeBlock8_47*)Module1.@new(8UL);
+		vector->First = (AttributeSlot*)Module1.@new(8UL);
 		vector->Last = vector->End = vector->First + 1;
-		Module1.ReleaseFgBuffer(null, vector);
+		Module1.ReleaseAttributeSlotVector(null, vector);
 	}
 }
 
@@ -80,14 +80,14 @@ public unsafe class EntitySetTests
 	[Fact]
 	public void TheHeadLinksToItselfAndANodeLinksToTheHeadHoldingItsValue()
 	{
-		xj set;
-		Module1.ResetAad(&set);
-		adf* head = set.Head;
+		EntitySet set;
+		Module1.ResetEntitySet(&set);
+		EntitySetNode* head = set.Head;
 		Assert.True(head->Left == head && head->Parent == head && head->Right == head);
 		Assert.Equal(1, head->Isnil);
 		Assert.Equal(1, head->Color);
 		Entity* wall = Native.New<Entity>();
-		adf* node = Module1.CreateNode(&set, &wall);
+		EntitySetNode* node = Module1.CreateNode(&set, &wall);
 		Assert.True(node->Left == head && node->Parent == head && node->Right == head);
 		Assert.True(node->Value == wall);
 		Assert.Equal(0, node->Isnil);
@@ -96,29 +96,29 @@ public unsafe class EntitySetTests
 		Entity* first = entities, second = entities + 1;
 		Assert.True(Module1.IsLessEntityPtr(null, &first, &second));
 		Assert.False(Module1.IsLessEntityPtr(null, &second, &first));
-		adf* slot = head, other = node;
+		EntitySetNode* slot = head, other = node;
 		Module1.SwapNodePointers(&slot, &other);
 		Assert.True(Module1.ExchangePointer(&slot, &other) == node && slot == head);
 		Module1.FreeNodes(null, node);
-		Module1.ReleaseAdm((adm*)&set);
+		Module1.ReleaseEntityTypeInfoSet((EntityTypeInfoSet*)&set);
 		Assert.True(set.Head == null);
 	}
 
 	[Fact]
 	public void ReleasingATreeFreesEveryNodeThenTheHead()
 	{
-		xj set;
-		Module1.ResetAad(&set);
+		EntitySet set;
+		Module1.ResetEntitySet(&set);
 		Entity* wall = null;
-		adf* root = Module1.CreateNode(&set, &wall);
-		adf* left = Module1.CreateNode(&set, &wall);
-		adf* right = Module1.CreateNode(&set, &wall);
-		adf* leaf = Module1.CreateNode(&set, &wall);
+		EntitySetNode* root = Module1.CreateNode(&set, &wall);
+		EntitySetNode* left = Module1.CreateNode(&set, &wall);
+		EntitySetNode* right = Module1.CreateNode(&set, &wall);
+		EntitySetNode* leaf = Module1.CreateNode(&set, &wall);
 		set.Head->Parent = root;
 		root->Left = left;
 		root->Right = right;
 		left->Right = leaf;
-		Module1.ReleaseAdiNode((EntityFlags*)&set);
+		Module1.ReleaseEntityFlags((EntityFlags*)&set);
 		Assert.True(set.Head == null);
 	}
 }
@@ -132,7 +132,7 @@ public unsafe class OwnedSelectTests
 		std.StringValue text = Native.String("IFCREAL(1.5)");
 		select->Text = text.Text;
 		select->Length = text.Size;
-		NativeBlock8_84 owner, other;
+		UniqueSelect owner, other;
 		*(IfcSelectBase**)&owner = select;
 		Module1.MoveAssignUniquePointer(&other, &owner);
 		Assert.True(*(IfcSelectBase**)&owner == null && *(IfcSelectBase**)&other == select);
@@ -169,21 +169,21 @@ public unsafe class StringTests
 	public void DescriptionsAreCopiedInGrowingAndDestroyedOnClear()
 	{
 		FileHeader.Description description = default;
-		NativeBlock24_120* strings = Module1.CastToDescription(&description);
+		StringVector* strings = Module1.CastToDescription(&description);
 		string[] texts = { "ViewDefinition [CoordinationView]", "Exported", "Checked" };
 		foreach (string text in texts)
 		{
 			StringValue value = Native.String(text);
-			Module1.InsertEj(strings, &value);
+			Module1.InsertString(strings, &value);
 			Module1.DestroyString(&value);
 		}
-		Assert.Equal(texts, new[] { Module1.ToManagedString(Module1.DerefEj(strings)), Module1.ToManagedString(strings->First + 1), Module1.ToManagedString(strings->First + 2) });
-		Module1.InsertEj(strings, strings->First);
+		Assert.Equal(texts, new[] { Module1.ToManagedString(Module1.DerefString(strings)), Module1.ToManagedString(strings->First + 1), Module1.ToManagedString(strings->First + 2) });
+		Module1.InsertString(strings, strings->First);
 		Assert.Equal(texts[0], Module1.ToManagedString(strings->First + 3));
 		StringValue copy;
-		Module1.AssignEj(&copy, strings->First);
+		Module1.ConstructString(&copy, strings->First);
 		Assert.Equal(texts[0], Module1.ToManagedString(&copy));
-		Module1.ClearEz(strings);
+		Module1.ClearStrings(strings);
 		Assert.True(strings->Last == strings->First);
 	}
 }

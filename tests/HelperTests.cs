@@ -71,15 +71,15 @@ public unsafe class ReleaseTests
 	{
 		IoContext io;
 		Module1.StoreStream((StreamHandle*)&io, new MemoryStream());
-		Module1.DestroyFt(&io);
+		Module1.DestroyIoContext(&io);
 		ReadContext read;
 		Module1.CreateNullByteArrayHandle((ByteArrayHandle*)&read);
-		Module1.DestroyAjk(&read);
+		Module1.DestroyReadContext(&read);
 		Assert.Equal(IntPtr.Zero, *(IntPtr*)&io);
 		Assert.Equal(IntPtr.Zero, *(IntPtr*)&read);
 
 		FileData file = default;
-		Module1.ReserveEm(&file.Data.Entities, 3UL);
+		Module1.Reserve(&file.Data.Entities, 3UL);
 		Module1.ReleaseFileData(&file);
 		Assert.True(file.Data.Entities.First == null && file.Data.Entities.End == null);
 
@@ -88,11 +88,11 @@ public unsafe class ReleaseTests
 		Module1.DisposeStringBufferAlt((HandleRecord*)&record);
 		Assert.True(buffer.Text == null && record.Text == null);
 
-		vo block122 = default, block123 = default;
-		Module1.ReserveVo(&block122, 2UL);
-		Module1.ReserveVo(&block123, 2UL);
-		Module1.ReleaseAje((NativeBlock24_122*)&block122);
-		Module1.ReleaseAjd((NativeBlock24_123*)&block123);
+		LongVector block122 = default, block123 = default;
+		Module1.Reserve(&block122, 2UL);
+		Module1.Reserve(&block123, 2UL);
+		Module1.ReleaseVector((NativeBlock24_122*)&block122);
+		Module1.ReleaseVector((NativeBlock24_123*)&block123);
 		Assert.True(block122.First == null && block123.First == null);
 
 		void** owners = stackalloc void*[] { Block(), Block(), Block(), Block(), Block(), Block(), Block(), Block(), null };
@@ -111,12 +111,12 @@ public unsafe class ReleaseTests
 	[Fact]
 	public void InverseVectorsGrowAndAreDestroyedWhenReplaced()
 	{
-		NativeBlock24_126* inverses = Native.New<NativeBlock24_126>();
-		NativeBlock8_48 slot;
+		InverseSlotVector* inverses = Native.New<InverseSlotVector>();
+		InverseSlot slot;
 		for (long n = 1; n <= 3; n++)
 		{
 			*(long*)&slot = n;
-			Module1.SetHlPointer(inverses, &slot);
+			Module1.AddInverseSlot(inverses, &slot);
 		}
 		Assert.Equal(new long[] { 1, 2, 3 }, new[] { *(long*)&inverses->First[0], *(long*)&inverses->First[1], *(long*)&inverses->First[2] });
 		NativeBlock8_96 holder = default;
@@ -125,9 +125,9 @@ public unsafe class ReleaseTests
 		Module1.ReplacePointer(&holder, null);
 		Assert.False(Module1.HasValue(&holder));
 
-		NativeBlock24_126 kept = default;
-		Module1.SetHlPointer(&kept, &slot);
-		Module1.ReleaseFe(&kept);
+		InverseSlotVector kept = default;
+		Module1.AddInverseSlot(&kept, &slot);
+		Module1.ReleaseVector(&kept);
 		Assert.True(kept.First == null && kept.Last == null);
 	}
 
@@ -147,7 +147,7 @@ public unsafe class ReleaseTests
 		ownedNode[0] = ownedNode[1] = owned;
 		void** storage = stackalloc void*[] { head, (void*)0 };
 		void** owner = stackalloc void*[] { owned, (void*)1 };
-		Module1.ReleaseAtr((EntityListStorage*)storage);
-		Module1.ReleaseAtq((EntityListOwner*)owner);
+		Module1.ReleaseEntityListStorage((EntityListStorage*)storage);
+		Module1.ReleaseEntityListOwner((EntityListOwner*)owner);
 	}
 }

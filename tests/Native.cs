@@ -30,7 +30,7 @@ internal static unsafe class Native
 	internal static Entity* Entity(long id, string[] names, params AttributeBase*[] values)
 	{
 		weldavik.ifc.def.schema.Entity* schema = New<weldavik.ifc.def.schema.Entity>();
-		schema->Attributes.First = (NativeBlock8_47*)Module1.@new(8UL * (ulong)names.Length + 8UL);
+		schema->Attributes.First = (AttributeSlot*)Module1.@new(8UL * (ulong)names.Length + 8UL);
 		schema->Attributes.Last = schema->Attributes.End = schema->Attributes.First + names.Length;
 		Entity* entity = New<Entity>();
 		entity->Id = id;

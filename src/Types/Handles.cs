@@ -13,4 +13,4 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SelectListHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DoubleListHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct LongListHandle { }
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aou { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StringListHandle { }

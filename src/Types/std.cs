@@ -17,7 +17,7 @@ namespace std
 
 	// vector<long long>
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal unsafe struct vo
+	internal unsafe struct LongVector
 	{
 		internal long* First;
 		internal long* Last;
@@ -26,7 +26,7 @@ namespace std
 
 	// vector<double>
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal unsafe struct vn
+	internal unsafe struct DoubleVector
 	{
 		internal double* First;
 		internal double* Last;
@@ -35,37 +35,37 @@ namespace std
 
 	// vector<string>
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal unsafe struct NativeBlock24_120
+	internal unsafe struct StringVector
 	{
 		internal StringValue* First;
 		internal StringValue* Last;
 		internal StringValue* End;
 	}
 
-	// vector of inverse attribute slots (NativeBlock8_48)
+	// vector of inverse attribute slots (InverseSlot)
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal unsafe struct NativeBlock24_126
+	internal unsafe struct InverseSlotVector
 	{
-		internal NativeBlock8_48* First;
-		internal NativeBlock8_48* Last;
-		internal NativeBlock8_48* End;
+		internal InverseSlot* First;
+		internal InverseSlot* Last;
+		internal InverseSlot* End;
 	}
 
 	// set<Entity*>: head node and size
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
-	internal unsafe struct xj
+	internal unsafe struct EntitySet
 	{
-		internal adf* Head;
+		internal EntitySetNode* Head;
 		internal ulong Size;
 	}
 
 	// Tree node of set<Entity*>
 	[StructLayout(LayoutKind.Sequential, Size = 40)]
-	internal unsafe struct adf
+	internal unsafe struct EntitySetNode
 	{
-		internal adf* Left;
-		internal adf* Parent;
-		internal adf* Right;
+		internal EntitySetNode* Left;
+		internal EntitySetNode* Parent;
+		internal EntitySetNode* Right;
 		internal sbyte Color;
 		internal sbyte Isnil;
 		internal Entity* Value;
@@ -73,7 +73,7 @@ namespace std
 
 	// std::function: its 32-byte impl or null
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal unsafe struct xp
+	internal unsafe struct Function
 	{
 		internal void* Impl;
 	}
@@ -163,8 +163,8 @@ namespace std
 	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct EntityListBuffer { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct EntityListIterator { }
 
-	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct adm { }
-	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct adn { }
+	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct EntityTypeInfoSet { }
+	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct EntityFlagsSet { }
 	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct aab { }
 	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ado { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tu { }
@@ -186,18 +186,18 @@ namespace std
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct NativeBlock24_109 { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct NativeBlock24_122 { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct NativeBlock24_123 { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct NativeBlock24_127 { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct SchemaEntitySlotVector { }
 	[StructLayout(LayoutKind.Sequential, Size = 40)] internal struct NativeBlock40_27 { }
 	[StructLayout(LayoutKind.Sequential, Size = 40)] internal struct NativeBlock40_28 { }
 	[StructLayout(LayoutKind.Sequential, Size = 64)] internal struct NativeBlock64_97 { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock8_48 { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock8_49 { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock8_64 { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock8_65 { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock8_66 { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock8_68 { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock8_69 { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock8_70 { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct InverseSlot { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SchemaEntitySlot { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct EntityArgument { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SelectArgument { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DoubleArgument { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct IntArgument { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StringArgument { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct UintArgument { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock8_91 { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock8_96 { }
 
@@ -239,8 +239,8 @@ namespace std
 	internal struct _One_then_variadic_args_t { }
 	internal struct _Zero_then_variadic_args_t { }
 	internal struct aaa { }
-	internal struct aad { }
-	internal struct aae { }
+	internal struct NodeAllocator { }
+	internal struct EntityPointerLess { }
 	internal struct aai { }
 	internal struct abh { }
 	internal struct abi { }
@@ -274,7 +274,7 @@ namespace std
 	internal struct us { }
 	internal struct vp { }
 	internal struct ww { }
-	internal struct xk { }
-	internal struct xl { }
+	internal struct LongAllocator { }
+	internal struct DoubleAllocator { }
 	internal struct xy { }
 }

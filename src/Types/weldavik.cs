@@ -40,7 +40,7 @@ namespace weldavik.ifc
 	// The file's entities in file order
 	internal struct Data
 	{
-		internal NativeBlock24_102 Entities;
+		internal EntityVector Entities;
 	}
 
 	internal struct FileData
@@ -58,31 +58,31 @@ namespace weldavik.ifc
 
 	// vector<Entity*>
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal unsafe struct NativeBlock24_102
+	internal unsafe struct EntityVector
 	{
 		internal Entity** First;
 		internal Entity** Last;
 		internal Entity** End;
 	}
 
-	// vector of attribute slots (NativeBlock8_47)
+	// vector of attribute slots (AttributeSlot)
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal unsafe struct NativeBlock24_125
+	internal unsafe struct AttributeSlotVector
 	{
-		internal NativeBlock8_47* First;
-		internal NativeBlock8_47* Last;
-		internal NativeBlock8_47* End;
+		internal AttributeSlot* First;
+		internal AttributeSlot* Last;
+		internal AttributeSlot* End;
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal unsafe struct NativeBlock8_47
+	internal unsafe struct AttributeSlot
 	{
 		internal def.schema.Attribute* Attribute;
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct NativeBlock24_103 { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct NativeBlock24_111 { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock8_84 { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct UniqueSelect { }
 	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct EntityFlags { }
 	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct EntityTypeInfo { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct IoContext { }
@@ -200,7 +200,7 @@ namespace weldavik.ifc.def.schema
 	// A schema entity: its attribute definitions in order
 	internal struct Entity
 	{
-		internal NativeBlock24_125 Attributes;
+		internal AttributeSlotVector Attributes;
 	}
 
 	internal struct AttributeInverse { }
