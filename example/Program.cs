@@ -77,38 +77,38 @@ internal static unsafe class Program
 			Console.WriteLine("#12 Width: not found");
 
 		// Entities of the data into a managed list
-		ValueCallbackPointer entities;
-		ValueCallbackPointer* entityList = Module1.CreateEntityList(&entities);
-		a.ValueCallbackFunc addEntity;
-		std.ValueFunctor entityCallback;
-		Module1.InitValueCallback(&entityCallback, &addEntity, &entityList, null);
+		EntityCollector entities;
+		EntityCollector* entityList = Module1.CreateEntityList(&entities);
+		a.AddEntityFunc addEntity;
+		std.EntityCallback entityCallback;
+		Module1.InitEntityCallback(&entityCallback, &addEntity, &entityList, null);
 		for (Entity** it = data.Entities.First; it != data.Entities.Last; it++)
-			Module1.InvokeEntityEquals(&entityCallback, it);
+			Module1.InvokeEntityCallback(&entityCallback, it);
 		Console.WriteLine("Entities: " + Module1.JoinEntities(Module1.GetEntityList(&entities), null));
 
 		// Attribute names of the schema entity into a managed list
-		ObjectListString strings;
-		ObjectListString* stringList = Module1.CreateStringList(&strings);
-		a.SelectCallbackFunc addString;
-		std.SelectFunctor stringCallback;
-		Module1.InitSelectCallback(&stringCallback, &addString, &stringList, null);
+		StringCollector strings;
+		StringCollector* stringList = Module1.CreateStringList(&strings);
+		a.AddStringFunc addString;
+		std.StringCallback stringCallback;
+		Module1.InitStringCallback(&stringCallback, &addString, &stringList, null);
 		for (int n = 0; n < names.Length; n++)
 		{
 			std.StringValue value = new std.StringValue { Text = attributes[n].Name.Text, Size = (ulong)names[n].Length };
-			Module1.InvokeSelectEquals(&stringCallback, &value);
+			Module1.InvokeStringCallback(&stringCallback, &value);
 		}
 		Console.WriteLine("Attribute names: " + Module1.JoinEntities(Module1.GetStringList(&strings), null));
 
 		// The select value of #12 into a managed list
-		AttributeCallbackPointer selects;
-		AttributeCallbackPointer* selectList = Module1.CreateSelectList(&selects);
-		a.AttributeCallbackFunc addSelect;
-		std.AttributeFunctor selectCallback;
-		Module1.InitAttributeCallback(&selectCallback, &addSelect, &selectList, null);
+		SelectCollector selects;
+		SelectCollector* selectList = Module1.CreateSelectList(&selects);
+		a.AddSelectFunc addSelect;
+		std.SelectCallback selectCallback;
+		Module1.InitSelectCallback(&selectCallback, &addSelect, &selectList, null);
 		IfcSelectBase select = default;
 		attributeName.Text = Text("Material");
 		if (Module1.TryGetSelectAttribute(&first, &attributeName, &select, &data))
-			Module1.InvokeSelectBaseEquals(&selectCallback, &select);
+			Module1.InvokeSelectCallback(&selectCallback, &select);
 		Console.WriteLine("Selects: " + Module1.JoinEntities(Module1.GetSelectList(&selects), null));
 
 		// Release

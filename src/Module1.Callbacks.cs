@@ -9,7 +9,6 @@ using weldavik.bridge.ifc;
 using weldavik.ifc;
 using weldavik.ifc.types;
 using std;
-using EntityFunctor = std.EntityFunctor;
 
 internal partial class Module1
 {
@@ -105,10 +104,10 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe EntityFunctor* InitEntityCallback(EntityFunctor* __injected_func__Param_0, EntityCallbackFunc* _Func, EntityCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe LongCallback* InitLongCallback(LongCallback* __injected_func__Param_0, AddLongFunc* _Func, LongCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((EntityFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((LongCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
@@ -123,10 +122,10 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe PointFunctor* InitPointCallback(PointFunctor* __injected_func__Param_0, PointCallbackFunc* _Func, PointCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe DoubleCallback* InitDoubleCallback(DoubleCallback* __injected_func__Param_0, AddDoubleFunc* _Func, DoubleCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((PointFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((DoubleCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
@@ -136,10 +135,10 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe SelectFunctor* InitSelectCallback(SelectFunctor* __injected_func__Param_0, SelectCallbackFunc* _Func, ObjectListString** _Tid, TupleBase* _Arg1)
+	internal static unsafe StringCallback* InitStringCallback(StringCallback* __injected_func__Param_0, AddStringFunc* _Func, StringCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((SelectFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((StringCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
@@ -154,10 +153,10 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe AttributeFunctor* InitAttributeCallback(AttributeFunctor* __injected_func__Param_0, AttributeCallbackFunc* _Func, AttributeCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe SelectCallback* InitSelectCallback(SelectCallback* __injected_func__Param_0, AddSelectFunc* _Func, SelectCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((AttributeFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((SelectCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
@@ -172,10 +171,10 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe ValueFunctor* InitValueCallback(ValueFunctor* __injected_func__Param_0, ValueCallbackFunc* _Func, ValueCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe EntityCallback* InitEntityCallback(EntityCallback* __injected_func__Param_0, AddEntityFunc* _Func, EntityCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((ValueFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((EntityCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
@@ -205,38 +204,38 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe ValueFunctor* CopyValueCallback(ValueFunctor* __injected_func__Param_0, ValueCallbackFunc* _Func, ValueCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe EntityCallback* CopyEntityCallback(EntityCallback* __injected_func__Param_0, AddEntityFunc* _Func, EntityCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((ValueFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((EntityCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe AttributeFunctor* CopyAttributeCallback(AttributeFunctor* __injected_func__Param_0, AttributeCallbackFunc* _Func, AttributeCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe SelectCallback* CopySelectCallback(SelectCallback* __injected_func__Param_0, AddSelectFunc* _Func, SelectCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((AttributeFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((SelectCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe SelectFunctor* CopySelectCallback(SelectFunctor* __injected_func__Param_0, SelectCallbackFunc* _Func, ObjectListString** _Tid, TupleBase* _Arg1)
+	internal static unsafe StringCallback* CopyStringCallback(StringCallback* __injected_func__Param_0, AddStringFunc* _Func, StringCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((SelectFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((StringCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe PointFunctor* CopyPointCallback(PointFunctor* __injected_func__Param_0, PointCallbackFunc* _Func, PointCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe DoubleCallback* CopyDoubleCallback(DoubleCallback* __injected_func__Param_0, AddDoubleFunc* _Func, DoubleCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((PointFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((DoubleCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe EntityFunctor* CopyEntityCallback(EntityFunctor* __injected_func__Param_0, EntityCallbackFunc* _Func, EntityCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe LongCallback* CopyLongCallback(LongCallback* __injected_func__Param_0, AddLongFunc* _Func, LongCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((EntityFunctorBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((LongCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
 		return __injected_func__Param_0;
 	}
 
@@ -245,7 +244,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe EntityCallbackPointer** SelectEntityPointer(EntityCallbackPointer** _Tid, IntArgument* _Ut)
+	internal static unsafe LongCollector** SelectLongCollectorPointer(LongCollector** _Tid, IntArgument* _Ut)
 	{
 		return _Tid;
 	}
@@ -265,7 +264,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe PointCallbackPointer** SelectPointPointer(PointCallbackPointer** _Tid, DoubleArgument* _Ut)
+	internal static unsafe DoubleCollector** SelectDoubleCollectorPointer(DoubleCollector** _Tid, DoubleArgument* _Ut)
 	{
 		return _Tid;
 	}
@@ -285,7 +284,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe ObjectListString** SelectObjectListPointer(ObjectListString** _Tid, StringArgument* _Ut)
+	internal static unsafe StringCollector** SelectStringCollectorPointer(StringCollector** _Tid, StringArgument* _Ut)
 	{
 		return _Tid;
 	}
@@ -305,7 +304,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe AttributeCallbackPointer** SelectAttributePointer(AttributeCallbackPointer** _Tid, SelectArgument* _Ut)
+	internal static unsafe SelectCollector** SelectSelectCollectorPointer(SelectCollector** _Tid, SelectArgument* _Ut)
 	{
 		return _Tid;
 	}
@@ -325,7 +324,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe ValueCallbackPointer** SelectValuePointer(ValueCallbackPointer** _Tid, EntityArgument* _Ut)
+	internal static unsafe EntityCollector** SelectEntityCollectorPointer(EntityCollector** _Tid, EntityArgument* _Ut)
 	{
 		return _Tid;
 	}
@@ -340,12 +339,12 @@ internal partial class Module1
 		return (weldavik.ifc.Entity**)*(nint*)_Ut;
 	}
 
-	internal static unsafe EntityCallbackFunc* PassAosPointer(EntityCallbackFunc* _Arg)
+	internal static unsafe AddLongFunc* PassAddLongFuncPointer(AddLongFunc* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe EntityCallbackPointer** SelectAnvPointer(EntityCallbackPointer** _Arg)
+	internal static unsafe LongCollector** PassLongCollectorPointer(LongCollector** _Arg)
 	{
 		return _Arg;
 	}
@@ -361,7 +360,7 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe EntityFunctor* PassAnqPointer(EntityFunctor* _Arg)
+	internal static unsafe LongCallback* PassLongCallbackPointer(LongCallback* _Arg)
 	{
 		return _Arg;
 	}
@@ -394,12 +393,12 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe PointCallbackFunc* PassAooPointer(PointCallbackFunc* _Arg)
+	internal static unsafe AddDoubleFunc* PassAddDoubleFuncPointer(AddDoubleFunc* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe PointCallbackPointer** PassAnxPointer(PointCallbackPointer** _Arg)
+	internal static unsafe DoubleCollector** PassDoubleCollectorPointer(DoubleCollector** _Arg)
 	{
 		return _Arg;
 	}
@@ -410,7 +409,7 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe PointFunctor* PassAnrPointer(PointFunctor* _Arg)
+	internal static unsafe DoubleCallback* PassDoubleCallbackPointer(DoubleCallback* _Arg)
 	{
 		return _Arg;
 	}
@@ -443,12 +442,12 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe SelectCallbackFunc* PassAolPointer(SelectCallbackFunc* _Arg)
+	internal static unsafe AddStringFunc* PassAddStringFuncPointer(AddStringFunc* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe ObjectListString** PassObjectListPointer(ObjectListString** _Arg)
+	internal static unsafe StringCollector** PassStringCollectorPointer(StringCollector** _Arg)
 	{
 		return _Arg;
 	}
@@ -459,7 +458,7 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe SelectFunctor* PassAnsPointer(SelectFunctor* _Arg)
+	internal static unsafe StringCallback* PassStringCallbackPointer(StringCallback* _Arg)
 	{
 		return _Arg;
 	}
@@ -492,12 +491,12 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe AttributeCallbackFunc* PassAohPointer(AttributeCallbackFunc* _Arg)
+	internal static unsafe AddSelectFunc* PassAddSelectFuncPointer(AddSelectFunc* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe AttributeCallbackPointer** PassAobPointer(AttributeCallbackPointer** _Arg)
+	internal static unsafe SelectCollector** PassSelectCollectorPointer(SelectCollector** _Arg)
 	{
 		return _Arg;
 	}
@@ -508,7 +507,7 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe AttributeFunctor* PassAntPointer(AttributeFunctor* _Arg)
+	internal static unsafe SelectCallback* PassSelectCallbackPointer(SelectCallback* _Arg)
 	{
 		return _Arg;
 	}
@@ -541,12 +540,12 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe ValueCallbackFunc* PassAoePointer(ValueCallbackFunc* _Arg)
+	internal static unsafe AddEntityFunc* PassAddEntityFuncPointer(AddEntityFunc* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe ValueCallbackPointer** PassAocPointer(ValueCallbackPointer** _Arg)
+	internal static unsafe EntityCollector** PassEntityCollectorPointer(EntityCollector** _Arg)
 	{
 		return _Arg;
 	}
@@ -557,7 +556,7 @@ internal partial class Module1
 		return __injected_func__Param_0;
 	}
 
-	internal static unsafe ValueFunctor* PassAnuPointer(ValueFunctor* _Arg)
+	internal static unsafe EntityCallback* PassEntityCallbackPointer(EntityCallback* _Arg)
 	{
 		return _Arg;
 	}
@@ -602,7 +601,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe EntityCallbackPointer** SelectEntityPointerAlt(EntityCallbackPointer** _Tid, IntArgument* __unnamed001)
+	internal static unsafe LongCollector** SelectLongCollectorPointerAlt(LongCollector** _Tid, IntArgument* __unnamed001)
 	{
 		return _Tid;
 	}
@@ -612,7 +611,7 @@ internal partial class Module1
 		return (int*)*(nint*)_Ut;
 	}
 
-	internal static unsafe PointCallbackPointer** SelectPointPointerAlt(PointCallbackPointer** _Tid, DoubleArgument* __unnamed001)
+	internal static unsafe DoubleCollector** SelectDoubleCollectorPointerAlt(DoubleCollector** _Tid, DoubleArgument* __unnamed001)
 	{
 		return _Tid;
 	}
@@ -622,7 +621,7 @@ internal partial class Module1
 		return (double*)*(nint*)_Ut;
 	}
 
-	internal static unsafe ObjectListString** SelectObjectListPointerAlt(ObjectListString** _Tid, StringArgument* __unnamed001)
+	internal static unsafe StringCollector** SelectStringCollectorPointerAlt(StringCollector** _Tid, StringArgument* __unnamed001)
 	{
 		return _Tid;
 	}
@@ -632,7 +631,7 @@ internal partial class Module1
 		return (StringValue*)*(nint*)_Ut;
 	}
 
-	internal static unsafe AttributeCallbackPointer** SelectAttributePointerAlt(AttributeCallbackPointer** _Tid, SelectArgument* __unnamed001)
+	internal static unsafe SelectCollector** SelectSelectCollectorPointerAlt(SelectCollector** _Tid, SelectArgument* __unnamed001)
 	{
 		return _Tid;
 	}
@@ -642,7 +641,7 @@ internal partial class Module1
 		return (IfcSelectBase*)*(nint*)_Ut;
 	}
 
-	internal static unsafe ValueCallbackPointer** SelectValuePointerAlt(ValueCallbackPointer** _Tid, EntityArgument* __unnamed001)
+	internal static unsafe EntityCollector** SelectEntityCollectorPointerAlt(EntityCollector** _Tid, EntityArgument* __unnamed001)
 	{
 		return _Tid;
 	}
@@ -659,7 +658,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AlwaysTrueEntity(EntityFunctor* _Arg)
+	internal static unsafe bool AlwaysTrueLong(LongCallback* _Arg)
 	{
 		return true;
 	}
@@ -678,7 +677,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AlwaysTruePoint(PointFunctor* _Arg)
+	internal static unsafe bool AlwaysTrueDouble(DoubleCallback* _Arg)
 	{
 		return true;
 	}
@@ -697,7 +696,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AlwaysTrueSelect(SelectFunctor* _Arg)
+	internal static unsafe bool AlwaysTrueString(StringCallback* _Arg)
 	{
 		return true;
 	}
@@ -716,7 +715,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AlwaysTrueAttribute(AttributeFunctor* _Arg)
+	internal static unsafe bool AlwaysTrueSelect(SelectCallback* _Arg)
 	{
 		return true;
 	}
@@ -735,87 +734,87 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AlwaysTrueValue(ValueFunctor* _Arg)
+	internal static unsafe bool AlwaysTrueEntity(EntityCallback* _Arg)
 	{
 		return true;
 	}
 
-	internal static unsafe ValueFunctor* IdentityValue(ValueFunctor* _Val)
+	internal static unsafe EntityCallback* IdentityEntityCallback(EntityCallback* _Val)
 	{
 		return _Val;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool InvokeEntityEquals(ValueFunctor* _Obj, weldavik.ifc.Entity** _Arg1)
+	internal static unsafe bool InvokeEntityCallback(EntityCallback* _Obj, weldavik.ifc.Entity** _Arg1)
 	{
 		return CallCollector(_Obj, _Arg1);
 	}
 
-	internal static unsafe ValueFunctor* PassAnuIdentity(ValueFunctor* _Arg)
+	internal static unsafe EntityCallback* PassEntityCallbackIdentity(EntityCallback* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe AttributeFunctor* IdentityAnt(AttributeFunctor* _Val)
+	internal static unsafe SelectCallback* IdentitySelectCallback(SelectCallback* _Val)
 	{
 		return _Val;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool InvokeSelectBaseEquals(AttributeFunctor* _Obj, IfcSelectBase* _Arg1)
+	internal static unsafe bool InvokeSelectCallback(SelectCallback* _Obj, IfcSelectBase* _Arg1)
 	{
 		return CallCollector(_Obj, _Arg1);
 	}
 
-	internal static unsafe AttributeFunctor* PassAntIdentity(AttributeFunctor* _Arg)
+	internal static unsafe SelectCallback* PassSelectCallbackIdentity(SelectCallback* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe SelectFunctor* IdentitySelect(SelectFunctor* _Val)
+	internal static unsafe StringCallback* IdentityStringCallback(StringCallback* _Val)
 	{
 		return _Val;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool InvokeSelectEquals(SelectFunctor* _Obj, StringValue* _Arg1)
+	internal static unsafe bool InvokeStringCallback(StringCallback* _Obj, StringValue* _Arg1)
 	{
 		return CallCollector(_Obj, _Arg1);
 	}
 
-	internal static unsafe SelectFunctor* PassAnsIdentity(SelectFunctor* _Arg)
+	internal static unsafe StringCallback* PassStringCallbackIdentity(StringCallback* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe PointFunctor* IdentityPoint(PointFunctor* _Val)
+	internal static unsafe DoubleCallback* IdentityDoubleCallback(DoubleCallback* _Val)
 	{
 		return _Val;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool InvokePointEquals(PointFunctor* _Obj, double* _Arg1)
+	internal static unsafe bool InvokeDoubleCallback(DoubleCallback* _Obj, double* _Arg1)
 	{
 		return CallCollector(_Obj, _Arg1);
 	}
 
-	internal static unsafe PointFunctor* PassAnrIdentity(PointFunctor* _Arg)
+	internal static unsafe DoubleCallback* PassDoubleCallbackIdentity(DoubleCallback* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe EntityFunctor* IdentityEntity(EntityFunctor* _Val)
+	internal static unsafe LongCallback* IdentityLongCallback(LongCallback* _Val)
 	{
 		return _Val;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool InvokeIntEquals(EntityFunctor* _Obj, int* _Arg1)
+	internal static unsafe bool InvokeLongCallback(LongCallback* _Obj, int* _Arg1)
 	{
 		return CallCollector(_Obj, _Arg1);
 	}
 
-	internal static unsafe EntityFunctor* PassAnqIdentity(EntityFunctor* _Arg)
+	internal static unsafe LongCallback* PassLongCallbackIdentity(LongCallback* _Arg)
 	{
 		return _Arg;
 	}

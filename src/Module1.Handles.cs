@@ -92,27 +92,27 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.ValueFunctor* Identity(std.ValueFunctor* _Arg)
+	internal static unsafe std.EntityCallback* Identity(std.EntityCallback* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe std.AttributeFunctor* Identity(std.AttributeFunctor* _Arg)
+	internal static unsafe std.SelectCallback* Identity(std.SelectCallback* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe std.SelectFunctor* Identity(std.SelectFunctor* _Arg)
+	internal static unsafe std.StringCallback* Identity(std.StringCallback* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe std.PointFunctor* Identity(std.PointFunctor* _Arg)
+	internal static unsafe std.DoubleCallback* Identity(std.DoubleCallback* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe std.EntityFunctor* Identity(std.EntityFunctor* _Arg)
+	internal static unsafe std.LongCallback* Identity(std.LongCallback* _Arg)
 	{
 		return _Arg;
 	}
@@ -122,31 +122,31 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.ValueCallbackSlot* CopyPointerAoc(std.ValueCallbackSlot* self, weldavik.bridge.ifc.ValueCallbackPointer** _Arg)
+	internal static unsafe std.EntityCollectorSlot* CopyEntityCollectorPointer(std.EntityCollectorSlot* self, weldavik.bridge.ifc.EntityCollector** _Arg)
 	{
 		*(void**)self = *(void**)_Arg;
 		return self;
 	}
 
-	internal static unsafe std.AttributeCallbackSlot* CopyPointerAob(std.AttributeCallbackSlot* self, weldavik.bridge.ifc.AttributeCallbackPointer** _Arg)
+	internal static unsafe std.SelectCollectorSlot* CopySelectCollectorPointer(std.SelectCollectorSlot* self, weldavik.bridge.ifc.SelectCollector** _Arg)
 	{
 		*(void**)self = *(void**)_Arg;
 		return self;
 	}
 
-	internal static unsafe std.StringListSlot* CopyPointerStringList(std.StringListSlot* self, weldavik.bridge.ifc.ObjectListString** _Arg)
+	internal static unsafe std.StringCollectorSlot* CopyStringCollectorPointer(std.StringCollectorSlot* self, weldavik.bridge.ifc.StringCollector** _Arg)
 	{
 		*(void**)self = *(void**)_Arg;
 		return self;
 	}
 
-	internal static unsafe std.PointCallbackSlot* CopyPointerAnx(std.PointCallbackSlot* self, weldavik.bridge.ifc.PointCallbackPointer** _Arg)
+	internal static unsafe std.DoubleCollectorSlot* CopyDoubleCollectorPointer(std.DoubleCollectorSlot* self, weldavik.bridge.ifc.DoubleCollector** _Arg)
 	{
 		*(void**)self = *(void**)_Arg;
 		return self;
 	}
 
-	internal static unsafe std.EntityCallbackSlot* CopyPointerAnv(std.EntityCallbackSlot* self, weldavik.bridge.ifc.EntityCallbackPointer** _Arg)
+	internal static unsafe std.LongCollectorSlot* CopyLongCollectorPointer(std.LongCollectorSlot* self, weldavik.bridge.ifc.LongCollector** _Arg)
 	{
 		*(void**)self = *(void**)_Arg;
 		return self;

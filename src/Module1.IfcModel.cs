@@ -149,60 +149,60 @@ internal partial class Module1
 	}
 
 	// Binders of a collector's member around the collector *_Tid
-	internal static unsafe void BindCollector(ValueFunctorBase* self, _One_then_variadic_args_t tag, a.ValueCallbackFunc* _Func, ValueCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe void BindCollector(EntityCallbackBase* self, _One_then_variadic_args_t tag, a.AddEntityFunc* _Func, EntityCollector** _Tid, TupleBase* _Arg1)
 	{
 		self->Target = *_Tid;
 	}
 
-	internal static unsafe void BindCollector(AttributeFunctorBase* self, _One_then_variadic_args_t tag, a.AttributeCallbackFunc* _Func, AttributeCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe void BindCollector(SelectCallbackBase* self, _One_then_variadic_args_t tag, a.AddSelectFunc* _Func, SelectCollector** _Tid, TupleBase* _Arg1)
 	{
 		self->Target = *_Tid;
 	}
 
-	internal static unsafe void BindCollector(SelectFunctorBase* self, _One_then_variadic_args_t tag, a.SelectCallbackFunc* _Func, ObjectListString** _Tid, TupleBase* _Arg1)
+	internal static unsafe void BindCollector(StringCallbackBase* self, _One_then_variadic_args_t tag, a.AddStringFunc* _Func, StringCollector** _Tid, TupleBase* _Arg1)
 	{
 		self->Target = *_Tid;
 	}
 
-	internal static unsafe void BindCollector(PointFunctorBase* self, _One_then_variadic_args_t tag, a.PointCallbackFunc* _Func, PointCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe void BindCollector(DoubleCallbackBase* self, _One_then_variadic_args_t tag, a.AddDoubleFunc* _Func, DoubleCollector** _Tid, TupleBase* _Arg1)
 	{
 		self->Target = *_Tid;
 	}
 
-	internal static unsafe void BindCollector(EntityFunctorBase* self, _One_then_variadic_args_t tag, a.EntityCallbackFunc* _Func, EntityCallbackPointer** _Tid, TupleBase* _Arg1)
+	internal static unsafe void BindCollector(LongCallbackBase* self, _One_then_variadic_args_t tag, a.AddLongFunc* _Func, LongCollector** _Tid, TupleBase* _Arg1)
 	{
 		self->Target = *_Tid;
 	}
 
 	// Pass the value to the bound collector's member and return its answer
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool CallCollector(std.EntityFunctor* _Obj, int* _Arg1)
+	internal static unsafe bool CallCollector(std.LongCallback* _Obj, int* _Arg1)
 	{
-		return AddLong(((EntityFunctorBase*)_Obj)->Target, _Arg1);
+		return AddLong(((LongCallbackBase*)_Obj)->Target, _Arg1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool CallCollector(PointFunctor* _Obj, double* _Arg1)
+	internal static unsafe bool CallCollector(DoubleCallback* _Obj, double* _Arg1)
 	{
-		return AddDouble(((PointFunctorBase*)_Obj)->Target, _Arg1);
+		return AddDouble(((DoubleCallbackBase*)_Obj)->Target, _Arg1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool CallCollector(SelectFunctor* _Obj, StringValue* _Arg1)
+	internal static unsafe bool CallCollector(StringCallback* _Obj, StringValue* _Arg1)
 	{
-		return AddString(((SelectFunctorBase*)_Obj)->Target, _Arg1);
+		return AddString(((StringCallbackBase*)_Obj)->Target, _Arg1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool CallCollector(AttributeFunctor* _Obj, IfcSelectBase* _Arg1)
+	internal static unsafe bool CallCollector(SelectCallback* _Obj, IfcSelectBase* _Arg1)
 	{
-		return AddSelect(((AttributeFunctorBase*)_Obj)->Target, _Arg1);
+		return AddSelect(((SelectCallbackBase*)_Obj)->Target, _Arg1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool CallCollector(ValueFunctor* _Obj, Entity** _Arg1)
+	internal static unsafe bool CallCollector(EntityCallback* _Obj, Entity** _Arg1)
 	{
-		return AddEntity(((ValueFunctorBase*)_Obj)->Target, _Arg1);
+		return AddEntity(((EntityCallbackBase*)_Obj)->Target, _Arg1);
 	}
 
 	// The progress callback: the bound IntAction gets the value

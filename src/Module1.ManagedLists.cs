@@ -495,7 +495,7 @@ internal partial class Module1
 
   internal static unsafe void DestroyCallback(VisitorCallbackD* self) => Module1.DestroyFunction((VisitorBaseD*) self);
 
-  internal static unsafe ObjectListString* CreateStringList(ObjectListString* self)
+  internal static unsafe StringCollector* CreateStringList(StringCollector* self)
   {
     GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.Alloc((object) new List<string>());
     IntPtr pointer = (IntPtr) gcHandle;
@@ -503,10 +503,10 @@ internal partial class Module1
     return self;
   }
 
-  internal static unsafe List<string> GetStringList(ObjectListString* self) => Module1.ReadStringListPointer((StringListHandle*) self);
+  internal static unsafe List<string> GetStringList(StringCollector* self) => Module1.ReadStringListPointer((StringListHandle*) self);
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool AddString(ObjectListString* self, StringValue* sValue)
+  internal static unsafe bool AddString(StringCollector* self, StringValue* sValue)
   {
     Module1.ReadStringList((StringListHandle*) self).Add(Module1.ToManagedString(sValue));
     return true;
@@ -574,35 +574,35 @@ internal partial class Module1
     return str1;
   }
 
-  internal static unsafe void DestroyLongList(EntityCallbackPointer* self) => Module1.FreeLongHandle((LongListHandle*) self);
+  internal static unsafe void DestroyLongList(LongCollector* self) => Module1.FreeLongHandle((LongListHandle*) self);
 
   internal static unsafe void DestroyCallback(VisitorCallbackA* self) => Module1.DestroyFunction((VisitorBaseA*) self);
 
-  internal static unsafe void DestroyDoubleList(PointCallbackPointer* self) => Module1.FreeDoubleHandle((DoubleListHandle*) self);
+  internal static unsafe void DestroyDoubleList(DoubleCollector* self) => Module1.FreeDoubleHandle((DoubleListHandle*) self);
 
   internal static unsafe void DestroyCallback(VisitorCallbackB* self) => Module1.DestroyFunction((VisitorBaseB*) self);
 
-  internal static unsafe void DestroyStringList(ObjectListString* self) => Module1.FreeStringHandle((StringListHandle*) self);
+  internal static unsafe void DestroyStringList(StringCollector* self) => Module1.FreeStringHandle((StringListHandle*) self);
 
   internal static unsafe void DestroyCallback(VisitorCallbackC* self) => Module1.DestroyFunction((VisitorBaseC*) self);
 
-  internal static unsafe void DestroySelectList(AttributeCallbackPointer* self) => Module1.FreeSelectHandle((SelectListHandle*) self);
+  internal static unsafe void DestroySelectList(SelectCollector* self) => Module1.FreeSelectHandle((SelectListHandle*) self);
 
-  internal static unsafe void DestroyEntityList(ValueCallbackPointer* self) => Module1.FreeEntityHandle((EntityListHandle*) self);
+  internal static unsafe void DestroyEntityList(EntityCollector* self) => Module1.FreeEntityHandle((EntityListHandle*) self);
 
-  internal static unsafe a.ValueCallbackFunc* CastToEntityList(ValueFunctorBase* self) => (a.ValueCallbackFunc*) self;
+  internal static unsafe a.AddEntityFunc* CastToMember(EntityCallbackBase* self) => (a.AddEntityFunc*) self;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool AddEntity(ValueCallbackPointer* self, Entity** pEntity)
+  internal static unsafe bool AddEntity(EntityCollector* self, Entity** pEntity)
   {
     if ((long) *pEntity != 0L)
       Module1.ReadEntityList((EntityListHandle*) self).Add(new weldavik.bridge.ifc.Entity((long) *pEntity));
     return true;
   }
 
-  internal static unsafe List<weldavik.bridge.ifc.Entity> GetEntityList(ValueCallbackPointer* self) => Module1.ReadEntityListPointer((EntityListHandle*) self);
+  internal static unsafe List<weldavik.bridge.ifc.Entity> GetEntityList(EntityCollector* self) => Module1.ReadEntityListPointer((EntityListHandle*) self);
 
-  internal static unsafe ValueCallbackPointer* CreateEntityList(ValueCallbackPointer* self)
+  internal static unsafe EntityCollector* CreateEntityList(EntityCollector* self)
   {
     GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.Alloc((object) new List<weldavik.bridge.ifc.Entity>());
     IntPtr pointer = (IntPtr) gcHandle;
@@ -620,18 +620,18 @@ internal partial class Module1
     *(long*) self = 0L;
   }
 
-  internal static unsafe a.AttributeCallbackFunc* CastToHandle(AttributeFunctorBase* self) => (a.AttributeCallbackFunc*) self;
+  internal static unsafe a.AddSelectFunc* CastToMember(SelectCallbackBase* self) => (a.AddSelectFunc*) self;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool AddSelect(AttributeCallbackPointer* self, IfcSelectBase* value)
+  internal static unsafe bool AddSelect(SelectCollector* self, IfcSelectBase* value)
   {
     Module1.ReadSelectList((SelectListHandle*) self).Add(new IfcSelect(value));
     return true;
   }
 
-  internal static unsafe List<IfcSelect> GetSelectList(AttributeCallbackPointer* self) => Module1.ReadSelectListPointer((SelectListHandle*) self);
+  internal static unsafe List<IfcSelect> GetSelectList(SelectCollector* self) => Module1.ReadSelectListPointer((SelectListHandle*) self);
 
-  internal static unsafe AttributeCallbackPointer* CreateSelectList(AttributeCallbackPointer* self)
+  internal static unsafe SelectCollector* CreateSelectList(SelectCollector* self)
   {
     GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.Alloc((object) new List<IfcSelect>());
     IntPtr pointer = (IntPtr) gcHandle;
@@ -651,22 +651,22 @@ internal partial class Module1
 
   internal static unsafe void DestroyCallback(VisitorBaseC* self) => Module1.DestroyFunction(self);
 
-  internal static unsafe a.SelectCallbackFunc* CastToHandle(SelectFunctorBase* self) => (a.SelectCallbackFunc*) self;
+  internal static unsafe a.AddStringFunc* CastToMember(StringCallbackBase* self) => (a.AddStringFunc*) self;
 
   internal static unsafe void DestroyCallback(VisitorBaseB* self) => Module1.DestroyFunction(self);
 
-  internal static unsafe a.PointCallbackFunc* CastToHandle(PointFunctorBase* self) => (a.PointCallbackFunc*) self;
+  internal static unsafe a.AddDoubleFunc* CastToMember(DoubleCallbackBase* self) => (a.AddDoubleFunc*) self;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool AddDouble(PointCallbackPointer* self, double* value)
+  internal static unsafe bool AddDouble(DoubleCollector* self, double* value)
   {
     Module1.ReadDoubleList((DoubleListHandle*) self).Add(*value);
     return true;
   }
 
-  internal static unsafe List<double> GetDoubleList(PointCallbackPointer* self) => Module1.ReadDoubleListPointer((DoubleListHandle*) self);
+  internal static unsafe List<double> GetDoubleList(DoubleCollector* self) => Module1.ReadDoubleListPointer((DoubleListHandle*) self);
 
-  internal static unsafe PointCallbackPointer* CreateDoubleList(PointCallbackPointer* self)
+  internal static unsafe DoubleCollector* CreateDoubleList(DoubleCollector* self)
   {
     GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.Alloc((object) new List<double>());
     IntPtr pointer = (IntPtr) gcHandle;
@@ -686,18 +686,18 @@ internal partial class Module1
 
   internal static unsafe void DestroyCallback(VisitorBaseA* self) => Module1.DestroyFunction(self);
 
-  internal static unsafe a.EntityCallbackFunc* CastToHandle(EntityFunctorBase* self) => (a.EntityCallbackFunc*) self;
+  internal static unsafe a.AddLongFunc* CastToMember(LongCallbackBase* self) => (a.AddLongFunc*) self;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool AddLong(EntityCallbackPointer* self, int* value)
+  internal static unsafe bool AddLong(LongCollector* self, int* value)
   {
     Module1.ReadLongList((LongListHandle*) self).Add((long) *value);
     return true;
   }
 
-  internal static unsafe List<long> GetLongList(EntityCallbackPointer* self) => Module1.ReadLongListPointer((LongListHandle*) self);
+  internal static unsafe List<long> GetLongList(LongCollector* self) => Module1.ReadLongListPointer((LongListHandle*) self);
 
-  internal static unsafe EntityCallbackPointer* CreateLongList(EntityCallbackPointer* self)
+  internal static unsafe LongCollector* CreateLongList(LongCollector* self)
   {
     GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.Alloc((object) new List<long>());
     IntPtr pointer = (IntPtr) gcHandle;

@@ -11,54 +11,54 @@ public unsafe class CollectorTests
 	public void ValuesPassedThroughTheCallbacksReachTheManagedLists()
 	{
 		Entity* wall = Native.Entity(12, new string[0]);
-		ValueCallbackPointer entities;
-		ValueCallbackPointer* entityList = Module1.CreateEntityList(&entities);
-		a.ValueCallbackFunc addEntity;
-		std.ValueFunctor entityInit, entityCopy;
-		Module1.InitValueCallback(&entityInit, &addEntity, &entityList, null);
-		Module1.CopyValueCallback(&entityCopy, &addEntity, &entityList, null);
-		Assert.True(Module1.InvokeEntityEquals(&entityInit, &wall));
-		Assert.True(Module1.InvokeEntityEquals(&entityCopy, &wall));
+		EntityCollector entities;
+		EntityCollector* entityList = Module1.CreateEntityList(&entities);
+		a.AddEntityFunc addEntity;
+		std.EntityCallback entityInit, entityCopy;
+		Module1.InitEntityCallback(&entityInit, &addEntity, &entityList, null);
+		Module1.CopyEntityCallback(&entityCopy, &addEntity, &entityList, null);
+		Assert.True(Module1.InvokeEntityCallback(&entityInit, &wall));
+		Assert.True(Module1.InvokeEntityCallback(&entityCopy, &wall));
 
-		EntityCallbackPointer longs;
-		EntityCallbackPointer* longList = Module1.CreateLongList(&longs);
-		a.EntityCallbackFunc addLong;
-		std.EntityFunctor longInit, longCopy;
-		Module1.InitEntityCallback(&longInit, &addLong, &longList, null);
-		Module1.CopyEntityCallback(&longCopy, &addLong, &longList, null);
+		LongCollector longs;
+		LongCollector* longList = Module1.CreateLongList(&longs);
+		a.AddLongFunc addLong;
+		std.LongCallback longInit, longCopy;
+		Module1.InitLongCallback(&longInit, &addLong, &longList, null);
+		Module1.CopyLongCallback(&longCopy, &addLong, &longList, null);
 		int one = 1, two = 2;
-		Module1.InvokeIntEquals(&longInit, &one);
-		Module1.InvokeIntEquals(&longCopy, &two);
+		Module1.InvokeLongCallback(&longInit, &one);
+		Module1.InvokeLongCallback(&longCopy, &two);
 
-		PointCallbackPointer doubles;
-		PointCallbackPointer* doubleList = Module1.CreateDoubleList(&doubles);
-		a.PointCallbackFunc addDouble;
-		std.PointFunctor doubleInit, doubleCopy;
-		Module1.InitPointCallback(&doubleInit, &addDouble, &doubleList, null);
-		Module1.CopyPointCallback(&doubleCopy, &addDouble, &doubleList, null);
+		DoubleCollector doubles;
+		DoubleCollector* doubleList = Module1.CreateDoubleList(&doubles);
+		a.AddDoubleFunc addDouble;
+		std.DoubleCallback doubleInit, doubleCopy;
+		Module1.InitDoubleCallback(&doubleInit, &addDouble, &doubleList, null);
+		Module1.CopyDoubleCallback(&doubleCopy, &addDouble, &doubleList, null);
 		double half = 0.5, quarter = 0.25;
-		Module1.InvokePointEquals(&doubleInit, &half);
-		Module1.InvokePointEquals(&doubleCopy, &quarter);
+		Module1.InvokeDoubleCallback(&doubleInit, &half);
+		Module1.InvokeDoubleCallback(&doubleCopy, &quarter);
 
-		ObjectListString strings;
-		ObjectListString* stringList = Module1.CreateStringList(&strings);
-		a.SelectCallbackFunc addString;
-		std.SelectFunctor stringInit, stringCopy;
-		Module1.InitSelectCallback(&stringInit, &addString, &stringList, null);
-		Module1.CopySelectCallback(&stringCopy, &addString, &stringList, null);
+		StringCollector strings;
+		StringCollector* stringList = Module1.CreateStringList(&strings);
+		a.AddStringFunc addString;
+		std.StringCallback stringInit, stringCopy;
+		Module1.InitStringCallback(&stringInit, &addString, &stringList, null);
+		Module1.CopyStringCallback(&stringCopy, &addString, &stringList, null);
 		std.StringValue wallName = Native.String("Wall-001"), slabName = Native.String("Slab");
-		Module1.InvokeSelectEquals(&stringInit, &wallName);
-		Module1.InvokeSelectEquals(&stringCopy, &slabName);
+		Module1.InvokeStringCallback(&stringInit, &wallName);
+		Module1.InvokeStringCallback(&stringCopy, &slabName);
 
-		AttributeCallbackPointer selects;
-		AttributeCallbackPointer* selectList = Module1.CreateSelectList(&selects);
-		a.AttributeCallbackFunc addSelect;
-		std.AttributeFunctor selectInit, selectCopy;
-		Module1.InitAttributeCallback(&selectInit, &addSelect, &selectList, null);
-		Module1.CopyAttributeCallback(&selectCopy, &addSelect, &selectList, null);
+		SelectCollector selects;
+		SelectCollector* selectList = Module1.CreateSelectList(&selects);
+		a.AddSelectFunc addSelect;
+		std.SelectCallback selectInit, selectCopy;
+		Module1.InitSelectCallback(&selectInit, &addSelect, &selectList, null);
+		Module1.CopySelectCallback(&selectCopy, &addSelect, &selectList, null);
 		IfcSelectBase label = new IfcSelectBase { Text = Native.Text("IFCLABEL('A')"), Length = 13 };
-		Module1.InvokeSelectBaseEquals(&selectInit, &label);
-		Module1.InvokeSelectBaseEquals(&selectCopy, &label);
+		Module1.InvokeSelectCallback(&selectInit, &label);
+		Module1.InvokeSelectCallback(&selectCopy, &label);
 
 		Assert.Equal(new[] { "#12", "#12" }, Module1.GetEntityList(&entities).ConvertAll(e => e.ToString()));
 		Assert.Equal(new long[] { 1, 2 }, Module1.GetLongList(&longs));
@@ -77,7 +77,7 @@ public unsafe class CollectorTests
 	[Fact]
 	public void ANullEntityIsNotAdded()
 	{
-		ValueCallbackPointer entities;
+		EntityCollector entities;
 		Module1.CreateEntityList(&entities);
 		Entity* none = null;
 		Assert.True(Module1.AddEntity(&entities, &none));

@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 // Member-function pointers: the binders call the one member of each collector
 namespace a
 {
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ValueCallbackFunc { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AttributeCallbackFunc { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SelectCallbackFunc { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PointCallbackFunc { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct EntityCallbackFunc { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AddEntityFunc { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AddSelectFunc { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AddStringFunc { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AddDoubleFunc { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AddLongFunc { }
 }
 
 namespace native

@@ -80,33 +80,33 @@ namespace std
 
 	// Binders of a collector's member: the member pointer, then the collector
 	[StructLayout(LayoutKind.Explicit, Size = 24)]
-	internal unsafe struct ValueFunctorBase
+	internal unsafe struct EntityCallbackBase
 	{
-		[FieldOffset(8)] internal ValueCallbackPointer* Target;
+		[FieldOffset(8)] internal EntityCollector* Target;
 	}
 
 	[StructLayout(LayoutKind.Explicit, Size = 24)]
-	internal unsafe struct AttributeFunctorBase
+	internal unsafe struct SelectCallbackBase
 	{
-		[FieldOffset(8)] internal AttributeCallbackPointer* Target;
+		[FieldOffset(8)] internal SelectCollector* Target;
 	}
 
 	[StructLayout(LayoutKind.Explicit, Size = 24)]
-	internal unsafe struct SelectFunctorBase
+	internal unsafe struct StringCallbackBase
 	{
-		[FieldOffset(8)] internal ObjectListString* Target;
+		[FieldOffset(8)] internal StringCollector* Target;
 	}
 
 	[StructLayout(LayoutKind.Explicit, Size = 24)]
-	internal unsafe struct PointFunctorBase
+	internal unsafe struct DoubleCallbackBase
 	{
-		[FieldOffset(8)] internal PointCallbackPointer* Target;
+		[FieldOffset(8)] internal DoubleCollector* Target;
 	}
 
 	[StructLayout(LayoutKind.Explicit, Size = 24)]
-	internal unsafe struct EntityFunctorBase
+	internal unsafe struct LongCallbackBase
 	{
-		[FieldOffset(8)] internal EntityCallbackPointer* Target;
+		[FieldOffset(8)] internal LongCollector* Target;
 	}
 
 	[StructLayout(LayoutKind.Explicit, Size = 24)]
@@ -115,11 +115,11 @@ namespace std
 		[FieldOffset(8)] internal IntAction* Target;
 	}
 
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ValueFunctor { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct AttributeFunctor { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct SelectFunctor { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct PointFunctor { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct EntityFunctor { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct EntityCallback { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct SelectCallback { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct StringCallback { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct DoubleCallback { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct LongCallback { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct IntActionFunction { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SchemaPsetFunction { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FunctionStorage { }
@@ -202,11 +202,11 @@ namespace std
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct NativeBlock8_96 { }
 
 	// Pointer slots, views and tuples that the module only passes on
-	internal struct AttributeCallbackSlot { }
-	internal struct EntityCallbackSlot { }
-	internal struct PointCallbackSlot { }
-	internal struct ValueCallbackSlot { }
-	internal struct StringListSlot { }
+	internal struct SelectCollectorSlot { }
+	internal struct LongCollectorSlot { }
+	internal struct DoubleCollectorSlot { }
+	internal struct EntityCollectorSlot { }
+	internal struct StringCollectorSlot { }
 	internal struct StringValueSlot { }
 	internal struct SelectBaseSlot { }
 	internal struct EntityPointerSlot { }

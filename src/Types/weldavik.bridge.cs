@@ -46,11 +46,11 @@ namespace weldavik.bridge.ifc
 	internal class FileData { }
 
 	// Native holders of a managed list (a GCHandle) or of a pointer
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ValueCallbackPointer { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AttributeCallbackPointer { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ObjectListString { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PointCallbackPointer { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct EntityCallbackPointer { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct EntityCollector { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct SelectCollector { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct StringCollector { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct DoubleCollector { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct LongCollector { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct IntAction { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct EntityFunctor { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FillEntityListFunctor { }
