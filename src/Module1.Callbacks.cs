@@ -13,102 +13,102 @@ using std;
 internal partial class Module1
 {
 	[SecuritySafeCritical]
-	internal static unsafe List<weldavik.bridge.ifc.Entity> ReadEntityList(EntityListHandle* __injected_func__Param)
+	internal static unsafe List<weldavik.bridge.ifc.Entity> ReadEntityList(EntityListHandle* self)
 	{
-		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		IntPtr intPtr = new IntPtr(*(nint*)self);
 		GCHandle gchandle = (GCHandle)intPtr;
 		return (List<weldavik.bridge.ifc.Entity>)gchandle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe List<weldavik.bridge.ifc.Entity> ReadEntityListPointer(EntityListHandle* __injected_func__Param)
+	internal static unsafe List<weldavik.bridge.ifc.Entity> ReadEntityListPointer(EntityListHandle* self)
 	{
-		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		IntPtr intPtr = new IntPtr(*(nint*)self);
 		GCHandle gchandle = (GCHandle)intPtr;
 		return (List<weldavik.bridge.ifc.Entity>)gchandle.Target;
 	}
 
-	internal static unsafe EntityListHandle* WriteEntityList(EntityListHandle* __injected_func__Param_0, List<weldavik.bridge.ifc.Entity> __injected_func__Param_1)
+	internal static unsafe EntityListHandle* WriteEntityList(EntityListHandle* self, List<weldavik.bridge.ifc.Entity> list)
 	{
-		IntPtr intPtr = (IntPtr)GCHandle.Alloc(__injected_func__Param_1);
-		*(nint*)__injected_func__Param_0 = (nint)intPtr.ToPointer();
-		return __injected_func__Param_0;
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(list);
+		*(nint*)self = (nint)intPtr.ToPointer();
+		return self;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe List<IfcSelect> ReadSelectList(SelectListHandle* __injected_func__Param)
+	internal static unsafe List<IfcSelect> ReadSelectList(SelectListHandle* self)
 	{
-		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		IntPtr intPtr = new IntPtr(*(nint*)self);
 		GCHandle gchandle = (GCHandle)intPtr;
 		return (List<IfcSelect>)gchandle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe List<IfcSelect> ReadSelectListPointer(SelectListHandle* __injected_func__Param)
+	internal static unsafe List<IfcSelect> ReadSelectListPointer(SelectListHandle* self)
 	{
-		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		IntPtr intPtr = new IntPtr(*(nint*)self);
 		GCHandle gchandle = (GCHandle)intPtr;
 		return (List<IfcSelect>)gchandle.Target;
 	}
 
-	internal static unsafe SelectListHandle* WriteSelectList(SelectListHandle* __injected_func__Param_0, List<IfcSelect> __injected_func__Param_1)
+	internal static unsafe SelectListHandle* WriteSelectList(SelectListHandle* self, List<IfcSelect> list)
 	{
-		IntPtr intPtr = (IntPtr)GCHandle.Alloc(__injected_func__Param_1);
-		*(nint*)__injected_func__Param_0 = (nint)intPtr.ToPointer();
-		return __injected_func__Param_0;
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(list);
+		*(nint*)self = (nint)intPtr.ToPointer();
+		return self;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe List<double> ReadDoubleList(DoubleListHandle* __injected_func__Param)
+	internal static unsafe List<double> ReadDoubleList(DoubleListHandle* self)
 	{
-		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		IntPtr intPtr = new IntPtr(*(nint*)self);
 		GCHandle gchandle = (GCHandle)intPtr;
 		return (List<double>)gchandle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe List<double> ReadDoubleListPointer(DoubleListHandle* __injected_func__Param)
+	internal static unsafe List<double> ReadDoubleListPointer(DoubleListHandle* self)
 	{
-		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		IntPtr intPtr = new IntPtr(*(nint*)self);
 		GCHandle gchandle = (GCHandle)intPtr;
 		return (List<double>)gchandle.Target;
 	}
 
-	internal static unsafe DoubleListHandle* WriteDoubleList(DoubleListHandle* __injected_func__Param_0, List<double> __injected_func__Param_1)
+	internal static unsafe DoubleListHandle* WriteDoubleList(DoubleListHandle* self, List<double> list)
 	{
-		IntPtr intPtr = (IntPtr)GCHandle.Alloc(__injected_func__Param_1);
-		*(nint*)__injected_func__Param_0 = (nint)intPtr.ToPointer();
-		return __injected_func__Param_0;
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(list);
+		*(nint*)self = (nint)intPtr.ToPointer();
+		return self;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe List<long> ReadLongList(LongListHandle* __injected_func__Param)
+	internal static unsafe List<long> ReadLongList(LongListHandle* self)
 	{
-		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		IntPtr intPtr = new IntPtr(*(nint*)self);
 		GCHandle gchandle = (GCHandle)intPtr;
 		return (List<long>)gchandle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe List<long> ReadLongListPointer(LongListHandle* __injected_func__Param)
+	internal static unsafe List<long> ReadLongListPointer(LongListHandle* self)
 	{
-		IntPtr intPtr = new IntPtr(*(nint*)__injected_func__Param);
+		IntPtr intPtr = new IntPtr(*(nint*)self);
 		GCHandle gchandle = (GCHandle)intPtr;
 		return (List<long>)gchandle.Target;
 	}
 
-	internal static unsafe LongListHandle* WriteLongList(LongListHandle* __injected_func__Param_0, List<long> __injected_func__Param_1)
+	internal static unsafe LongListHandle* WriteLongList(LongListHandle* self, List<long> list)
 	{
-		IntPtr intPtr = (IntPtr)GCHandle.Alloc(__injected_func__Param_1);
-		*(nint*)__injected_func__Param_0 = (nint)intPtr.ToPointer();
-		return __injected_func__Param_0;
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(list);
+		*(nint*)self = (nint)intPtr.ToPointer();
+		return self;
 	}
 
-	internal static unsafe LongCallback* InitLongCallback(LongCallback* __injected_func__Param_0, AddLongFunc* _Func, LongCollector** _Tid, TupleBase* _Arg1)
+	internal static unsafe LongCallback* InitLongCallback(LongCallback* self, AddLongFunc* _Func, LongCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((LongCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
-		return __injected_func__Param_0;
+		BindCollector((LongCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return self;
 	}
 
 	internal static unsafe int* PassIntPointer(int* _Arg)
@@ -116,30 +116,30 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe IntArgument* AssignIntPointer(IntArgument* __injected_func__Param_0, int* __unnamed001)
+	internal static unsafe IntArgument* AssignIntPointer(IntArgument* self, int* value)
 	{
-		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
-		return __injected_func__Param_0;
+		*(nint*)self = (nint)value;
+		return self;
 	}
 
-	internal static unsafe DoubleCallback* InitDoubleCallback(DoubleCallback* __injected_func__Param_0, AddDoubleFunc* _Func, DoubleCollector** _Tid, TupleBase* _Arg1)
+	internal static unsafe DoubleCallback* InitDoubleCallback(DoubleCallback* self, AddDoubleFunc* _Func, DoubleCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((DoubleCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
-		return __injected_func__Param_0;
+		BindCollector((DoubleCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return self;
 	}
 
-	internal static unsafe DoubleArgument* AssignDoublePointer(DoubleArgument* __injected_func__Param_0, double* __unnamed001)
+	internal static unsafe DoubleArgument* AssignDoublePointer(DoubleArgument* self, double* value)
 	{
-		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
-		return __injected_func__Param_0;
+		*(nint*)self = (nint)value;
+		return self;
 	}
 
-	internal static unsafe StringCallback* InitStringCallback(StringCallback* __injected_func__Param_0, AddStringFunc* _Func, StringCollector** _Tid, TupleBase* _Arg1)
+	internal static unsafe StringCallback* InitStringCallback(StringCallback* self, AddStringFunc* _Func, StringCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((StringCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
-		return __injected_func__Param_0;
+		BindCollector((StringCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return self;
 	}
 
 	internal static unsafe StringValue* PassSizePointer(StringValue* _Arg)
@@ -147,17 +147,17 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe StringArgument* AssignSizePointer(StringArgument* __injected_func__Param_0, StringValue* __unnamed001)
+	internal static unsafe StringArgument* AssignSizePointer(StringArgument* self, StringValue* value)
 	{
-		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
-		return __injected_func__Param_0;
+		*(nint*)self = (nint)value;
+		return self;
 	}
 
-	internal static unsafe SelectCallback* InitSelectCallback(SelectCallback* __injected_func__Param_0, AddSelectFunc* _Func, SelectCollector** _Tid, TupleBase* _Arg1)
+	internal static unsafe SelectCallback* InitSelectCallback(SelectCallback* self, AddSelectFunc* _Func, SelectCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((SelectCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
-		return __injected_func__Param_0;
+		BindCollector((SelectCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return self;
 	}
 
 	internal static unsafe IfcSelectBase* PassSelectBasePointer(IfcSelectBase* _Arg)
@@ -165,23 +165,23 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe SelectArgument* AssignSelectBasePointer(SelectArgument* __injected_func__Param_0, IfcSelectBase* __unnamed001)
+	internal static unsafe SelectArgument* AssignSelectBasePointer(SelectArgument* self, IfcSelectBase* value)
 	{
-		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
-		return __injected_func__Param_0;
+		*(nint*)self = (nint)value;
+		return self;
 	}
 
-	internal static unsafe EntityCallback* InitEntityCallback(EntityCallback* __injected_func__Param_0, AddEntityFunc* _Func, EntityCollector** _Tid, TupleBase* _Arg1)
+	internal static unsafe EntityCallback* InitEntityCallback(EntityCallback* self, AddEntityFunc* _Func, EntityCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((EntityCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
-		return __injected_func__Param_0;
+		BindCollector((EntityCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return self;
 	}
 
-	internal static unsafe EntityArgument* AssignEntityPointer(EntityArgument* __injected_func__Param_0, weldavik.ifc.Entity** __unnamed001)
+	internal static unsafe EntityArgument* AssignEntityPointer(EntityArgument* self, weldavik.ifc.Entity** value)
 	{
-		*(nint*)__injected_func__Param_0 = (nint)__unnamed001;
-		return __injected_func__Param_0;
+		*(nint*)self = (nint)value;
+		return self;
 	}
 
 	internal static unsafe VisitorCallbackC* PassVisitorCallbackCPointer(VisitorCallbackC* _Arg)
@@ -204,39 +204,39 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe EntityCallback* CopyEntityCallback(EntityCallback* __injected_func__Param_0, AddEntityFunc* _Func, EntityCollector** _Tid, TupleBase* _Arg1)
+	internal static unsafe EntityCallback* CopyEntityCallback(EntityCallback* self, AddEntityFunc* _Func, EntityCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((EntityCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
-		return __injected_func__Param_0;
+		BindCollector((EntityCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return self;
 	}
 
-	internal static unsafe SelectCallback* CopySelectCallback(SelectCallback* __injected_func__Param_0, AddSelectFunc* _Func, SelectCollector** _Tid, TupleBase* _Arg1)
+	internal static unsafe SelectCallback* CopySelectCallback(SelectCallback* self, AddSelectFunc* _Func, SelectCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((SelectCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
-		return __injected_func__Param_0;
+		BindCollector((SelectCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return self;
 	}
 
-	internal static unsafe StringCallback* CopyStringCallback(StringCallback* __injected_func__Param_0, AddStringFunc* _Func, StringCollector** _Tid, TupleBase* _Arg1)
+	internal static unsafe StringCallback* CopyStringCallback(StringCallback* self, AddStringFunc* _Func, StringCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((StringCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
-		return __injected_func__Param_0;
+		BindCollector((StringCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return self;
 	}
 
-	internal static unsafe DoubleCallback* CopyDoubleCallback(DoubleCallback* __injected_func__Param_0, AddDoubleFunc* _Func, DoubleCollector** _Tid, TupleBase* _Arg1)
+	internal static unsafe DoubleCallback* CopyDoubleCallback(DoubleCallback* self, AddDoubleFunc* _Func, DoubleCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((DoubleCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
-		return __injected_func__Param_0;
+		BindCollector((DoubleCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return self;
 	}
 
-	internal static unsafe LongCallback* CopyLongCallback(LongCallback* __injected_func__Param_0, AddLongFunc* _Func, LongCollector** _Tid, TupleBase* _Arg1)
+	internal static unsafe LongCallback* CopyLongCallback(LongCallback* self, AddLongFunc* _Func, LongCollector** _Tid, TupleBase* _Arg1)
 	{
 		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((LongCallbackBase*)__injected_func__Param_0, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
-		return __injected_func__Param_0;
+		BindCollector((LongCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		return self;
 	}
 
 	internal static unsafe IntArgument* PassIntArgumentPointer(IntArgument* _Arg)
@@ -354,10 +354,10 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe IntArgument* AssignIntThisPointer(IntArgument* __injected_func__Param_0, int* _This_arg)
+	internal static unsafe IntArgument* AssignIntThisPointer(IntArgument* self, int* _This_arg)
 	{
-		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
-		return __injected_func__Param_0;
+		*(nint*)self = (nint)_This_arg;
+		return self;
 	}
 
 	internal static unsafe LongCallback* PassLongCallbackPointer(LongCallback* _Arg)
@@ -366,21 +366,21 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool VisitUiAttribute(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackA* callback)
+	internal static unsafe bool VisitUiAttribute(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* attribute, VisitorCallbackA* callback)
 	{
 		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool VisitUoAttribute(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackA* callback)
+	internal static unsafe bool VisitUoAttribute(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* attribute, VisitorCallbackA* callback)
 	{
 		DestroyFunction((VisitorBaseA*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool VisitYxAttribute(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackA* callback)
+	internal static unsafe bool VisitYxAttribute(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* attribute, VisitorCallbackA* callback)
 	{
 		DestroyFunction((VisitorBaseA*)callback);
 		return false;
@@ -403,10 +403,10 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe DoubleArgument* AssignDoubleThisPointer(DoubleArgument* __injected_func__Param_0, double* _This_arg)
+	internal static unsafe DoubleArgument* AssignDoubleThisPointer(DoubleArgument* self, double* _This_arg)
 	{
-		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
-		return __injected_func__Param_0;
+		*(nint*)self = (nint)_This_arg;
+		return self;
 	}
 
 	internal static unsafe DoubleCallback* PassDoubleCallbackPointer(DoubleCallback* _Arg)
@@ -415,21 +415,21 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool VisitUiAttributeAlt(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackB* callback)
+	internal static unsafe bool VisitUiAttributeAlt(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* attribute, VisitorCallbackB* callback)
 	{
 		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool VisitUoAttributeAlt(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackB* callback)
+	internal static unsafe bool VisitUoAttributeAlt(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* attribute, VisitorCallbackB* callback)
 	{
 		DestroyFunction((VisitorBaseB*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool VisitYxAttributeAlt(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackB* callback)
+	internal static unsafe bool VisitYxAttributeAlt(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* attribute, VisitorCallbackB* callback)
 	{
 		DestroyFunction((VisitorBaseB*)callback);
 		return false;
@@ -452,10 +452,10 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe StringArgument* AssignSizeThisPointer(StringArgument* __injected_func__Param_0, StringValue* _This_arg)
+	internal static unsafe StringArgument* AssignSizeThisPointer(StringArgument* self, StringValue* _This_arg)
 	{
-		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
-		return __injected_func__Param_0;
+		*(nint*)self = (nint)_This_arg;
+		return self;
 	}
 
 	internal static unsafe StringCallback* PassStringCallbackPointer(StringCallback* _Arg)
@@ -464,21 +464,21 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool VisitUiAttributeBase(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackC* callback)
+	internal static unsafe bool VisitUiAttributeBase(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* attribute, VisitorCallbackC* callback)
 	{
 		DestroyFunction((VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool VisitUoAttributeBase(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackC* callback)
+	internal static unsafe bool VisitUoAttributeBase(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* attribute, VisitorCallbackC* callback)
 	{
 		DestroyFunction((VisitorBaseC*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool VisitYxAttributeBase(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackC* callback)
+	internal static unsafe bool VisitYxAttributeBase(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* attribute, VisitorCallbackC* callback)
 	{
 		DestroyFunction((VisitorBaseC*)callback);
 		return false;
@@ -501,10 +501,10 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe SelectArgument* AssignSelectBaseThisPointer(SelectArgument* __injected_func__Param_0, IfcSelectBase* _This_arg)
+	internal static unsafe SelectArgument* AssignSelectBaseThisPointer(SelectArgument* self, IfcSelectBase* _This_arg)
 	{
-		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
-		return __injected_func__Param_0;
+		*(nint*)self = (nint)_This_arg;
+		return self;
 	}
 
 	internal static unsafe SelectCallback* PassSelectCallbackPointer(SelectCallback* _Arg)
@@ -513,21 +513,21 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool VisitUiValue(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackD* callback)
+	internal static unsafe bool VisitUiValue(UiVisitorTarget* c, weldavik.ifc.def.schema.Attribute* attribute, VisitorCallbackD* callback)
 	{
 		DestroyFunction((VisitorBaseD*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool VisitUoValue(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackD* callback)
+	internal static unsafe bool VisitUoValue(UoVisitorTarget* c, weldavik.ifc.def.schema.Attribute* attribute, VisitorCallbackD* callback)
 	{
 		DestroyFunction((VisitorBaseD*)callback);
 		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool VisitYxValue(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* __unnamed000, VisitorCallbackD* callback)
+	internal static unsafe bool VisitYxValue(YxVisitorTarget* c, weldavik.ifc.def.schema.Attribute* attribute, VisitorCallbackD* callback)
 	{
 		DestroyFunction((VisitorBaseD*)callback);
 		return false;
@@ -550,10 +550,10 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe EntityArgument* AssignEntityThisPointer(EntityArgument* __injected_func__Param_0, weldavik.ifc.Entity** _This_arg)
+	internal static unsafe EntityArgument* AssignEntityThisPointer(EntityArgument* self, weldavik.ifc.Entity** _This_arg)
 	{
-		*(nint*)__injected_func__Param_0 = (nint)_This_arg;
-		return __injected_func__Param_0;
+		*(nint*)self = (nint)_This_arg;
+		return self;
 	}
 
 	internal static unsafe EntityCallback* PassEntityCallbackPointer(EntityCallback* _Arg)
@@ -601,57 +601,57 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe LongCollector** SelectLongCollectorPointerAlt(LongCollector** _Tid, IntArgument* __unnamed001)
+	internal static unsafe LongCollector** SelectLongCollectorPointerAlt(LongCollector** _Tid, IntArgument* _Ut)
 	{
 		return _Tid;
 	}
 
-	internal static unsafe int* ReadIntPointerAlt(TupleBase* __unnamed000, IntArgument* _Ut)
+	internal static unsafe int* ReadIntPointerAlt(TupleBase* _Tid, IntArgument* _Ut)
 	{
 		return (int*)*(nint*)_Ut;
 	}
 
-	internal static unsafe DoubleCollector** SelectDoubleCollectorPointerAlt(DoubleCollector** _Tid, DoubleArgument* __unnamed001)
+	internal static unsafe DoubleCollector** SelectDoubleCollectorPointerAlt(DoubleCollector** _Tid, DoubleArgument* _Ut)
 	{
 		return _Tid;
 	}
 
-	internal static unsafe double* ReadDoublePointerAlt(TupleBase* __unnamed000, DoubleArgument* _Ut)
+	internal static unsafe double* ReadDoublePointerAlt(TupleBase* _Tid, DoubleArgument* _Ut)
 	{
 		return (double*)*(nint*)_Ut;
 	}
 
-	internal static unsafe StringCollector** SelectStringCollectorPointerAlt(StringCollector** _Tid, StringArgument* __unnamed001)
+	internal static unsafe StringCollector** SelectStringCollectorPointerAlt(StringCollector** _Tid, StringArgument* _Ut)
 	{
 		return _Tid;
 	}
 
-	internal static unsafe StringValue* ReadSizePointerAlt(TupleBase* __unnamed000, StringArgument* _Ut)
+	internal static unsafe StringValue* ReadSizePointerAlt(TupleBase* _Tid, StringArgument* _Ut)
 	{
 		return (StringValue*)*(nint*)_Ut;
 	}
 
-	internal static unsafe SelectCollector** SelectSelectCollectorPointerAlt(SelectCollector** _Tid, SelectArgument* __unnamed001)
+	internal static unsafe SelectCollector** SelectSelectCollectorPointerAlt(SelectCollector** _Tid, SelectArgument* _Ut)
 	{
 		return _Tid;
 	}
 
-	internal static unsafe IfcSelectBase* ReadSelectBasePointerAlt(TupleBase* __unnamed000, SelectArgument* _Ut)
+	internal static unsafe IfcSelectBase* ReadSelectBasePointerAlt(TupleBase* _Tid, SelectArgument* _Ut)
 	{
 		return (IfcSelectBase*)*(nint*)_Ut;
 	}
 
-	internal static unsafe EntityCollector** SelectEntityCollectorPointerAlt(EntityCollector** _Tid, EntityArgument* __unnamed001)
+	internal static unsafe EntityCollector** SelectEntityCollectorPointerAlt(EntityCollector** _Tid, EntityArgument* _Ut)
 	{
 		return _Tid;
 	}
 
-	internal static unsafe weldavik.ifc.Entity** ReadEntityPointerAlt(TupleBase* __unnamed000, EntityArgument* _Ut)
+	internal static unsafe weldavik.ifc.Entity** ReadEntityPointerAlt(TupleBase* _Tid, EntityArgument* _Ut)
 	{
 		return (weldavik.ifc.Entity**)*(nint*)_Ut;
 	}
 
-	internal static unsafe IntArgument* AssignIntExactArgs(IntArgument* c, _Exact_args_t __unnamed000, int* _This_arg)
+	internal static unsafe IntArgument* AssignIntExactArgs(IntArgument* c, _Exact_args_t tag, int* _This_arg)
 	{
 		*(nint*)c = (nint)_This_arg;
 		return c;
@@ -670,7 +670,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe DoubleArgument* AssignDoubleExactArgs(DoubleArgument* c, _Exact_args_t __unnamed000, double* _This_arg)
+	internal static unsafe DoubleArgument* AssignDoubleExactArgs(DoubleArgument* c, _Exact_args_t tag, double* _This_arg)
 	{
 		*(nint*)c = (nint)_This_arg;
 		return c;
@@ -689,7 +689,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe StringArgument* AssignSizeExactArgs(StringArgument* c, _Exact_args_t __unnamed000, StringValue* _This_arg)
+	internal static unsafe StringArgument* AssignSizeExactArgs(StringArgument* c, _Exact_args_t tag, StringValue* _This_arg)
 	{
 		*(nint*)c = (nint)_This_arg;
 		return c;
@@ -708,7 +708,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe SelectArgument* AssignSelectBaseExactArgs(SelectArgument* c, _Exact_args_t __unnamed000, IfcSelectBase* _This_arg)
+	internal static unsafe SelectArgument* AssignSelectBaseExactArgs(SelectArgument* c, _Exact_args_t tag, IfcSelectBase* _This_arg)
 	{
 		*(nint*)c = (nint)_This_arg;
 		return c;
@@ -727,7 +727,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe EntityArgument* AssignEntityExactArgs(EntityArgument* c, _Exact_args_t __unnamed000, weldavik.ifc.Entity** _This_arg)
+	internal static unsafe EntityArgument* AssignEntityExactArgs(EntityArgument* c, _Exact_args_t tag, weldavik.ifc.Entity** _This_arg)
 	{
 		*(nint*)c = (nint)_This_arg;
 		return c;

@@ -898,7 +898,7 @@ internal partial class Module1
         return _Arg;
     }
     // Helpers
-    internal static unsafe std.zz* InitOneArg(std.zz* c, std._One_then_variadic_args_t __unnamed000, std.aaa* _Val1, IfcSelectBase** r)
+    internal static unsafe std.zz* InitOneArg(std.zz* c, std._One_then_variadic_args_t tag, std.aaa* _Val1, IfcSelectBase** r)
     {
         *(long*)c = *(long*)r;
         return c;
