@@ -142,12 +142,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe StringValue* PassSizePointer(StringValue* _Arg)
+	internal static unsafe StringValue* PassStringPointer(StringValue* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe StringArgument* AssignSizePointer(StringArgument* self, StringValue* value)
+	internal static unsafe StringArgument* AssignStringPointer(StringArgument* self, StringValue* value)
 	{
 		*(nint*)self = (nint)value;
 		return self;
@@ -294,7 +294,7 @@ internal partial class Module1
 		return (TupleBase*)_Tuple;
 	}
 
-	internal static unsafe StringValue* ReadSizePointer(TupleBase* _Tid, StringArgument* _Ut)
+	internal static unsafe StringValue* ReadStringPointer(TupleBase* _Tid, StringArgument* _Ut)
 	{
 		return (StringValue*)*(nint*)_Ut;
 	}
@@ -452,7 +452,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe StringArgument* AssignSizeThisPointer(StringArgument* self, StringValue* _This_arg)
+	internal static unsafe StringArgument* AssignStringThisPointer(StringArgument* self, StringValue* _This_arg)
 	{
 		*(nint*)self = (nint)_This_arg;
 		return self;
@@ -626,7 +626,7 @@ internal partial class Module1
 		return _Tid;
 	}
 
-	internal static unsafe StringValue* ReadSizePointerAlt(TupleBase* _Tid, StringArgument* _Ut)
+	internal static unsafe StringValue* ReadStringPointerAlt(TupleBase* _Tid, StringArgument* _Ut)
 	{
 		return (StringValue*)*(nint*)_Ut;
 	}
@@ -689,7 +689,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe StringArgument* AssignSizeExactArgs(StringArgument* c, _Exact_args_t tag, StringValue* _This_arg)
+	internal static unsafe StringArgument* AssignStringExactArgs(StringArgument* c, _Exact_args_t tag, StringValue* _This_arg)
 	{
 		*(nint*)c = (nint)_This_arg;
 		return c;
@@ -849,7 +849,7 @@ internal partial class Module1
 		return (double*)*(nint*)_Tuple;
 	}
 
-	internal static unsafe StringValue* ReadSizeTuple(StringArgument* _Tuple)
+	internal static unsafe StringValue* ReadStringTuple(StringArgument* _Tuple)
 	{
 		return (StringValue*)*(nint*)_Tuple;
 	}

@@ -18,7 +18,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe std.StringValueSlot* AssignLongFromPointer(std.StringValueSlot* self, std.StringValue* _Arg)
+	internal static unsafe std.StringValueSlot* AssignStringPointer(std.StringValueSlot* self, std.StringValue* _Arg)
 	{
 		*(void**)self = _Arg;
 		return self;
@@ -755,8 +755,8 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool CompareByListId(weldavik.bridge.ifc.SortByListId* self, weldavik.ifc.Entity* pEntity1, weldavik.ifc.Entity* pEntity2)
 	{
-		ulong firstKey = CompareEntityKey(*(weldavik.ifc.Data**)self, pEntity1);
-		return firstKey < CompareEntityKey(*(weldavik.ifc.Data**)self, pEntity2);
+		ulong firstKey = GetListId(*(weldavik.ifc.Data**)self, pEntity1);
+		return firstKey < GetListId(*(weldavik.ifc.Data**)self, pEntity2);
 	}
 
 	internal static unsafe void ReleaseEntityFunctor(weldavik.bridge.ifc.EntityFunctor* self)

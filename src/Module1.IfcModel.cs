@@ -110,7 +110,7 @@ internal partial class Module1
 	}
 
 	// The entity's place in the data's entity list
-	internal static unsafe ulong CompareEntityKey(Data* data, Entity* entity)
+	internal static unsafe ulong GetListId(Data* data, Entity* entity)
 	{
 		Entity** it = data->Entities.First;
 		while (it != data->Entities.Last && *it != entity)

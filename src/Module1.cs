@@ -66,7 +66,7 @@ internal partial class Module1
     {
         return (std.kh*)c;
     }
-    // Destroys and frees a string buffer
+    // Destroys and frees an attribute slot vector
     internal static unsafe void ReleaseAttributeSlotVector(std.kh* c, AttributeSlotVector* _Ptr)
     {
         if (_Ptr != null)
@@ -127,7 +127,7 @@ internal partial class Module1
     {
         return c;
     }
-    // Destroys a string buffer and frees it when the low flag bit is set
+    // Destroys an attribute slot vector and frees it when the low flag bit is set
     internal static unsafe void* ReleaseAttributeSlotVectorMaybe(AttributeSlotVector* c, uint A_0)
     {
         FreeVectorBuffer(c);
