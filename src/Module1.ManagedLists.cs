@@ -114,24 +114,24 @@ internal partial class Module1
 
   internal static unsafe EntitySetNode* ExchangePointer(EntitySetNode** _Val, EntitySetNode** _New_val)
   {
-    long num = (long) *_Val;
-    *(long*) _Val = *(long*) _New_val;
-    return (EntitySetNode*) num;
+    EntitySetNode* num = *_Val;
+    *_Val = *_New_val;
+    return num;
   }
 
-  internal static unsafe void DeallocateNode(NodeAllocator* _Al, EntitySetNode* _Ptr) => Module1.delete((void*) _Ptr, 40UL);
+  internal static unsafe void DeallocateNode(NodeAllocator* _Al, EntitySetNode* _Ptr) => delete(_Ptr, 40UL);
 
   internal static unsafe void NoOp(EntitySetNode** _Obj)
   {
   }
 
-  internal static unsafe void AssignEntityPtr(Entity** _Obj, Entity** value) => *(long*) _Obj = (long) *value;
+  internal static unsafe void AssignEntityPtr(Entity** _Obj, Entity** value) => *_Obj = *value;
 
-  internal static unsafe Entity** AllocateEntityArray(lp* _Al, ulong* _Count) => Module1.AllocateEntityBuffer(_Al, (ulong) *(long*) _Count);
+  internal static unsafe Entity** AllocateEntityArray(lp* _Al, ulong* _Count) => AllocateEntityBuffer(_Al, *_Count);
 
   internal static unsafe Entity** Identity2(Entity** _Ptr) => _Ptr;
 
-  internal static unsafe void AssignEntityPtr(lp* allocator, Entity** _Ptr, Entity** value) => *(long*) _Ptr = (long) *value;
+  internal static unsafe void AssignEntityPtr(lp* allocator, Entity** _Ptr, Entity** value) => *_Ptr = *value;
 
   internal static unsafe Entity** DerefEntityPtr2(Entity*** _It) => *_It;
 
@@ -171,16 +171,16 @@ internal partial class Module1
 
   internal static unsafe EntitySetNode* ExchangePointer(EntitySetNode** _Val, void** _New_val)
   {
-    long num = (long) *_Val;
-    *(long*) _Val = *(long*) _New_val;
-    return (EntitySetNode*) num;
+    EntitySetNode* num = *_Val;
+    *_Val = (EntitySetNode*) *_New_val;
+    return num;
   }
 
-  internal static unsafe long* AllocateLongArray(std.LongAllocator* _Al, ulong* _Count) => Module1.AllocateLongBuffer(_Al, (ulong) *(long*) _Count);
+  internal static unsafe long* AllocateLongArray(std.LongAllocator* _Al, ulong* _Count) => AllocateLongBuffer(_Al, *_Count);
 
-  internal static unsafe double* AllocateDoubleArray(std.DoubleAllocator* _Al, ulong* _Count) => Module1.AllocateDoubleBuffer(_Al, (ulong) *(long*) _Count);
+  internal static unsafe double* AllocateDoubleArray(std.DoubleAllocator* _Al, ulong* _Count) => AllocateDoubleBuffer(_Al, *_Count);
 
-  internal static unsafe Entity** AllocateEntityArray(iy* _Al, ulong* _Count) => Module1.AllocateEntityBuffer(_Al, (ulong) *(long*) _Count);
+  internal static unsafe Entity** AllocateEntityArray(iy* _Al, ulong* _Count) => AllocateEntityBuffer(_Al, *_Count);
 
   internal static unsafe aai* Identity(aai* self) => self;
 
@@ -192,14 +192,14 @@ internal partial class Module1
   {
     if (!_Dealloc)
       return;
-    Module1.delete((void*) self, 16UL);
+    delete(self, 16UL);
   }
 
   internal static unsafe void DeallocateBlock16(afv* self, [MarshalAs(UnmanagedType.U1)] bool _Dealloc)
   {
     if (!_Dealloc)
       return;
-    Module1.delete((void*) self, 16UL);
+    delete(self, 16UL);
   }
 
   internal static unsafe void NoOp(afr* self)
@@ -215,78 +215,74 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool IsLessEntityPtr(EntityPointerLess* self, Entity** _Left, Entity** _Right) => (byte) ((ulong) *_Left < (ulong) *_Right ? 1 : 0) != (byte) 0;
+  internal static unsafe bool IsLessEntityPtr(EntityPointerLess* self, Entity** _Left, Entity** _Right) => *_Left < *_Right;
 
   internal static unsafe Entity** Identity4(Entity** _Val) => _Val;
 
   internal static unsafe long* AllocateLongBuffer(std.LongAllocator* self, ulong _Count)
   {
-    if (_Count > 2305843009213693951UL)
+    if (_Count > MaxSize(self))
       ThrowBadArrayNewLength();
     ulong num1 = _Count * 8UL;
     void* ptr;
     if (num1 == 0UL)
     {
-      ptr = (void*) 0;
+      ptr = null;
     }
     else
     {
-      ulong num2 = num1;
-      ptr = num2 >= 4096UL /*0x1000*/ ? (void*) AllocateAlignedBlock((ulong) (long) num2) : @new((ulong) (long) num2);
+      ptr = num1 >= 4096UL ? AllocateAlignedBlock(num1) : @new(num1);
     }
     return (long*) ptr;
   }
 
   internal static unsafe double* AllocateDoubleBuffer(std.DoubleAllocator* self, ulong _Count)
   {
-    if (_Count > 2305843009213693951UL)
+    if (_Count > MaxSize(self))
       ThrowBadArrayNewLength();
     ulong num1 = _Count * 8UL;
     void* ptr;
     if (num1 == 0UL)
     {
-      ptr = (void*) 0;
+      ptr = null;
     }
     else
     {
-      ulong num2 = num1;
-      ptr = num2 >= 4096UL /*0x1000*/ ? (void*) AllocateAlignedBlock((ulong) (long) num2) : @new((ulong) (long) num2);
+      ptr = num1 >= 4096UL ? AllocateAlignedBlock(num1) : @new(num1);
     }
     return (double*) ptr;
   }
 
   internal static unsafe Entity** AllocateEntityBuffer(std.lp* self, ulong _Count)
   {
-    if (_Count > 2305843009213693951UL)
+    if (_Count > MaxSize(self))
       ThrowBadArrayNewLength();
     ulong num1 = _Count * 8UL;
     void* ptr;
     if (num1 == 0UL)
     {
-      ptr = (void*) 0;
+      ptr = null;
     }
     else
     {
-      ulong num2 = num1;
-      ptr = num2 >= 4096UL /*0x1000*/ ? (void*) AllocateAlignedBlock((ulong) (long) num2) : @new((ulong) (long) num2);
+      ptr = num1 >= 4096UL ? AllocateAlignedBlock(num1) : @new(num1);
     }
     return (Entity**) ptr;
   }
 
   internal static unsafe Entity** AllocateEntityBuffer(iy* self, ulong _Count)
   {
-    if (_Count > 2305843009213693951UL)
+    if (_Count > MaxSize(self))
       ThrowBadArrayNewLength();
     ulong num1 = _Count * 8UL;
     void* ptr;
     if (num1 == 0UL)
     {
-      ptr = (void*) 0;
+      ptr = null;
     }
     else
     {
-      ulong num2 = num1;
-      ptr = num2 >= 4096UL /*0x1000*/ ? (void*) AllocateAlignedBlock((ulong) (long) num2) : @new((ulong) (long) num2);
+      ptr = num1 >= 4096UL ? AllocateAlignedBlock(num1) : @new(num1);
     }
     return (Entity**) ptr;
   }
@@ -301,9 +297,9 @@ internal partial class Module1
 
   internal static unsafe bool* Identity3(bool* _Arg) => _Arg;
 
-  internal static unsafe void AssignEntityPtr(NodeAllocator* allocator, Entity** _Ptr, Entity** value) => *(long*) _Ptr = (long) *value;
+  internal static unsafe void AssignEntityPtr(NodeAllocator* allocator, Entity** _Ptr, Entity** value) => *_Ptr = *value;
 
-  internal static unsafe void AssignPointer(EntitySetNode** _Obj, EntitySetNode** value) => *(long*) _Obj = (long) *value;
+  internal static unsafe void AssignPointer(EntitySetNode** _Obj, EntitySetNode** value) => *_Obj = *value;
 
   internal static unsafe EntitySetNode** Identity4(EntitySetNode** _Arg) => _Arg;
 
@@ -313,7 +309,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AlwaysTrue(weldavik.ifc.ad.__l2.aco* _Arg) => true;
 
-  internal static unsafe EntitySetNode* CreateNode(std.EntitySet* self, Entity** _Val) => Module1.CreateNode2(self, _Val);
+  internal static unsafe EntitySetNode* CreateNode(std.EntitySet* self, Entity** _Val) => CreateNode2(self, _Val);
 
   internal static unsafe AttributeSlot* Identity(AttributeSlot* _Val) => _Val;
 
@@ -336,7 +332,7 @@ internal partial class Module1
   internal static unsafe wt* Identity(wt* _Arg) => _Arg;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool InverseMatches(weldavik.ifc.ad.__l2.aco* _Obj, AttributeInverse* _Arg1, wt* value) => Module1.CallInverseCheck(*(long*) _Obj, _Arg1, value);
+  internal static unsafe bool InverseMatches(weldavik.ifc.ad.__l2.aco* _Obj, AttributeInverse* _Arg1, wt* value) => CallInverseCheck(*(long*) _Obj, _Arg1, value);
 
   internal static unsafe weldavik.ifc.ad.__l2.aco* Identity3(weldavik.ifc.ad.__l2.aco* _Arg) => _Arg;
 
@@ -347,7 +343,7 @@ internal partial class Module1
   internal static unsafe AttributeBase* Identity(AttributeBase* _Arg) => _Arg;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool AttributeMatches(weldavik.ifc.ac.__l2.acn* _Obj, Attribute* _Arg1, AttributeBase* value) => Module1.CallAttributeCheck(*(long*) _Obj, _Arg1, value);
+  internal static unsafe bool AttributeMatches(weldavik.ifc.ac.__l2.acn* _Obj, Attribute* _Arg1, AttributeBase* value) => CallAttributeCheck(*(long*) _Obj, _Arg1, value);
 
   internal static unsafe weldavik.ifc.ac.__l2.acn* Identity3(weldavik.ifc.ac.__l2.acn* _Arg) => _Arg;
 
@@ -373,7 +369,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void AssignEntityPtr(iy* allocator, Entity** _Ptr, Entity** value) => *(long*) _Ptr = (long) *value;
+  internal static unsafe void AssignEntityPtr(iy* allocator, Entity** _Ptr, Entity** value) => *_Ptr = *value;
 
   internal static unsafe double* Identity3(double* _Arg) => _Arg;
 
@@ -381,15 +377,14 @@ internal partial class Module1
 
   internal static unsafe long* Identity3(long* _Arg) => _Arg;
 
-  internal static unsafe void AssignLong(std.LongAllocator* allocator, long* _Ptr, long* value) => *(long*) _Ptr = (long) *value;
+  internal static unsafe void AssignLong(std.LongAllocator* allocator, long* _Ptr, long* value) => *_Ptr = *value;
 
   internal static unsafe EntitySetNode* CreateNode2(EntitySet* self, Entity** value)
   {
-    long num = *(long*) self;
-    return Module1.BuyNode((NodeAllocator*) self, num, value);
+    return BuyNode((NodeAllocator*) self, self->Head, value);
   }
 
-  internal static unsafe void AssignLong2(std.LongAllocator* allocator, long* _Ptr, long* value) => *(long*) _Ptr = (long) *value;
+  internal static unsafe void AssignLong2(std.LongAllocator* allocator, long* _Ptr, long* value) => *_Ptr = *value;
 
   internal static unsafe void AssignDouble2(DoubleAllocator* allocator, double* _Ptr, double* value) => *_Ptr = *value;
 
@@ -397,11 +392,11 @@ internal partial class Module1
 
   internal static unsafe weldavik.ifc.ac.__l2.acn* Identity4(weldavik.ifc.ac.__l2.acn* _Arg) => _Arg;
 
-  internal static unsafe void AssignEntityPtr2(NodeAllocator* allocator, Entity** _Ptr, Entity** value) => *(long*) _Ptr = (long) *value;
+  internal static unsafe void AssignEntityPtr2(NodeAllocator* allocator, Entity** _Ptr, Entity** value) => *_Ptr = *value;
 
   internal static unsafe void* PlacementNew(ulong size, void* _Where, p.__clr_placement_new_t tag) => _Where;
 
-  internal static unsafe void DestroyAny(any* self) => Module1.DeleteAnyStorage(self);
+  internal static unsafe void DestroyAny(any* self) => DeleteAnyStorage(self);
 
   internal static unsafe StringVector* CastToDescription(FileHeader.Description* self) => (StringVector*) self;
 
@@ -412,30 +407,30 @@ internal partial class Module1
   [SpecialName]
   internal static unsafe FileHeader.Schema* op_Assign(FileHeader.Schema* self, FileHeader.Schema* other)
   {
-    Module1.AssignString((StringValue*) self, (StringValue*) other);
+    AssignString((StringValue*) self, (StringValue*) other);
     return self;
   }
 
-  internal static unsafe void DestroyIoContext(IoContext* self) => Module1.FreeIoContext((ft*) self);
+  internal static unsafe void DestroyIoContext(IoContext* self) => FreeIoContext((ft*) self);
 
-  internal static unsafe void DestroyReadContext(ReadContext* self) => Module1.FreeReadContext((ajk*) self);
+  internal static unsafe void DestroyReadContext(ReadContext* self) => FreeReadContext((ajk*) self);
 
-  internal static unsafe void DestroyReadContext(ajk* self) => Module1.FreeReadContext(self);
+  internal static unsafe void DestroyReadContext(ajk* self) => FreeReadContext(self);
 
-  internal static unsafe void DestroyIoContext(ft* self) => Module1.FreeIoContext(self);
+  internal static unsafe void DestroyIoContext(ft* self) => FreeIoContext(self);
 
   internal static unsafe StringValue* DerefString(StringVector* self) => *(StringValue**) self;
 
-  internal static unsafe void InsertString(StringVector* self, StringValue* _Val) => Module1.PushBack(self, _Val);
+  internal static unsafe void InsertString(StringVector* self, StringValue* _Val) => PushBack(self, _Val);
 
-  internal static unsafe void ClearStrings(StringVector* self) => Module1.DestroyStrings(self);
+  internal static unsafe void ClearStrings(StringVector* self) => DestroyStrings(self);
 
   internal static unsafe StringValue* AssignString(StringValue* self, StringValue* _Right)
   {
     if (self == _Right)
       return self;
-    Module1.DestroyString(self);
-    Module1.CopyConstructString(self, _Right);
+    DestroyString(self);
+    CopyConstructString(self, _Right);
     return self;
   }
 
@@ -457,9 +452,9 @@ internal partial class Module1
 
   internal static unsafe StringValue* ExchangePointer(StringValue** _Val, void** _New_val)
   {
-    long num = (long) *_Val;
-    *(long*) _Val = *(long*) _New_val;
-    return (StringValue*) num;
+    StringValue* num = *_Val;
+    *_Val = (StringValue*) *_New_val;
+    return num;
   }
 
   internal static unsafe StringValue* Identity3(StringValue* _Val) => _Val;
@@ -483,9 +478,9 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void ConstructString(StringValue* _Obj, StringValue* value) => Module1.CopyConstructString(_Obj, value);
+  internal static unsafe void ConstructString(StringValue* _Obj, StringValue* value) => CopyConstructString(_Obj, value);
 
-  internal static unsafe void ConstructString(kn* allocator, StringValue* _Ptr, StringValue* value) => Module1.CopyConstructString(_Ptr, value);
+  internal static unsafe void ConstructString(kn* allocator, StringValue* _Ptr, StringValue* value) => CopyConstructString(_Ptr, value);
 
   internal static unsafe void* PlacementNew(ulong size, void* _Where, i.__clr_placement_new_t tag) => _Where;
 
@@ -493,28 +488,28 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void DestroyCallback(VisitorCallbackD* self) => Module1.DestroyFunction((VisitorBaseD*) self);
+  internal static unsafe void DestroyCallback(VisitorCallbackD* self) => DestroyFunction((VisitorBaseD*) self);
 
   internal static unsafe StringCollector* CreateStringList(StringCollector* self)
   {
-    GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.Alloc((object) new List<string>());
+    GCHandle gcHandle = GCHandle.Alloc(new List<string>());
     IntPtr pointer = (IntPtr) gcHandle;
     *(long*) self = (long) pointer.ToPointer();
     return self;
   }
 
-  internal static unsafe List<string> GetStringList(StringCollector* self) => Module1.ReadStringListPointer((StringListHandle*) self);
+  internal static unsafe List<string> GetStringList(StringCollector* self) => ReadStringListPointer((StringListHandle*) self);
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AddString(StringCollector* self, StringValue* sValue)
   {
-    Module1.ReadStringList((StringListHandle*) self).Add(Module1.ToManagedString(sValue));
+    ReadStringList((StringListHandle*) self).Add(ToManagedString(sValue));
     return true;
   }
 
   internal static string JoinEntities(List<IfcSelect> list, weldavik.bridge.ifc.Data data)
   {
-    string str1 = "";
+    string text = "";
     using (List<IfcSelect>.Enumerator enumerator = list.GetEnumerator())
     {
       if (enumerator.MoveNext())
@@ -522,20 +517,17 @@ internal partial class Module1
         do
         {
           IfcSelect current = enumerator.Current;
-          string str2 = str1;
-          str1 = str2 + current;
-          string str4 = str1 + ",";
-          str1 = str4;
+          text = text + current + ",";
         }
         while (enumerator.MoveNext());
       }
     }
-    return str1;
+    return text;
   }
 
   internal static string JoinEntities(List<weldavik.bridge.ifc.Entity> list, weldavik.bridge.ifc.Data data)
   {
-    string str1 = "";
+    string text = "";
     using (List<weldavik.bridge.ifc.Entity>.Enumerator enumerator = list.GetEnumerator())
     {
       if (enumerator.MoveNext())
@@ -543,20 +535,17 @@ internal partial class Module1
         do
         {
           weldavik.bridge.ifc.Entity current = enumerator.Current;
-          string str2 = str1;
-          str1 = str2 + current;
-          string str4 = str1 + ",";
-          str1 = str4;
+          text = text + current + ",";
         }
         while (enumerator.MoveNext());
       }
     }
-    return str1;
+    return text;
   }
 
   internal static string JoinEntities(List<string> list, weldavik.bridge.ifc.Data data)
   {
-    string str1 = "";
+    string text = "";
     using (List<string>.Enumerator enumerator = list.GetEnumerator())
     {
       if (enumerator.MoveNext())
@@ -564,47 +553,45 @@ internal partial class Module1
         do
         {
           string current = enumerator.Current;
-          string str2 = str1;
-          string str3 = string.Concat(str2, current);
-          str1 = str3 + ",";
+          text = text + current + ",";
         }
         while (enumerator.MoveNext());
       }
     }
-    return str1;
+    return text;
   }
 
-  internal static unsafe void DestroyLongList(LongCollector* self) => Module1.FreeLongHandle((LongListHandle*) self);
+  internal static unsafe void DestroyLongList(LongCollector* self) => FreeLongHandle((LongListHandle*) self);
 
-  internal static unsafe void DestroyCallback(VisitorCallbackA* self) => Module1.DestroyFunction((VisitorBaseA*) self);
+  internal static unsafe void DestroyCallback(VisitorCallbackA* self) => DestroyFunction((VisitorBaseA*) self);
 
-  internal static unsafe void DestroyDoubleList(DoubleCollector* self) => Module1.FreeDoubleHandle((DoubleListHandle*) self);
+  internal static unsafe void DestroyDoubleList(DoubleCollector* self) => FreeDoubleHandle((DoubleListHandle*) self);
 
-  internal static unsafe void DestroyCallback(VisitorCallbackB* self) => Module1.DestroyFunction((VisitorBaseB*) self);
+  internal static unsafe void DestroyCallback(VisitorCallbackB* self) => DestroyFunction((VisitorBaseB*) self);
 
-  internal static unsafe void DestroyStringList(StringCollector* self) => Module1.FreeStringHandle((StringListHandle*) self);
+  internal static unsafe void DestroyStringList(StringCollector* self) => FreeStringHandle((StringListHandle*) self);
 
-  internal static unsafe void DestroyCallback(VisitorCallbackC* self) => Module1.DestroyFunction((VisitorBaseC*) self);
+  internal static unsafe void DestroyCallback(VisitorCallbackC* self) => DestroyFunction((VisitorBaseC*) self);
 
-  internal static unsafe void DestroySelectList(SelectCollector* self) => Module1.FreeSelectHandle((SelectListHandle*) self);
+  internal static unsafe void DestroySelectList(SelectCollector* self) => FreeSelectHandle((SelectListHandle*) self);
 
-  internal static unsafe void DestroyEntityList(EntityCollector* self) => Module1.FreeEntityHandle((EntityListHandle*) self);
+  internal static unsafe void DestroyEntityList(EntityCollector* self) => FreeEntityHandle((EntityListHandle*) self);
 
   internal static unsafe a.AddEntityFunc* CastToMember(EntityCallbackBase* self) => (a.AddEntityFunc*) self;
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AddEntity(EntityCollector* self, Entity** pEntity)
   {
-    if ((long) *pEntity != 0L)
-      Module1.ReadEntityList((EntityListHandle*) self).Add(new weldavik.bridge.ifc.Entity((long) *pEntity));
+    if (*pEntity != null)
+      ReadEntityList((EntityListHandle*) self).Add(new weldavik.bridge.ifc.Entity((long) *pEntity));
     return true;
   }
 
-  internal static unsafe List<weldavik.bridge.ifc.Entity> GetEntityList(EntityCollector* self) => Module1.ReadEntityListPointer((EntityListHandle*) self);
+  internal static unsafe List<weldavik.bridge.ifc.Entity> GetEntityList(EntityCollector* self) => ReadEntityListPointer((EntityListHandle*) self);
 
   internal static unsafe EntityCollector* CreateEntityList(EntityCollector* self)
   {
-    GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.Alloc((object) new List<weldavik.bridge.ifc.Entity>());
+    GCHandle gcHandle = GCHandle.Alloc(new List<weldavik.bridge.ifc.Entity>());
     IntPtr pointer = (IntPtr) gcHandle;
     *(long*) self = (long) pointer.ToPointer();
     return self;
@@ -625,15 +612,15 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AddSelect(SelectCollector* self, IfcSelectBase* value)
   {
-    Module1.ReadSelectList((SelectListHandle*) self).Add(new IfcSelect(value));
+    ReadSelectList((SelectListHandle*) self).Add(new IfcSelect(value));
     return true;
   }
 
-  internal static unsafe List<IfcSelect> GetSelectList(SelectCollector* self) => Module1.ReadSelectListPointer((SelectListHandle*) self);
+  internal static unsafe List<IfcSelect> GetSelectList(SelectCollector* self) => ReadSelectListPointer((SelectListHandle*) self);
 
   internal static unsafe SelectCollector* CreateSelectList(SelectCollector* self)
   {
-    GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.Alloc((object) new List<IfcSelect>());
+    GCHandle gcHandle = GCHandle.Alloc(new List<IfcSelect>());
     IntPtr pointer = (IntPtr) gcHandle;
     *(long*) self = (long) pointer.ToPointer();
     return self;
@@ -649,26 +636,26 @@ internal partial class Module1
     *(long*) self = 0L;
   }
 
-  internal static unsafe void DestroyCallback(VisitorBaseC* self) => Module1.DestroyFunction(self);
+  internal static unsafe void DestroyCallback(VisitorBaseC* self) => DestroyFunction(self);
 
   internal static unsafe a.AddStringFunc* CastToMember(StringCallbackBase* self) => (a.AddStringFunc*) self;
 
-  internal static unsafe void DestroyCallback(VisitorBaseB* self) => Module1.DestroyFunction(self);
+  internal static unsafe void DestroyCallback(VisitorBaseB* self) => DestroyFunction(self);
 
   internal static unsafe a.AddDoubleFunc* CastToMember(DoubleCallbackBase* self) => (a.AddDoubleFunc*) self;
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AddDouble(DoubleCollector* self, double* value)
   {
-    Module1.ReadDoubleList((DoubleListHandle*) self).Add(*value);
+    ReadDoubleList((DoubleListHandle*) self).Add(*value);
     return true;
   }
 
-  internal static unsafe List<double> GetDoubleList(DoubleCollector* self) => Module1.ReadDoubleListPointer((DoubleListHandle*) self);
+  internal static unsafe List<double> GetDoubleList(DoubleCollector* self) => ReadDoubleListPointer((DoubleListHandle*) self);
 
   internal static unsafe DoubleCollector* CreateDoubleList(DoubleCollector* self)
   {
-    GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.Alloc((object) new List<double>());
+    GCHandle gcHandle = GCHandle.Alloc(new List<double>());
     IntPtr pointer = (IntPtr) gcHandle;
     *(long*) self = (long) pointer.ToPointer();
     return self;
@@ -684,22 +671,22 @@ internal partial class Module1
     *(long*) self = 0L;
   }
 
-  internal static unsafe void DestroyCallback(VisitorBaseA* self) => Module1.DestroyFunction(self);
+  internal static unsafe void DestroyCallback(VisitorBaseA* self) => DestroyFunction(self);
 
   internal static unsafe a.AddLongFunc* CastToMember(LongCallbackBase* self) => (a.AddLongFunc*) self;
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AddLong(LongCollector* self, int* value)
   {
-    Module1.ReadLongList((LongListHandle*) self).Add((long) *value);
+    ReadLongList((LongListHandle*) self).Add(*value);
     return true;
   }
 
-  internal static unsafe List<long> GetLongList(LongCollector* self) => Module1.ReadLongListPointer((LongListHandle*) self);
+  internal static unsafe List<long> GetLongList(LongCollector* self) => ReadLongListPointer((LongListHandle*) self);
 
   internal static unsafe LongCollector* CreateLongList(LongCollector* self)
   {
-    GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.Alloc((object) new List<long>());
+    GCHandle gcHandle = GCHandle.Alloc(new List<long>());
     IntPtr pointer = (IntPtr) gcHandle;
     *(long*) self = (long) pointer.ToPointer();
     return self;
@@ -743,11 +730,11 @@ internal partial class Module1
 
   internal static unsafe StringListHandle* WriteStringList(StringListHandle* self, List<string> list)
   {
-    GCHandle gcHandle = System.Runtime.InteropServices.GCHandle.Alloc((object) list);
+    GCHandle gcHandle = GCHandle.Alloc(list);
     IntPtr pointer = (IntPtr) gcHandle;
     *(long*) self = (long) pointer.ToPointer();
     return self;
   }
 
-  internal static unsafe void DestroyCallback(VisitorBaseD* self) => Module1.DestroyFunction(self);
+  internal static unsafe void DestroyCallback(VisitorBaseD* self) => DestroyFunction(self);
 }

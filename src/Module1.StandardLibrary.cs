@@ -180,20 +180,20 @@ internal partial class Module1
 	}
 
 	// Buys the head node of a set<Entity*>: it links to itself, black and nil
-	internal static unsafe long BuyHeadNode(NodeAllocator* _Al)
+	internal static unsafe EntitySetNode* BuyHeadNode(NodeAllocator* _Al)
 	{
 		EntitySetNode* head = AllocateNodes(_Al, 1UL);
 		head->Left = head->Parent = head->Right = head;
 		head->Color = 1;
 		head->Isnil = 1;
-		return (long)head;
+		return head;
 	}
 
 	// Buys a red node for a value, linked to the head
-	internal static unsafe EntitySetNode* BuyNode(NodeAllocator* _Al, long head, weldavik.ifc.Entity** _Val)
+	internal static unsafe EntitySetNode* BuyNode(NodeAllocator* _Al, EntitySetNode* head, weldavik.ifc.Entity** _Val)
 	{
 		EntitySetNode* node = AllocateNodes(_Al, 1UL);
-		node->Left = node->Parent = node->Right = (EntitySetNode*)head;
+		node->Left = node->Parent = node->Right = head;
 		node->Color = 0;
 		node->Isnil = 0;
 		node->Value = *_Val;

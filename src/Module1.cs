@@ -40,7 +40,7 @@ internal partial class Module1
         return (std.DoubleAllocator*)c;
     }
     // Compares two iterators for equality
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreIteratorsEqual(std.tv* c, std.tv* _Right)
     {
         return *(long*)c == *(long*)_Right;
@@ -83,16 +83,13 @@ internal partial class Module1
     // Maps the end-of-file value to zero
     internal static int NormalizeIndex(int _Meta)
     {
-        int num;
-
         if (_Meta == -1)
-            num = 0;
+            return 0;
         else
-            num = _Meta;
-        return num;
+            return _Meta;
     }
     // Helper to wrap a comparison
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static bool AreIntsEqual(int _Left, int _Right)
     {
         return _Left == _Right;
@@ -108,7 +105,7 @@ internal partial class Module1
         return (sbyte)_Meta;
     }
     // Helper to wrap a comparison
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static bool AreSBytesEqual(sbyte _Left, sbyte _Right)
     {
         return _Left == _Right;
@@ -139,16 +136,10 @@ internal partial class Module1
     internal static int ConvertOpenMode(int _Mode)
     {
         int num = 0;
-        int num2;
-        if ((_Mode & 1) != 0)
+        if ((_Mode & 1) == 0)
         {
-            num2 = num;
+            num = 4;
         }
-        else
-        {
-            num2 = 4;
-        }
-        num = num2;
         if ((_Mode & 2) == 0)
         {
             num |= 2;
@@ -173,7 +164,7 @@ internal partial class Module1
     }
     internal static unsafe void ResetEntitySet(std.EntitySet* c)
     {
-        *(long*)c = BuyHeadNode((std.NodeAllocator*)c);
+        c->Head = BuyHeadNode((std.NodeAllocator*)c);
     }
     internal static unsafe std.EntityPointerLess* ReturnLess(std.EntitySet* c, std.EntityPointerLess* r)
     {
@@ -229,7 +220,7 @@ internal partial class Module1
         return (std.EntityPointerLess*)c;
     }
     // Reads a string attribute of an entity
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool TryGetStringAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, sbyte** value, Data* data)
     {
         return ReadStringAttribute(c, attributeName, value, data);
@@ -241,7 +232,7 @@ internal partial class Module1
     // Stores an attribute pointer
     internal static unsafe AttributeSlot* StoreAttributePointer(AttributeSlot* c, weldavik.ifc.def.schema.Attribute* _Val)
     {
-        *(long*)c = (long)_Val;
+        c->Attribute = _Val;
         return c;
     }
     // Helper to convert AttributeBase to AttributeSelect
@@ -375,43 +366,43 @@ internal partial class Module1
         return (AttributeListValueBase*)pBase;
     }
     // Reads a real attribute of an entity
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool TryGetRealAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, double* value, Data* data)
     {
         return ReadRealAttribute(c, attributeName, value, data);
     }
     // Reads an integer attribute of an entity
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool TryGetIntegerAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, long* value, Data* data)
     {
         return ReadIntegerAttribute(c, attributeName, value, data);
     }
     // Reads a boolean attribute of an entity
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool TryGetBooleanAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, bool* value, Data* data)
     {
         return ReadBoolAttribute(c, attributeName, value, data);
     }
     // Reads a GUID attribute of an entity
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool TryGetGuidAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, weldavik.Guid* value, Data* data)
     {
         return ReadGuidAttribute(c, attributeName, value, data);
     }
     // Reads a logical attribute of an entity
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool TryGetLogicalAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, weldavik.LogicalValue* value, Data* data)
     {
         return ReadLogicalAttribute(c, attributeName, value, data);
     }
     // Reads a select attribute of an entity
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool TryGetSelectAttribute(Entity* c, weldavik.ifc.def.schema.AttributeName* attributeName, IfcSelectBase* value, Data* data)
     {
         return ReadSelectAttribute(c, attributeName, value, data);
     }
     // Invokes the stored attribute check
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CheckAttributeValue(weldavik.ifc.ac.__l2.acn* c, weldavik.ifc.def.schema.Attribute* attributeSchema, AttributeBase* attribute)
     {
         return CallAttributeCheck(*(long*)c, attributeSchema, attribute);
@@ -423,7 +414,7 @@ internal partial class Module1
         return c;
     }
     // Invokes the stored inverse attribute check
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CheckInverseAttribute(weldavik.ifc.ad.__l2.aco* c, weldavik.ifc.def.schema.AttributeInverse* attributeInverseSchema, wt* inverseAttributeList)
     {
         return CallInverseCheck(*(long*)c, attributeInverseSchema, inverseAttributeList);
@@ -457,7 +448,7 @@ internal partial class Module1
     internal static unsafe sbyte** MaxPointer(sbyte** _Left, sbyte** _Right)
     {
         sbyte** result;
-        if ((ulong)(*(long*)_Left) >= (ulong)(*(long*)_Right))
+        if (*_Left >= *_Right)
             result = _Left; else
             result = _Right;
         return result;
@@ -470,7 +461,7 @@ internal partial class Module1
     internal static unsafe IfcSelectBase* ExchangeSelectPointer(IfcSelectBase** _Val, IfcSelectBase** _New_val)
     {
         IfcSelectBase* result = *_Val;
-        *(long*)_Val = *(long*)_New_val;
+        *_Val = *_New_val;
         return result;
     }
     internal static unsafe std.vp* IdentityVp(std.vp* _Arg)
@@ -562,7 +553,7 @@ internal partial class Module1
     internal static unsafe AttributeSlotVector* ExchangeAttributeSlotVectorPointer(AttributeSlotVector** _Val, AttributeSlotVector** _New_val)
     {
         AttributeSlotVector* result = *_Val;
-        *(long*)_Val = *(long*)_New_val;
+        *_Val = *_New_val;
         return result;
     }
     internal static unsafe weldavik.ifc.def.schema.Attribute* IdentityAttribute(weldavik.ifc.def.schema.Attribute* _Ptr)
@@ -628,16 +619,15 @@ internal partial class Module1
     internal static unsafe void SwapNodePointers(std.EntitySetNode** _Left, std.EntitySetNode** _Right)
     {
         std.EntitySetNode* num = *_Left;
-        *(long*)_Left = *(long*)_Right;
-        *(long*)_Right = (long)num;
+        *_Left = *_Right;
+        *_Right = num;
     }
     // Swaps two unsigned values
     internal static unsafe void SwapULongs(ulong* _Left, ulong* _Right)
     {
-        ulong* ptr = _Left;
-        ulong num = (ulong)((long)(*(ulong*)ptr));
-        *(long*)_Left = (long)(*(ulong*)_Right);
-        *(long*)_Right = (long)num;
+        ulong num = *_Left;
+        *_Left = *_Right;
+        *_Right = num;
     }
     // Stores a node pointer
     internal static unsafe std.tu* StoreNodeHead(std.tu* c, std.EntitySetNode* A_0, std.aab* A_1)
@@ -691,7 +681,7 @@ internal partial class Module1
     // Allocates storage for _Count nodes of 40 bytes
     internal static unsafe std.EntitySetNode* AllocateNodes(std.NodeAllocator* c, ulong _Count)
     {
-        if (_Count > 461168601842738790L)
+        if (_Count > MaxSize(c))
         {
             ThrowBadArrayNewLength();
         }
@@ -812,56 +802,56 @@ internal partial class Module1
         return _Arg;
     }
     // Default helpers
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitYl(YlVisitorTarget* c, std.vk* callback)
     {
         DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitYj(YjVisitorTarget* c, std.vk* callback)
     {
         DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitYh(YhVisitorTarget* c, std.vk* callback)
     {
         DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitString(AttributeString* c, std.vk* callback)
     {
         DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitGuid(AttributeGuid* c, std.vk* callback)
     {
         DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitLogical(AttributeLogical* c, std.vk* callback)
     {
         DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitBinary(AttributeBinary* c, std.vk* callback)
     {
         DestroyFunction((std.Function*)callback);
         return false;
     }
     // Default helpers
-    [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AbortVisitEnumeration(AttributeEnumeration* c, std.vk* callback)
     {
         DestroyFunction((std.Function*)callback);
@@ -911,9 +901,7 @@ internal partial class Module1
     // Frees a 40-byte node
     internal static unsafe void FreeNodes(std.NodeAllocator* _Al, std.EntitySetNode* _Ptr)
     {
-        uint num = 40u;
-        void* ptr = _Ptr;
-        delete(ptr, (ulong)num);
+        delete(_Ptr, 40UL);
     }
     // Helpers
     internal static unsafe std.LongAllocator* IdentityLongAllocatorAlt(std.LongAllocator* _Arg)
@@ -1016,9 +1004,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            uint num = 24u;
-            void* ptr = c;
-            delete(ptr, (ulong)num);
+            delete(c, 24UL);
         }
     }
     // Default helper
@@ -1026,9 +1012,7 @@ internal partial class Module1
     {
         if (_Dealloc)
         {
-            uint num = 24u;
-            void* ptr = c;
-            delete(ptr, (ulong)num);
+            delete(c, 24UL);
         }
     }
     // Default helper
