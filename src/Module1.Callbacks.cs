@@ -106,8 +106,7 @@ internal partial class Module1
 
 	internal static unsafe LongCallback* InitLongCallback(LongCallback* self, AddLongFunc* _Func, LongCollector** _Tid, TupleBase* _Arg1)
 	{
-		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((LongCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((LongCallbackBase*)self, default, _Func, _Tid, _Arg1);
 		return self;
 	}
 
@@ -124,8 +123,7 @@ internal partial class Module1
 
 	internal static unsafe DoubleCallback* InitDoubleCallback(DoubleCallback* self, AddDoubleFunc* _Func, DoubleCollector** _Tid, TupleBase* _Arg1)
 	{
-		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((DoubleCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((DoubleCallbackBase*)self, default, _Func, _Tid, _Arg1);
 		return self;
 	}
 
@@ -137,8 +135,7 @@ internal partial class Module1
 
 	internal static unsafe StringCallback* InitStringCallback(StringCallback* self, AddStringFunc* _Func, StringCollector** _Tid, TupleBase* _Arg1)
 	{
-		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((StringCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((StringCallbackBase*)self, default, _Func, _Tid, _Arg1);
 		return self;
 	}
 
@@ -155,8 +152,7 @@ internal partial class Module1
 
 	internal static unsafe SelectCallback* InitSelectCallback(SelectCallback* self, AddSelectFunc* _Func, SelectCollector** _Tid, TupleBase* _Arg1)
 	{
-		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((SelectCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((SelectCallbackBase*)self, default, _Func, _Tid, _Arg1);
 		return self;
 	}
 
@@ -173,8 +169,7 @@ internal partial class Module1
 
 	internal static unsafe EntityCallback* InitEntityCallback(EntityCallback* self, AddEntityFunc* _Func, EntityCollector** _Tid, TupleBase* _Arg1)
 	{
-		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((EntityCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((EntityCallbackBase*)self, default, _Func, _Tid, _Arg1);
 		return self;
 	}
 
@@ -206,36 +201,31 @@ internal partial class Module1
 
 	internal static unsafe EntityCallback* CopyEntityCallback(EntityCallback* self, AddEntityFunc* _Func, EntityCollector** _Tid, TupleBase* _Arg1)
 	{
-		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((EntityCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((EntityCallbackBase*)self, default, _Func, _Tid, _Arg1);
 		return self;
 	}
 
 	internal static unsafe SelectCallback* CopySelectCallback(SelectCallback* self, AddSelectFunc* _Func, SelectCollector** _Tid, TupleBase* _Arg1)
 	{
-		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((SelectCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((SelectCallbackBase*)self, default, _Func, _Tid, _Arg1);
 		return self;
 	}
 
 	internal static unsafe StringCallback* CopyStringCallback(StringCallback* self, AddStringFunc* _Func, StringCollector** _Tid, TupleBase* _Arg1)
 	{
-		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((StringCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((StringCallbackBase*)self, default, _Func, _Tid, _Arg1);
 		return self;
 	}
 
 	internal static unsafe DoubleCallback* CopyDoubleCallback(DoubleCallback* self, AddDoubleFunc* _Func, DoubleCollector** _Tid, TupleBase* _Arg1)
 	{
-		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((DoubleCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((DoubleCallbackBase*)self, default, _Func, _Tid, _Arg1);
 		return self;
 	}
 
 	internal static unsafe LongCallback* CopyLongCallback(LongCallback* self, AddLongFunc* _Func, LongCollector** _Tid, TupleBase* _Arg1)
 	{
-		_One_then_variadic_args_t oneThenVariadicArgsT = default;
-		BindCollector((LongCallbackBase*)self, oneThenVariadicArgsT, _Func, _Tid, _Arg1);
+		BindCollector((LongCallbackBase*)self, default, _Func, _Tid, _Arg1);
 		return self;
 	}
 
@@ -565,7 +555,7 @@ internal partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)c, 32UL);
+			delete(c, 32UL);
 		}
 	}
 
@@ -573,7 +563,7 @@ internal partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)c, 32UL);
+			delete(c, 32UL);
 		}
 	}
 
@@ -581,7 +571,7 @@ internal partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)c, 32UL);
+			delete(c, 32UL);
 		}
 	}
 
@@ -589,7 +579,7 @@ internal partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)c, 32UL);
+			delete(c, 32UL);
 		}
 	}
 
@@ -597,7 +587,7 @@ internal partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)c, 32UL);
+			delete(c, 32UL);
 		}
 	}
 

@@ -425,8 +425,7 @@ internal partial class Module1
 
 	internal static unsafe std.IntActionFunction* ConstructWithFunction(std.IntActionFunction* self, native.IntActionTarget* _Func, weldavik.bridge.ifc.IntAction** action, std.TupleBase* tuple)
 	{
-		std._One_then_variadic_args_t tag = default(std._One_then_variadic_args_t);
-		InitFunctionPair((std.IntActionFunctionPair*)self, tag, _Func, action, tuple);
+		InitFunctionPair((std.IntActionFunctionPair*)self, default, _Func, action, tuple);
 		return self;
 	}
 
@@ -443,8 +442,7 @@ internal partial class Module1
 
 	internal static unsafe std.IntActionFunction* ConstructWithFunctionAlt(std.IntActionFunction* self, native.IntActionTarget* _Func, weldavik.bridge.ifc.IntAction** action, std.TupleBase* tuple)
 	{
-		std._One_then_variadic_args_t tag = default(std._One_then_variadic_args_t);
-		InitFunctionPair((std.IntActionFunctionPair*)self, tag, _Func, action, tuple);
+		InitFunctionPair((std.IntActionFunctionPair*)self, default, _Func, action, tuple);
 		return self;
 	}
 
@@ -544,7 +542,7 @@ internal partial class Module1
 	{
 		if (_Dealloc)
 		{
-			delete((void*)self, 32UL);
+			delete(self, 32UL);
 		}
 	}
 
@@ -940,7 +938,7 @@ internal partial class Module1
 		if (previous != null)
 		{
 			FreeVectorBuffer(previous);
-			delete((void*)previous, 24UL);
+			delete(previous, 24UL);
 		}
 	}
 
