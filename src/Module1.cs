@@ -111,24 +111,24 @@ internal partial class Module1
         return _Left == _Right;
     }
     // Destroys a select value and frees it when the low flag bit is set
-    internal static unsafe void* ReleaseSelectMaybe(IfcSelectBase* c, uint A_0)
+    internal static unsafe void* ReleaseSelectMaybe(IfcSelectBase* c, uint flags)
     {
         DestroySelect(c);
-        if ((A_0 & 1) != 0u)
+        if ((flags & 1) != 0u)
             delete(c, 0x10uL);
         return c;
     }
     // No operation
     [SpecialName]
-    internal static unsafe std.NodeAllocator* AssignAllocator(std.NodeAllocator* c, std.NodeAllocator* A_0)
+    internal static unsafe std.NodeAllocator* AssignAllocator(std.NodeAllocator* c, std.NodeAllocator* other)
     {
         return c;
     }
     // Destroys an attribute slot vector and frees it when the low flag bit is set
-    internal static unsafe void* ReleaseAttributeSlotVectorMaybe(AttributeSlotVector* c, uint A_0)
+    internal static unsafe void* ReleaseAttributeSlotVectorMaybe(AttributeSlotVector* c, uint flags)
     {
         FreeVectorBuffer(c);
-        if ((A_0 & 1) != 0u)
+        if ((flags & 1) != 0u)
             delete(c, 0x18uL);
         return c;
     }
@@ -630,9 +630,9 @@ internal partial class Module1
         *_Right = num;
     }
     // Stores a node pointer
-    internal static unsafe std.tu* StoreNodeHead(std.tu* c, std.EntitySetNode* A_0, std.aab* A_1)
+    internal static unsafe std.tu* StoreNodeHead(std.tu* c, std.EntitySetNode* _Pnode, std.aab* _Plist)
     {
-        *(long*)c = (long)A_0;
+        *(long*)c = (long)_Pnode;
         return c;
     }
     internal static unsafe void ReleaseEntityFlags(EntityFlags* c)
@@ -644,12 +644,12 @@ internal partial class Module1
         DestroyEntitySet((std.EntityTypeInfoSet*)c);
     }
     [SpecialName]
-    internal static unsafe std.LongAllocator* AssignLongAllocator(std.LongAllocator* c, std.LongAllocator* A_0)
+    internal static unsafe std.LongAllocator* AssignLongAllocator(std.LongAllocator* c, std.LongAllocator* other)
     {
         return c;
     }
     [SpecialName]
-    internal static unsafe std.DoubleAllocator* AssignDoubleAllocator(std.DoubleAllocator* c, std.DoubleAllocator* A_0)
+    internal static unsafe std.DoubleAllocator* AssignDoubleAllocator(std.DoubleAllocator* c, std.DoubleAllocator* other)
     {
         return c;
     }
@@ -877,7 +877,7 @@ internal partial class Module1
         return _Arg;
     }
     // Helpers
-    internal static unsafe std.zz* InitZeroArgs(std.zz* c, std._Zero_then_variadic_args_t A_0)
+    internal static unsafe std.zz* InitZeroArgs(std.zz* c, std._Zero_then_variadic_args_t tag)
     {
         *(long*)c = 0L;
         return c;
@@ -995,7 +995,7 @@ internal partial class Module1
         return _Val;
     }
     [SpecialName]
-    internal static unsafe std.xy* AssignXy(std.xy* c, std.xy* A_0)
+    internal static unsafe std.xy* AssignXy(std.xy* c, std.xy* other)
     {
         return c;
     }
@@ -1075,10 +1075,10 @@ internal partial class Module1
         }
         ReserveExactly(c, _Newcapacity);
     }
-    internal static unsafe void ConstructAttributeSlotRangeNoOp(AttributeSlotVector* c, AttributeSlot* A_0, AttributeSlot* A_1)
+    internal static unsafe void ConstructAttributeSlotRangeNoOp(AttributeSlotVector* c, AttributeSlot* first, AttributeSlot* last)
     {
     }
-    internal static unsafe void ConstructIxRangeNoOp(NativeBlock24_103* c, Entity** A_0, Entity** A_1)
+    internal static unsafe void ConstructIxRangeNoOp(NativeBlock24_103* c, Entity** first, Entity** last)
     {
     }
     // Maximum element count
