@@ -37,7 +37,7 @@ internal partial class Module1
 
   internal static unsafe lp* CastToLp(ma* self) => (lp*) self;
 
-  internal static unsafe ulong MaxSize(iy* allocator) => 2305843009213693951UL;
+  internal static unsafe ulong MaxSize(EntityAllocator* allocator) => 2305843009213693951UL;
 
   internal static unsafe Entity** DerefEntityPtr(Entity*** _It) => *_It;
 
@@ -139,7 +139,7 @@ internal partial class Module1
 
   internal static unsafe EntitySetNode** Identity2(EntitySetNode** _Arg) => _Arg;
 
-  internal static unsafe iy* Identity(iy* _Arg) => _Arg;
+  internal static unsafe EntityAllocator* Identity(EntityAllocator* _Arg) => _Arg;
 
   internal static unsafe Entity*** Identity(Entity*** _Arg) => _Arg;
 
@@ -180,7 +180,7 @@ internal partial class Module1
 
   internal static unsafe double* AllocateDoubleArray(std.DoubleAllocator* _Al, ulong* _Count) => AllocateDoubleBuffer(_Al, *_Count);
 
-  internal static unsafe Entity** AllocateEntityArray(iy* _Al, ulong* _Count) => AllocateEntityBuffer(_Al, *_Count);
+  internal static unsafe Entity** AllocateEntityArray(EntityAllocator* _Al, ulong* _Count) => AllocateEntityBuffer(_Al, *_Count);
 
   internal static unsafe aai* Identity(aai* self) => self;
 
@@ -270,7 +270,7 @@ internal partial class Module1
     return (Entity**) ptr;
   }
 
-  internal static unsafe Entity** AllocateEntityBuffer(iy* self, ulong _Count)
+  internal static unsafe Entity** AllocateEntityBuffer(EntityAllocator* self, ulong _Count)
   {
     if (_Count > MaxSize(self))
       ThrowBadArrayNewLength();
@@ -369,7 +369,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void AssignEntityPtr(iy* allocator, Entity** _Ptr, Entity** value) => *_Ptr = *value;
+  internal static unsafe void AssignEntityPtr(EntityAllocator* allocator, Entity** _Ptr, Entity** value) => *_Ptr = *value;
 
   internal static unsafe double* Identity3(double* _Arg) => _Arg;
 

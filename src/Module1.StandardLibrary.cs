@@ -99,7 +99,7 @@ internal partial class Module1
 	internal static unsafe void ReserveExactly(weldavik.ifc.EntityVector* c, ulong _Newcapacity)
 	{
 		if (_Newcapacity > (ulong)(c->End - c->First))
-			MoveToBuffer(c, AllocateEntityBuffer(CastEntityVectorToIy(c), _Newcapacity), _Newcapacity * 8UL);
+			MoveToBuffer(c, AllocateEntityBuffer(CastEntityVectorToAllocator(c), _Newcapacity), _Newcapacity * 8UL);
 	}
 
 	// Appends a value to a vector of 8-byte elements

@@ -189,9 +189,9 @@ internal partial class Module1
     {
         return (std.lp*)c;
     }
-    internal static unsafe std.iy* CastEntityVectorToIy(EntityVector* c)
+    internal static unsafe std.EntityAllocator* CastEntityVectorToAllocator(EntityVector* c)
     {
-        return (std.iy*)c;
+        return (std.EntityAllocator*)c;
     }
     // Helper for memmove
     internal static unsafe sbyte* CopyMemory(sbyte* _First1, sbyte* _First2, ulong _Count)
@@ -211,9 +211,9 @@ internal partial class Module1
     {
         return (std.lp*)c;
     }
-    internal static unsafe std.iy* CastMbToIy(std.mb* c)
+    internal static unsafe std.EntityAllocator* CastMbToEntityAllocator(std.mb* c)
     {
-        return (std.iy*)c;
+        return (std.EntityAllocator*)c;
     }
     internal static unsafe std.EntityPointerLess* CastAcbToLess(std.acb* c)
     {
@@ -612,7 +612,7 @@ internal partial class Module1
     internal static unsafe void DestroyEntityRange(Entity** _First, Entity** _Last, std.lp* _Al)
     {
     }
-    internal static unsafe void DestroyEntityRangeIy(Entity** _First, Entity** _Last, std.iy* _Al)
+    internal static unsafe void DestroyEntityRange(Entity** _First, Entity** _Last, std.EntityAllocator* _Al)
     {
     }
     // Swaps two node pointers
@@ -716,12 +716,12 @@ internal partial class Module1
     {
         return c;
     }
-    internal static unsafe std.iy* CastEntityVectorToIyAlt(EntityVector* c)
+    internal static unsafe std.EntityAllocator* CastEntityVectorToAllocatorAlt(EntityVector* c)
     {
-        return (std.iy*)c;
+        return (std.EntityAllocator*)c;
     }
     // No-op
-    internal static unsafe std.iy* CopyIyAllocator(std.iy* c, std.iy* _Al)
+    internal static unsafe std.EntityAllocator* CopyEntityAllocator(std.EntityAllocator* c, std.EntityAllocator* _Al)
     {
         return c;
     }
@@ -747,9 +747,9 @@ internal partial class Module1
     {
         return c;
     }
-    internal static unsafe std.iy* CastMbToIyAlt(std.mb* c)
+    internal static unsafe std.EntityAllocator* CastMbToEntityAllocatorAlt(std.mb* c)
     {
-        return (std.iy*)c;
+        return (std.EntityAllocator*)c;
     }
     internal static unsafe std.LongAllocator* CastAbiToLongAllocatorAlt(std.abi* c)
     {

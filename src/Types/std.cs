@@ -252,7 +252,7 @@ namespace std
 	internal struct afr { }
 	internal struct afs { }
 	internal struct ajz { }
-	internal struct iy { }
+	internal struct EntityAllocator { }
 	internal struct jb { }
 	internal struct kc { }
 	internal struct kg { }
